@@ -27,11 +27,12 @@ namespace Veldevik.Common.Python
         public int GetHashCode(ICodeEnvironment obj)
         {
             // Hash order is technology, references, imports, items, while Equals checks imports
-            // before references; both use every element, so equal environments still hash alike.
+            // before references; both use every element, and items hash as the item comparer
+            // compares them, so equal environments still hash alike.
             var items = new List<object>() { obj.Technology! };
             items.AddRange(obj.References);
             items.AddRange(obj.Imports);
-            items.AddRange(obj.GlobalItems);
+            items.AddRange(obj.GlobalItems.Select(x => (object)(x == null ? 0 : ScriptGlobalItemComparer.Default.GetHashCode(x))));
             // Null entries hash as 0 so a null item in a list does not throw.
             return HashCodeHelper.CombineHashCodes(items.Select(x => x?.GetHashCode() ?? 0));
         }

@@ -40,10 +40,10 @@ namespace Veldevik.Common.Python
 
         public int GetHashCode(IScriptGlobalItem obj)
         {
-            // Null names and objects are replaced so hashing never throws; Equals treats the name
-            // without case but this hash may not.
+            // Null names and objects are replaced so hashing never throws; the name is hashed
+            // without case, as Equals compares it.
             return HashCodeHelper.CombineHashCodesForObjects(
-                obj.Name ?? string.Empty,
+                StringComparer.OrdinalIgnoreCase.GetHashCode(obj.Name ?? string.Empty),
                 obj.Obj ?? 0);
         }
     }

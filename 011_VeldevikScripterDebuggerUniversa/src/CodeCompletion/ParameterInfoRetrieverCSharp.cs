@@ -52,7 +52,8 @@ namespace Veldevik.Scripter.Debugger.Universal.ExpressionEvaluation.CodeCompleti
         public static ParameterInfo GetParameterInfo(SemanticModel model, SyntaxNode node, int position)
         {
             SymbolsInfo symbolInfo = GetSymbolsInfo(model, node, position);
-            if (symbolInfo == null) return null;
+            // A call whose name binds to nothing has no overload to show.
+            if (symbolInfo == null || symbolInfo.Symbols.Count == 0) return null;
             return new ParameterInfo(GetSymbols(symbolInfo), symbolInfo.SelectedSymbolIndex);
         }
 

@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.Runtime.InteropServices;
+
+namespace Veldevik.Common
+{
+    /// <summary>
+    /// File and folder name helpers.
+    /// </summary>
+    public static class PathUtilities
+    {
+        [Flags]
+        public enum GenTempFileNameFlags
+        {
+            None = 0,
+
+            /// <summary>
+            /// The name holds letters only, so that it can also serve as an identifier, such as a
+            /// Python module name.
+            /// </summary>
+            UseAlpha = 1,
+        }
+
+        /// <summary>
+        /// Returns a path in the temporary folder, with the given extension, at which no file
+        /// exists yet.
+        /// </summary>
+        public static string GenTempFileName(string extension, GenTempFileNameFlags flags = GenTempFileNameFlags.None)
+        {
+            var random = new Random();
+            while (true)
+            {
+                string name;
+                if ((flags & GenTempFileNameFlags.UseAlpha) != 0)
+                {
+                    var chars = new char[16];
+                    for (int i = 0; i < chars.Length; i++)
+                        chars[i] = (char)('a' + random.Next(26));
+                    name = new string(chars);
+                }
+                else
+                {
+                    name = Guid.NewGuid().ToString("N");
+                }
+
+                var result = Path.Combine(Path.GetTempPath(), name + extension);
+                if (!File.Exists(result))
+                    return result;
+            }
+        }
+
+        /// <summary>
+        /// The file extension of a native shared library on this platform.
+        /// </summary>
+        public static string GetLibraryExtension()
+        {
+            if (Consts.IsWindows)
+                return ".dll";
+            if (RuntimeInformation.IsOSPlatform(OSPlatform.OSX))
+                return ".dylib";
+            return ".so";
+        }
+    }
+}
