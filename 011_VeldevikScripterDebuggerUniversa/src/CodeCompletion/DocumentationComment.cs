@@ -16,15 +16,7 @@ namespace Veldevik.Scripter.Debugger.Universal.ExpressionEvaluation.CodeCompleti
             if (string.IsNullOrWhiteSpace(xml))
                 return;
             var doc = new XmlDocument();
-            try
-            {
-                doc.LoadXml(xml);
-            }
-            catch (XmlException)
-            {
-                // A malformed comment gives no texts.
-                return;
-            }
+            doc.LoadXml(xml);
 
             SummaryText = GetText(doc.SelectSingleNode("//summary"));
             foreach (XmlElement param in doc.SelectNodes("//param"))
