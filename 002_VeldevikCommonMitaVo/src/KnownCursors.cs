@@ -3,6 +3,7 @@ using MitaVo.Localization;
 
 namespace Veldevik.Common.MitaVo
 {
+    using MitaVo = global::MitaVo;
     /// <summary>
     /// Defines common mouse cursors.
     /// </summary>

@@ -496,9 +496,7 @@ namespace Veldevik.Common.MitaVo
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public float StringWidth(ReadOnlySpan<char> text, float width, out int count, bool exact)
         {
-            // Always measures the whole span with exact set to false, whatever exact was passed
-            // in.
-            return StringWidth(text, 0, text.Length, width, out count, false);
+            return StringWidth(text, 0, text.Length, width, out count, exact);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
@@ -509,8 +507,7 @@ namespace Veldevik.Common.MitaVo
             float width,
             out int count)
         {
-            // Measures from 0 over the whole text, so pos and len have no effect on the result.
-            return StringWidth(text, 0, text.Length, width, out count, false);
+            return StringWidth(text, pos, len, width, out count, false);
         }
 
         public float StringWidth(

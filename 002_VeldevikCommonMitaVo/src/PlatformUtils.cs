@@ -6,6 +6,7 @@ using Font = Veldevik.Drawing.Font;
 
 namespace Veldevik.Common.MitaVo
 {
+    using MitaVo = global::MitaVo;
     /// <summary>
     /// Contains platform specific methods of MitaVo Edit that can be used by platform-independent code.
     /// </summary>
@@ -176,7 +177,7 @@ namespace Veldevik.Common.MitaVo
             if (!Display.HasFactory)
                 return;
 
-            DisplayScalingSettings scale = DisplayScaling.Settings ?? new DisplayScalingSettings(true);
+            DisplayScalingSettings scale = DisplayScaling.Settings ??= new DisplayScalingSettings(true);
             // One value, Display.MaxScaleFactor, drives both the DPI scale and the large-image
             // choice below.
             float dpi = Display.MaxScaleFactor;

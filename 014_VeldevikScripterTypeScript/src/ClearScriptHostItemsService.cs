@@ -171,9 +171,9 @@ namespace Veldevik.Scripter.TypeScript
 
         private HostItemFlags GetItemFlags(HostItemOptions options)
         {
-            // HostItemOptions converts straight to HostItemFlags, so the option values must mirror
-            // the flag values.
-            HostItemFlags flags = options;
+            // HostItemOptions holds the HostItemFlags values, plus GenerateDescriptions, which
+            // only the type definitions read.
+            HostItemFlags flags = (HostItemFlags)(options & ~HostItemOptions.GenerateDescriptions);
             return flags;
         }
     }

@@ -25,9 +25,11 @@ namespace Veldevik.Scripter.TypeScript
                 !File.Exists(systemSupportTargetFile.OutputFilePath) ||
                 !File.Exists(systemSupportTargetFile.SourceMapPath))
                 return false;
-            // The support code is compared by content, not timestamp, because it is rewritten on
-            // every compile and would always look newer.
-            if (systemSupportCodeText != File.ReadAllText(systemSupportTargetFile.InputFilePath))
+            // The support code is compared by content, and by timestamp, since the compile rewrites
+            // it only when its text changed.
+            if (systemSupportCodeText != File.ReadAllText(systemSupportTargetFile.InputFilePath) ||
+                !IsFileUpToDate(systemSupportTargetFile.InputFilePath,
+                    new[] { systemSupportTargetFile.OutputFilePath, systemSupportTargetFile.SourceMapPath }))
                 return false;
 
             var result = new List<TargetFileInfo>();

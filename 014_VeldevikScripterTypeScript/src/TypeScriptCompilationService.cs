@@ -144,13 +144,14 @@ namespace Veldevik.Scripter.TypeScript
         }
 
         /// <summary>
-        /// Rewritten on every call, which is why the up to date check compares its text instead of
-        /// its timestamp.
+        /// Written only when its text changed, so that the up to date check sees a change by the
+        /// file's timestamp.
         /// </summary>
         private static string PrepareFromSystemSupportCode(SystemSupportCode systemSupportCode, string outputDirectoryPath)
         {
             string path = Path.Combine(outputDirectoryPath, systemSupportCode.DocumentName);
-            File.WriteAllText(path, systemSupportCode.Code);
+            if (!File.Exists(path) || File.ReadAllText(path) != systemSupportCode.Code)
+                File.WriteAllText(path, systemSupportCode.Code);
             return path;
         }
 
@@ -248,16 +249,16 @@ namespace Veldevik.Scripter.TypeScript
 
         private static ScriptCompilationDiagnostic MakeScriptDiagnostic(Veldevik.Common.TypeScript.Types.Diagnostic d)
         {
-            // The compiler reports forward slashes; they are turned into backslashes for the
-            // reported file name.
-            string fileName = d.FilePath == null ? null : d.FilePath.Replace('/', '\\');
+            // The compiler reports forward slashes; they are turned into the platform's separator
+            // for the reported file name.
+            string fileName = d.FilePath == null ? null : d.FilePath.Replace('/', Path.DirectorySeparatorChar);
             return new ScriptCompilationDiagnostic
             {
                 Code = d.Code.ToString(),
                 Kind = MakeKind(d.Category),
                 Message = d.Message,
-                Line = (d.LineIndex ?? 0) + 1,
-                Column = (d.ColumnIndex ?? 0) + 1,
+                Line = d.LineIndex ?? 0,
+                Column = d.ColumnIndex ?? 0,
                 FileName = fileName,
                 InSource = !string.IsNullOrEmpty(fileName)
             };

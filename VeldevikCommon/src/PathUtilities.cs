@@ -60,5 +60,13 @@ namespace Veldevik.Common
                 return ".dylib";
             return ".so";
         }
+
+        public static string GetTempPath() => Path.GetTempPath();
+
+        /// <summary>
+        /// Whether the path ends with the extension (given with its dot).
+        /// </summary>
+        public static bool HasExtension(string path, string extension, StringComparison comparison)
+            => string.Equals(Path.GetExtension(path), extension, comparison);
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using Microsoft.ClearScript;
 using Veldevik.Common.DotNet.DefaultAssemblies;
 using Veldevik.Common.Projects.DotNet;
 using Veldevik.Scripter.TypeScript;

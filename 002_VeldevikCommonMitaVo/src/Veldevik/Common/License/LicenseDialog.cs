@@ -186,6 +186,7 @@ namespace Veldevik.Common.License
                 // Buy gets its handler further down, after the toolbar is added to the window.
                 activateButton.Click += OnActivateClick;
                 continueButton.Click += OnContinueClick;
+                Closed += OnDialogClosed;
                 // Without an activation tool there is nothing for Activate to start, so the button
                 // is hidden.
                 if (LicenseUtilities.GetLicenseActivationToolPath() is null)

@@ -1,0 +1,22 @@
+namespace Veldevik.Common.TypeScript.Helpers
+{
+    /// <summary>
+    /// An object compared by its value: equal objects of the same type have equal hash codes.
+    /// </summary>
+    public abstract class ValueObject<T>
+        where T : ValueObject<T>
+    {
+        public override bool Equals(object? obj)
+            => obj is T other && GetType() == other.GetType() && EqualsCore(other);
+
+        public override int GetHashCode() => GetHashCodeCore();
+
+        public static bool operator ==(ValueObject<T>? a, ValueObject<T>? b) => a is null ? b is null : a.Equals(b);
+
+        public static bool operator !=(ValueObject<T>? a, ValueObject<T>? b) => !(a == b);
+
+        protected abstract bool EqualsCore(T other);
+
+        protected abstract int GetHashCodeCore();
+    }
+}

@@ -1,0 +1,9 @@
+namespace Veldevik.Common.License
+{
+    /// <summary>
+    /// Provides the licence dialog.
+    /// </summary>
+    public interface ILicenseDialogProvider
+    {
+    }
+}

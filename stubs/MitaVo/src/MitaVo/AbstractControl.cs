@@ -1,0 +1,113 @@
+// Stand-in for the MitaVo UI toolkit (headless): the base of controls: state, parent, fonts, DPI conversion at the display's scale, scroll bars; there is no screen, so nothing is painted or laid out.
+using Veldevik.Drawing;
+
+namespace MitaVo;
+
+public abstract class AbstractControl : DisposableObject
+{
+    private static readonly Graphics Canvas = new();
+    private readonly ScrollBarInfo[] scrollBars = new ScrollBarInfo[2];
+    private string text = string.Empty;
+    private Control? parent;
+
+    public static Font DefaultFont { get; } = new("Segoe UI", 9);
+
+    public static Font DefaultMonoFont { get; } = new("monospace", 10);
+
+    public static Color DefaultForeColor => SystemColors.ControlText;
+
+    public event EventHandler? TextChanged;
+
+    public ObjectUniqueId UniqueId { get; } = ObjectUniqueId.New();
+
+    public string? Name { get; set; }
+
+    public string Text
+    {
+        get => text;
+        set
+        {
+            if (text == value)
+                return;
+            text = value;
+            TextChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    public Control? Parent
+    {
+        get => parent;
+        set
+        {
+            if (value is null)
+                parent?.Controls.Remove(this);
+            else
+                value.Controls.Add(this);
+        }
+    }
+
+    public bool Visible { get; set; } = true;
+
+    public PointD Location { get; set; }
+
+    public SizeD Size { get; set; }
+
+    public float Bottom => Location.Y + Size.Height;
+
+    public Thickness Margin { get; set; }
+
+    public Thickness Padding { get; set; }
+
+    public Color ForeColor { get; set; } = DefaultForeColor;
+
+    public Color BackColor { get; set; } = SystemColors.Window;
+
+    public bool ParentForeColor { get; set; } = true;
+
+    public bool ParentFont { get; set; } = true;
+
+    public Font? Font { get; set; }
+
+    /// <summary>The parent's font while <see cref="ParentFont"/> is set, else the control's own.</summary>
+    public Font RealFont => (ParentFont ? Parent?.RealFont : Font) ?? DefaultFont;
+
+    public bool IsDarkBackground => ControlPaint.IsDark(BackColor);
+
+    public float ScaleFactor => Display.Primary.ScaleFactor;
+
+    public Graphics MeasureCanvas => Canvas;
+
+    public Caret? Caret { get; set; }
+
+    public Cursor? Cursor { get; set; }
+
+    public float PixelToDip(int value) => value / ScaleFactor;
+
+    public int PixelFromDip(float value) => (int)MathF.Round(value * ScaleFactor);
+
+    public SizeD GetDPI() => Display.Primary.DPI;
+
+    public void Hide() => Visible = false;
+
+    public void Invalidate()
+    {
+    }
+
+    public ScrollBarInfo GetScrollBarInfo(bool vertical) => scrollBars[vertical ? 1 : 0];
+
+    public void SetScrollBarInfo(bool vertical, ScrollBarInfo value) => scrollBars[vertical ? 1 : 0] = value;
+
+    public int GetScrollBarValue(bool vertical) => GetScrollBarInfo(vertical).Position;
+
+    public int GetScrollBarLargeChange(bool vertical) => GetScrollBarInfo(vertical).PageSize;
+
+    public void SuspendLayout()
+    {
+    }
+
+    public void ResumeLayout(bool performLayout)
+    {
+    }
+
+    internal void SetParent(Control? value) => parent = value;
+}

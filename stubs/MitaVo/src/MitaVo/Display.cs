@@ -1,0 +1,17 @@
+// Stand-in for the MitaVo UI toolkit (headless): the displays; there is no screen, so one virtual display of 96 DPI at scale 1.
+using Veldevik.Drawing;
+
+namespace MitaVo;
+
+public class Display
+{
+    public static bool HasFactory => true;
+
+    public static Display Primary { get; } = new();
+
+    public static float MaxScaleFactor => Primary.ScaleFactor;
+
+    public float ScaleFactor => 1;
+
+    public SizeD DPI => new(96 * ScaleFactor, 96 * ScaleFactor);
+}

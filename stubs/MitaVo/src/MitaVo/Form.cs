@@ -1,0 +1,6 @@
+// Stand-in for the MitaVo UI toolkit (headless): a form.
+namespace MitaVo;
+
+public class Form : Window
+{
+}

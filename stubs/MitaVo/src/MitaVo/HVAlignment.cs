@@ -1,0 +1,8 @@
+// Stand-in for the MitaVo UI toolkit (headless): HVAlignment values.
+namespace MitaVo;
+
+public enum HVAlignment
+{
+    TopLeft,
+    Center,
+}

@@ -1,0 +1,31 @@
+// Stand-in for the MitaVo UI toolkit (headless): keys, with the Windows virtual-key codes.
+namespace MitaVo;
+
+[Flags]
+public enum Keys
+{
+    None = 0,
+    ShiftKey = 16,
+    ControlKey = 17,
+    Menu = 18,
+    PageUp = 33,
+    PageDown = 34,
+    Left = 37,
+    Up = 38,
+    Right = 39,
+    Down = 40,
+    F1 = 112,
+    F2 = 113,
+    F3 = 114,
+    F4 = 115,
+    F5 = 116,
+    F6 = 117,
+    F7 = 118,
+    F8 = 119,
+    F9 = 120,
+    F10 = 121,
+    LShiftKey = 160,
+    RShiftKey = 161,
+    LControlKey = 162,
+    RControlKey = 163,
+}

@@ -1,0 +1,8 @@
+// Stand-in for the MitaVo UI toolkit (headless): LayoutStyle values.
+namespace MitaVo;
+
+public enum LayoutStyle
+{
+    Horizontal,
+    Vertical,
+}

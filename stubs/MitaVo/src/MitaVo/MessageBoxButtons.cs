@@ -1,0 +1,9 @@
+// Stand-in for the MitaVo UI toolkit (headless): MessageBoxButtons values.
+namespace MitaVo;
+
+public enum MessageBoxButtons
+{
+    OK,
+    OKCancel,
+    YesNo,
+}

@@ -1,0 +1,10 @@
+// Stand-in for the MitaVo UI toolkit (headless): MessageBoxIcon values.
+namespace MitaVo;
+
+public enum MessageBoxIcon
+{
+    None,
+    Information,
+    Warning,
+    Error,
+}

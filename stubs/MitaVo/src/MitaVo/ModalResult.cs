@@ -1,0 +1,9 @@
+// Stand-in for the MitaVo UI toolkit (headless): ModalResult values.
+namespace MitaVo;
+
+public enum ModalResult
+{
+    None,
+    OK,
+    Cancel,
+}

@@ -1,0 +1,11 @@
+// Stand-in for the MitaVo UI toolkit (headless): the data of a paint event.
+using Veldevik.Drawing;
+
+namespace MitaVo;
+
+public class PaintEventArgs(Graphics graphics, RectD clipRectangle) : EventArgs
+{
+    public Graphics Graphics => graphics;
+
+    public RectD ClipRectangle => clipRectangle;
+}

@@ -1,0 +1,14 @@
+// Stand-in for the MitaVo UI toolkit (headless): system settings with the metrics of the default appearance; the system colours never change.
+namespace MitaVo;
+
+public static class SystemSettings
+{
+    public static event Action? SystemColorsChanged;
+
+    /// <summary>Scroll arrows are 17 by 17 pixels.</summary>
+    public static int GetMetric(SystemSettingsMetric metric) => metric switch
+    {
+        SystemSettingsMetric.HScrollArrowX or SystemSettingsMetric.HScrollArrowY => 17,
+        _ => 0,
+    };
+}

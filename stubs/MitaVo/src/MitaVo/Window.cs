@@ -1,0 +1,58 @@
+// Stand-in for the MitaVo UI toolkit (headless): a top-level window, opened and closed from code; the open ones are listed.
+using Veldevik.Drawing;
+
+namespace MitaVo;
+
+public class Window : Control
+{
+    private static readonly List<Window> Open = [];
+
+    public event EventHandler? Load;
+
+    public event EventHandler? Closed;
+
+    public static IReadOnlyList<Window> OpenWindows => Open;
+
+    public string Title { get; set; } = string.Empty;
+
+    public ImageSet? Icon { get; set; }
+
+    public WindowStartLocation StartLocation { get; set; }
+
+    public bool TopMost { get; set; }
+
+    public bool MinimizeEnabled { get; set; } = true;
+
+    public bool MaximizeEnabled { get; set; } = true;
+
+    public bool HasSystemMenu { get; set; } = true;
+
+    public bool Resizable { get; set; } = true;
+
+    public SizeD MinimumSize { get; set; }
+
+    public WindowSizeToContentMode SizeToContent { get; private set; }
+
+    public void SetSizeToContent(WindowSizeToContentMode mode) => SizeToContent = mode;
+
+    /// <summary>Opens the window: it is listed as open and its Load event fires.</summary>
+    public void Show()
+    {
+        if (Open.Contains(this))
+            return;
+        Open.Add(this);
+        Visible = true;
+        Load?.Invoke(this, EventArgs.Empty);
+    }
+
+    /// <summary>Closes an open window: it leaves the list and its Closed event fires.</summary>
+    public void Close()
+    {
+        if (!Open.Remove(this))
+            return;
+        Visible = false;
+        OnClosed(EventArgs.Empty);
+    }
+
+    protected virtual void OnClosed(EventArgs e) => Closed?.Invoke(this, e);
+}

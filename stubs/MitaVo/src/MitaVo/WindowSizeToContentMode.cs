@@ -1,0 +1,11 @@
+// Stand-in for the MitaVo UI toolkit (headless): which sides of a window follow its content.
+namespace MitaVo;
+
+[Flags]
+public enum WindowSizeToContentMode
+{
+    None = 0,
+    Width = 1,
+    Height = 2,
+    WidthAndHeight = Width | Height,
+}

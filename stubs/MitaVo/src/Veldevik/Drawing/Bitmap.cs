@@ -1,0 +1,15 @@
+// Stand-in for the MitaVo UI toolkit (headless): a bitmap of a given size, blank.
+namespace Veldevik.Drawing;
+
+public class Bitmap : Image
+{
+    public Bitmap(Image image, SizeI size)
+        : base(size)
+    {
+    }
+
+    public Bitmap(int width, int height, int bitsPerPixel)
+        : base(new(width, height))
+    {
+    }
+}

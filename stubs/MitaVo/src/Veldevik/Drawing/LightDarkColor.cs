@@ -1,0 +1,7 @@
+// Stand-in for the MitaVo UI toolkit (headless): a colour pair for light and dark backgrounds.
+namespace Veldevik.Drawing;
+
+public class LightDarkColor(Color light, Color dark)
+{
+    public Color LightOrDark(bool isDark) => isDark ? dark : light;
+}

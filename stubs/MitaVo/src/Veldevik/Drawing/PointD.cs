@@ -1,0 +1,7 @@
+// Stand-in for the MitaVo UI toolkit (headless): a point in device-independent units.
+namespace Veldevik.Drawing;
+
+public record struct PointD(float X, float Y)
+{
+    public static implicit operator PointD((float X, float Y) p) => new(p.X, p.Y);
+}

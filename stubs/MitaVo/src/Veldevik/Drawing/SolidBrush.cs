@@ -1,0 +1,7 @@
+// Stand-in for the MitaVo UI toolkit (headless): a brush of one colour.
+namespace Veldevik.Drawing;
+
+public class SolidBrush(Color color) : Brush
+{
+    public Color Color => color;
+}

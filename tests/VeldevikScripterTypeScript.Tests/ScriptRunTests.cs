@@ -1,0 +1,51 @@
+using Veldevik.Common.TypeScript.HostObjects;
+using Veldevik.Scripter;
+using Veldevik.Scripter.TypeScript;
+
+namespace VeldevikScripterTypeScript.Tests;
+
+public class ScriptRunTests
+{
+    [V8Fact]
+    public void CompileErrorIsReportedWithCodeAndZeroBasedPosition()
+    {
+        using var run = new ScriptRun { ScriptText = "var a = 1;\nvar s: string = 5;\n" };
+        ScriptCompilationDiagnostic[] errors = null!;
+        run.ScriptError += (s, e) => errors = e.Errors;
+
+        Assert.False(run.Compile());
+
+        var error = Assert.Single(errors);
+        Assert.Equal(("2322", 1, 4, ScriptCompilationDiagnosticKind.Error), (error.Code, error.Line, error.Column, error.Kind));
+        Assert.Equal(Path.Combine(run.OutputDirectory, "ScriptCode.ts"), error.FileName);
+        Assert.False(run.Compiled);
+    }
+
+    [V8Fact]
+    public void CallFunctionReturnsItsValue()
+    {
+        using var run = new ScriptRun { ScriptText = "function add(a: number, b: number) { return a + b; }" };
+        var compiled = false;
+        run.ScriptCompiled += (s, e) => compiled = true;
+
+        Assert.Equal(5, Convert.ToInt32(run.CallFunction("add", 2, 3)));
+        Assert.True(compiled);
+    }
+
+    [V8Fact]
+    public void ScriptUsesConfiguredHostObject()
+    {
+        using var run = new ScriptRun
+        {
+            ScriptText = "/// <reference path=\"clr.d.ts\" />\nfunction greet(name: string) { return greeter.Greet(name); }",
+        };
+        run.HostItemsConfiguration.AddObject("greeter", new Greeter(), HostItemOptions.GenerateDescriptions);
+
+        Assert.Equal("Hello, Ann", run.CallFunction("greet", "Ann"));
+    }
+
+    public class Greeter
+    {
+        public string Greet(string name) => "Hello, " + name;
+    }
+}
