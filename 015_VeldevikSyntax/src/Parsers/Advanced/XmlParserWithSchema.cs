@@ -290,10 +290,10 @@ namespace Veldevik.Syntax.Parsers.Advanced
 				    return CodeCompletionType.Tag;
 			    case '/':
 			    case '>':
-				    return CodeCompletionType.TagItem;
+				    return CodeCompletionType.CompleteClosingTag;
                 case ' ':
 			    case '\"':
-				    return CodeCompletionType.TagParam;
+				    return CodeCompletionType.AttributeValue;
 			}
             return base.GetCompletionType(ch);
 		}
@@ -320,8 +320,8 @@ namespace Veldevik.Syntax.Parsers.Advanced
                 switch (e.CompletionType)
                 {
                     case CodeCompletionType.Tag:
-				    case CodeCompletionType.TagItem:
-				    case CodeCompletionType.TagParam:
+				    case CodeCompletionType.CompleteClosingTag:
+				    case CodeCompletionType.AttributeValue:
 						ISyntaxNode node = null;
 						// When a reparse is needed the block around the caret is parsed again, and
 						// the position may be moved to the node it finds.
@@ -357,7 +357,7 @@ namespace Veldevik.Syntax.Parsers.Advanced
 				int startX = Strings != null && index >= 0 && index < Strings.Count ?
 					IndexOfNonWhitespaceChar(Strings[index]) : 0;
 				ISyntaxNode node = GetNodeAt(new Point(startX, index));
-				if (node.NodeType == (int)XmlNodeType.EndElement)
+				if (node.NodeType == (int)XmlNodeType.CloseTagName)
 				{
 					if(node.Position.Y == index)
 						result--;
@@ -392,7 +392,7 @@ namespace Veldevik.Syntax.Parsers.Advanced
             node = node?.Parent;
             while (node != null)
             {
-                if (node.NodeType == (int)XmlNodeType.Element && !node.HasErrors)
+                if (node.NodeType == (int)XmlNodeType.OpenTagName && !node.HasErrors)
                     return node;
                 node = node.Parent;
             }
@@ -606,15 +606,15 @@ namespace Veldevik.Syntax.Parsers.Advanced
                 // Processing instructions appear in the tree as element nodes whose names start
                 // with '?'.
                 IEnumerable<ISyntaxNode> xmlModels = SyntaxTree.Root.ChildList.Where(x =>
-                    x.NodeType == (int)XmlNodeType.Element &&
+                    x.NodeType == (int)XmlNodeType.OpenTagName &&
                     x.Name == "?xml-model");
                 if (xmlModels != null)
                 {
                     foreach (ISyntaxNode item in xmlModels)
                     {
-                        ISyntaxNode href = item.FindNode((int)XmlNodeType.Attribute)?.ChildList?.
-                            FirstOrDefault(x => x.NodeType == (int)XmlNodeType.EntityReference && x.Name == "href");
-                        ISyntaxAttribute hrefValue = href?.FindAttribute(XmlNodeType.EntityReference.ToString());
+                        ISyntaxNode href = item.FindNode((int)XmlNodeType.Attributes)?.ChildList?.
+                            FirstOrDefault(x => x.NodeType == (int)XmlNodeType.Value && x.Name == "href");
+                        ISyntaxAttribute hrefValue = href?.FindAttribute(XmlNodeType.Value.ToString());
                         string url = hrefValue?.Value.ToString().Trim('\"', '\'');
                         if (!string.IsNullOrEmpty(url))
                             schemaUrls.Add(url);
@@ -635,21 +635,21 @@ namespace Veldevik.Syntax.Parsers.Advanced
                 // The root is the first element that is neither a processing instruction ('?') nor
                 // a declaration ('!').
                 ISyntaxNode node = SyntaxTree.Root.ChildList.FirstOrDefault(x =>
-                    x.NodeType == (int)XmlNodeType.Element &&
+                    x.NodeType == (int)XmlNodeType.OpenTagName &&
                     !x.Name.StartsWith("?") && !x.Name.StartsWith("!"));
                 if (node != null)
                 {
-                    ISyntaxNode attributes = node.FindNode((int)XmlNodeType.Attribute);
+                    ISyntaxNode attributes = node.FindNode((int)XmlNodeType.Attributes);
                     if (attributes != null)
                     {
                         IEnumerable<ISyntaxNode> xsi = attributes.ChildList.Where(x =>
-                            x.NodeType == (int)XmlNodeType.EntityReference &&
+                            x.NodeType == (int)XmlNodeType.Value &&
                             x.Name.StartsWith("xmlns:"));
                         if(xsi != null)
                         {
                             foreach (ISyntaxNode item in xsi)
                             {
-                                ISyntaxAttribute schemaRef = item.FindAttribute(XmlNodeType.EntityReference.ToString());
+                                ISyntaxAttribute schemaRef = item.FindAttribute(XmlNodeType.Value.ToString());
                                 if (schemaRef != null)
                                 {
                                     string value = schemaRef.Value.ToString().Trim('\"', '\'');
@@ -680,23 +680,23 @@ namespace Veldevik.Syntax.Parsers.Advanced
             if (SyntaxTree.Root.HasChildren)
             {
                 ISyntaxNode node = SyntaxTree.Root.ChildList.FirstOrDefault(x =>
-                    x.NodeType == (int)XmlNodeType.Element &&
+                    x.NodeType == (int)XmlNodeType.OpenTagName &&
                     !x.Name.StartsWith("?") && !x.Name.StartsWith("!"));
                 if (node != null)
                 {
                     // Contains is case-sensitive, so this matches schemaLocation but not
                     // noNamespaceSchemaLocation; the latter is looked up only when no
                     // schemaLocation attribute is present.
-                    ISyntaxNode schemaLocation = node.FindNode((int)XmlNodeType.Attribute)?.ChildList?.
-                        FirstOrDefault(x => x.NodeType == (int)XmlNodeType.EntityReference && x.Name.Contains("schemaLocation"));
-                    ISyntaxAttribute schemaLocationRef = schemaLocation?.FindAttribute(XmlNodeType.EntityReference.ToString());
+                    ISyntaxNode schemaLocation = node.FindNode((int)XmlNodeType.Attributes)?.ChildList?.
+                        FirstOrDefault(x => x.NodeType == (int)XmlNodeType.Value && x.Name.Contains("schemaLocation"));
+                    ISyntaxAttribute schemaLocationRef = schemaLocation?.FindAttribute(XmlNodeType.Value.ToString());
                     string lineRef = schemaLocationRef != null ? schemaLocationRef.Value.ToString() : null;
 
                     if(schemaLocation == null)
                     {
-                        schemaLocation = node.FindNode((int)XmlNodeType.Attribute)?.ChildList?.
-                            FirstOrDefault(x => x.NodeType == (int)XmlNodeType.EntityReference && x.Name.Contains("noNamespaceSchemaLocation"));
-                        schemaLocationRef = schemaLocation?.FindAttribute(XmlNodeType.EntityReference.ToString());
+                        schemaLocation = node.FindNode((int)XmlNodeType.Attributes)?.ChildList?.
+                            FirstOrDefault(x => x.NodeType == (int)XmlNodeType.Value && x.Name.Contains("noNamespaceSchemaLocation"));
+                        schemaLocationRef = schemaLocation?.FindAttribute(XmlNodeType.Value.ToString());
                         lineRef = schemaLocationRef != null ? schemaLocationRef.Value.ToString() : null;
                     }
 

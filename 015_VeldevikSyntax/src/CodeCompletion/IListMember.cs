@@ -1,0 +1,20 @@
+namespace Veldevik.Syntax.CodeCompletion
+{
+    /// <summary>
+    /// An item of a completion list.
+    /// </summary>
+    public interface IListMember
+    {
+        /// <summary>
+        /// Gets or sets the text shown.
+        /// </summary>
+        string Name { get; set; }
+
+        /// <summary>
+        /// Gets or sets the text inserted; null inserts the name.
+        /// </summary>
+        string InsertText { get; set; }
+
+        int ImageIndex { get; set; }
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+
+namespace Veldevik.Syntax.CodeCompletion
+{
+    /// <see cref="IListMembers"/>
+    public class ListMembers : List<IListMember>, IListMembers
+    {
+        public event EventHandler<ClosingEventArgs> ClosePopup;
+
+        public IDisposable Images { get; set; }
+
+        public bool UseHtmlFormatting { get; set; }
+
+        public int SelIndex { get; set; } = -1;
+
+        public virtual IListMember CreateListMember()
+        {
+            return new ListMember();
+        }
+
+        public new void Sort()
+        {
+            Sort((a, b) => string.Compare(a.Name, b.Name, StringComparison.OrdinalIgnoreCase));
+        }
+
+        public virtual void OnClosePopup(ClosingEventArgs e)
+        {
+            ClosePopup?.Invoke(this, e);
+        }
+    }
+}

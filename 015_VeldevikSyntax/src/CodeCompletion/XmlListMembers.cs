@@ -1,0 +1,9 @@
+namespace Veldevik.Syntax.CodeCompletion
+{
+    /// <summary>
+    /// The completion list of the XML repository: elements, attributes, values, templates.
+    /// </summary>
+    public class XmlListMembers : ListMembers
+    {
+    }
+}

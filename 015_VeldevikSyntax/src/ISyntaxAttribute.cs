@@ -1,0 +1,18 @@
+using System.Drawing;
+
+namespace Veldevik.Syntax
+{
+    /// <summary>
+    /// A named value that a syntax node carries, with where it stands in the text.
+    /// </summary>
+    public interface ISyntaxAttribute
+    {
+        string Name { get; }
+
+        object Value { get; set; }
+
+        Point Position { get; }
+
+        IRange Range { get; }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Drawing;
+
+namespace Veldevik.Syntax
+{
+    /// <summary>
+    /// An error a parser found in its text.
+    /// </summary>
+    public interface ISyntaxError
+    {
+        Point Position { get; }
+
+        /// <summary>
+        /// Gets the stretch of text to underline.
+        /// </summary>
+        IRange Range { get; }
+
+        SyntaxErrorType ErrorType { get; }
+
+        string Description { get; }
+    }
+}

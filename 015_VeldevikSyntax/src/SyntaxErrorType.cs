@@ -1,0 +1,8 @@
+namespace Veldevik.Syntax
+{
+    public enum SyntaxErrorType
+    {
+        Error,
+        Warning,
+    }
+}

@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Veldevik.Syntax
+{
+    /// <see cref="ISyntaxNodes"/>
+    public class SyntaxNodes : List<ISyntaxNode>, ISyntaxNodes
+    {
+    }
+}

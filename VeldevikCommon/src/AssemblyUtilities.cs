@@ -1,0 +1,40 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+namespace Veldevik.Common
+{
+    /// <summary>
+    /// Reflection helpers for assemblies.
+    /// </summary>
+    public static class AssemblyUtilities
+    {
+        /// <summary>
+        /// The types defined in the assembly; when some of them cannot be loaded, the others.
+        /// </summary>
+        public static Type[] GetTypes(Assembly assembly) => Loadable(assembly.GetTypes);
+
+        /// <summary>
+        /// The types that the assembly forwards to other assemblies.
+        /// </summary>
+        public static Type[] GetForwardedTypes(Assembly assembly) =>
+#if NETFRAMEWORK
+            Loadable(() => assembly.GetCustomAttributes<TypeForwardedToAttribute>().Select(x => x.Destination).ToArray());
+#else
+            Loadable(assembly.GetForwardedTypes);
+#endif
+
+        private static Type[] Loadable(Func<Type[]> types)
+        {
+            try
+            {
+                return types();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(x => x != null).ToArray()!;
+            }
+        }
+    }
+}
