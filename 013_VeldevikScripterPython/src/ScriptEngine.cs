@@ -225,8 +225,7 @@ namespace Veldevik.Scripter.Python
             using (Py.GIL())
             {
                 dynamic sys = Py.Import("sys");
-                // sys.prefix is assigned a one-element list here and not a string.
-                sys.prefix = new PyList(new PyObject[] { new PyString(venvPath) });
+                sys.prefix = new PyString(venvPath);
 
                 dynamic syspath = sys.path;
                 // The loop walks backwards so that pop(i) does not shift the indexes of entries
@@ -239,9 +238,12 @@ namespace Veldevik.Scripter.Python
                         syspath.pop(i);
                 }
 
-                // The Lib/site-packages layout is the Windows venv layout; the path is appended as
-                // given, so a relative venvPath stays relative to Python's working directory.
-                syspath.append(Path.Combine(venvPath, "Lib", "site-packages"));
+                // A Windows venv keeps its packages in Lib/site-packages, others in
+                // lib/pythonX.Y/site-packages; the path is appended as given, so a relative venvPath
+                // stays relative to Python's working directory.
+                syspath.append(Consts.IsWindows
+                    ? Path.Combine(venvPath, "Lib", "site-packages")
+                    : Path.Combine(venvPath, "lib", $"python{sys.version_info.major}.{sys.version_info.minor}", "site-packages"));
             }
         }
 
@@ -431,9 +433,9 @@ namespace Veldevik.Scripter.Python
 
                 dynamic dists = importlibMetadata.distributions();
 
-                // The Python iterable is cast to IEnumerable so that it can be walked with a .NET
+                // The Python iterable is wrapped in PyIterable so that it can be walked with a .NET
                 // foreach while the GIL is still held.
-                foreach (dynamic dist in (IEnumerable)dists)
+                foreach (dynamic dist in new PyIterable(dists))
                 {
                     // A distribution without a Name entry, or without a version, gives a null
                     // field here instead of an exception.
@@ -472,9 +474,9 @@ namespace Veldevik.Scripter.Python
         /// </returns>
         public ScriptScope CreateScope()
         {
-            // The scope is created without taking the GIL here, so callers must hold Gil while it
-            // is created and used.
-            return new ScriptScope(Py.CreateScope());
+            // The GIL is taken here (it is reentrant), so callers need not hold Gil.
+            using (Py.GIL())
+                return new ScriptScope(Py.CreateScope());
         }
 
         /// <summary>
@@ -497,7 +499,8 @@ namespace Veldevik.Scripter.Python
         public CompiledScript Compile(string script, string fileName = null, RunFlagType mode = RunFlagType.File)
         {
             // A null file name becomes an empty string because Compile needs a non-null name.
-            return new CompiledScript(PythonEngine.Compile(script, fileName ?? string.Empty, mode));
+            using (Py.GIL())
+                return new CompiledScript(PythonEngine.Compile(script, fileName ?? string.Empty, mode));
         }
 
         /// <summary>
@@ -520,8 +523,9 @@ namespace Veldevik.Scripter.Python
         {
             // The result is converted to a .NET object; code compiled in File mode usually yields
             // Python None.
-            return scope.Scope.Execute(compiledScript.Script)
-                .AsManagedObject(typeof(object));
+            using (Py.GIL())
+                return scope.Scope.Execute(compiledScript.Script)
+                    .AsManagedObject(typeof(object));
         }
 
         /// <summary>
