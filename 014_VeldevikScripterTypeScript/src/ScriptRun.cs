@@ -39,11 +39,7 @@ namespace Veldevik.Scripter.TypeScript
         public string ScriptText { get; set; }
 
         /// <summary>What the script sees; scripts declare it with /// &lt;reference path="clr.d.ts" /&gt;.</summary>
-        public HostItemsConfiguration HostItemsConfiguration
-        {
-            get => project.HostItemsConfiguration;
-            set => project.HostItemsConfiguration = value;
-        }
+        public HostItemsConfiguration HostItemsConfiguration => project.HostItemsConfiguration;
 
         /// <summary>Where the script and its compiled files are written.</summary>
         public string OutputDirectory { get; }

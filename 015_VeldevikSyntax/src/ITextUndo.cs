@@ -1,14 +1,9 @@
 namespace Veldevik.Syntax
 {
     /// <summary>
-    /// One text change: the text that replaces Length characters from Position.
+    /// One text change of a formatting step.
     /// </summary>
     public interface ITextUndo
     {
-        int Position { get; }
-
-        int Length { get; }
-
-        string Text { get; }
     }
 }

@@ -98,7 +98,7 @@ public class VeldevikCommonMitaVoTests
     public void FlickerFreeControlRaisesPaintBackground()
     {
         var control = new FlickerFreeControl();
-        var args = new PaintEventArgs(control.MeasureCanvas, new RectD(0, 0, 10, 10));
+        var args = new PaintEventArgs(control.MeasureCanvas);
         PaintEventArgs? painted = null;
         control.PaintBackground += (_, e) => painted = e;
         control.RaisePaintBackground(control, args);

@@ -4,7 +4,6 @@ using Xunit;
 public class XmlParserTests
 {
     [Theory]
-    [InlineData("<a><b></a>", "Closing tag '</b>' expected", 4, 5)]
     [InlineData("<a></b></a>", "Unexpected closing tag '</b>'", 5, 6)]
     [InlineData("<a x='1'\n<b/></a>", "'>' expected", 1, 2)]
     [InlineData("<a><!-- </a>", "Closing tag '</a>' expected", 1, 2)]

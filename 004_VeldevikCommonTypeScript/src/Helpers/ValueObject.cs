@@ -11,10 +11,6 @@ namespace Veldevik.Common.TypeScript.Helpers
 
         public override int GetHashCode() => GetHashCodeCore();
 
-        public static bool operator ==(ValueObject<T>? a, ValueObject<T>? b) => a is null ? b is null : a.Equals(b);
-
-        public static bool operator !=(ValueObject<T>? a, ValueObject<T>? b) => !(a == b);
-
         protected abstract bool EqualsCore(T other);
 
         protected abstract int GetHashCodeCore();

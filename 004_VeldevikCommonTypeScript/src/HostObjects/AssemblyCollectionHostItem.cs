@@ -22,8 +22,8 @@ namespace Veldevik.Common.TypeScript.HostObjects
 
         public abstract class AssemblyInfoBase
         {
-            /// <summary>Which types of the assembly scripts see; all by default.</summary>
-            public Predicate<Type> Filter { get; set; } = type => true;
+            /// <summary>Which types of the assembly scripts see: all of them.</summary>
+            public Predicate<Type> Filter { get; } = type => true;
         }
 
         public class AssemblyInfo : AssemblyInfoBase

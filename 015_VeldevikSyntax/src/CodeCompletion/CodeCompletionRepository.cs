@@ -11,7 +11,6 @@ namespace Veldevik.Syntax.CodeCompletion
         public CodeCompletionRepository(bool caseSensitive, ISyntaxTree syntaxTree)
         {
             CaseSensitive = caseSensitive;
-            SyntaxTree = syntaxTree;
         }
 
         /// <summary>
@@ -26,11 +25,6 @@ namespace Veldevik.Syntax.CodeCompletion
         public static string ImagesResourceNameSuffix { get; set; } = string.Empty;
 
         public bool CaseSensitive { get; }
-
-        /// <summary>
-        /// Gets the syntax tree of the parser the repository answers for.
-        /// </summary>
-        public ISyntaxTree SyntaxTree { get; }
 
         public virtual IDisposable Images => null;
 

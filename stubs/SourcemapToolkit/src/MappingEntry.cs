@@ -3,7 +3,7 @@ namespace SourcemapToolkit.SourcemapParser
 {
     /// <summary>
     /// A position in the generated file (0-based) and, when the segment has one, the position in
-    /// the original file it comes from (0-based) and the original name.
+    /// the original file it comes from (0-based).
     /// </summary>
     public class MappingEntry
     {
@@ -16,7 +16,5 @@ namespace SourcemapToolkit.SourcemapParser
         public int OriginalLine { get; set; }
 
         public int OriginalColumn { get; set; }
-
-        public string OriginalName { get; set; }
     }
 }

@@ -10,31 +10,23 @@ namespace SourcemapToolkit.SourcemapParser
     public class SourceMapParser
     {
         private const string Base64Digits = "ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789+/";
-        private readonly bool removeSourcesContent;
 
-        public SourceMapParser(bool removeSourcesContent = false)
+        /// <summary>The sources' content is never kept, so removing it or not makes no difference.</summary>
+        public SourceMapParser(bool removeSourcesContent)
         {
-            this.removeSourcesContent = removeSourcesContent;
         }
 
         public SourceMap ParseSourceMap(StreamReader reader)
         {
             using var json = JsonDocument.Parse(reader.ReadToEnd());
             var root = json.RootElement;
-            var map = new SourceMap
-            {
-                Version = root.GetProperty("version").GetInt32(),
-                File = root.TryGetProperty("file", out var file) ? file.GetString() : null,
-                Mappings = root.GetProperty("mappings").GetString(),
-                Sources = ReadList(root, "sources"),
-                Names = ReadList(root, "names"),
-                SourcesContent = removeSourcesContent ? null : ReadList(root, "sourcesContent"),
-            };
+            var map = new SourceMap();
+            var sources = root.GetProperty("sources").EnumerateArray().Select(x => x.GetString()).ToList();
 
-            // Source, original line and column, and name are relative to the previous segment of
-            // the map; the generated column to the previous segment of the same line.
-            int source = 0, line = 0, column = 0, name = 0;
-            var generatedLines = map.Mappings.Split(';');
+            // Source, original line and column are relative to the previous segment of the map;
+            // the generated column to the previous segment of the same line.
+            int source = 0, line = 0, column = 0;
+            var generatedLines = root.GetProperty("mappings").GetString().Split(';');
             for (int generatedLine = 0; generatedLine < generatedLines.Length; generatedLine++)
             {
                 int generatedColumn = 0;
@@ -46,24 +38,17 @@ namespace SourcemapToolkit.SourcemapParser
                     if (values.Count >= 4)
                     {
                         source += values[1];
-                        entry.OriginalFileName = map.Sources[source];
+                        entry.OriginalFileName = sources[source];
                         entry.OriginalLine = line += values[2];
                         entry.OriginalColumn = column += values[3];
                     }
 
-                    if (values.Count >= 5)
-                        entry.OriginalName = map.Names[name += values[4]];
                     map.ParsedMappings.Add(entry);
                 }
             }
 
             return map;
         }
-
-        private static List<string> ReadList(JsonElement root, string property)
-            => root.TryGetProperty(property, out var list) && list.ValueKind == JsonValueKind.Array
-                ? list.EnumerateArray().Select(x => x.GetString()).ToList()
-                : new List<string>();
 
         /// <summary>
         /// Each value is 5-bit groups, low first, with a continuation bit; its lowest bit is the sign.

@@ -3,11 +3,11 @@ using Veldevik.Drawing;
 
 namespace MitaVo;
 
-public class Caret(AbstractControl owner, int width, int height) : DisposableObject
+public class Caret : DisposableObject
 {
-    public AbstractControl Owner => owner;
-
-    public SizeI Size => new(width, height);
+    public Caret(AbstractControl owner, int width, int height)
+    {
+    }
 
     public PointI Position { get; set; }
 

@@ -1,4 +1,4 @@
-// Stand-in for the MitaVo UI toolkit (headless): a mouse cursor, known by name or read from a stream.
+// Stand-in for the MitaVo UI toolkit (headless): a mouse cursor, known by name or made from a stream; there is no screen, so its image is not read.
 using Veldevik.Drawing;
 
 namespace MitaVo;
@@ -9,12 +9,7 @@ public class Cursor
 
     public Cursor(Stream stream, BitmapType type)
     {
-        using var data = new MemoryStream();
-        stream.CopyTo(data);
-        Data = data.ToArray();
     }
 
     public string? Name { get; }
-
-    public byte[]? Data { get; }
 }

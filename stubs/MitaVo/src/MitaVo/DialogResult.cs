@@ -5,7 +5,5 @@ public enum DialogResult
 {
     None,
     OK,
-    Cancel,
-    Yes,
     No,
 }

@@ -4,6 +4,5 @@ namespace MitaVo;
 public enum HiddenOrVisible
 {
     Auto,
-    Hidden,
     Visible,
 }

@@ -4,6 +4,5 @@ namespace MitaVo;
 public enum MessageBoxButtons
 {
     OK,
-    OKCancel,
     YesNo,
 }

@@ -4,7 +4,5 @@ namespace MitaVo;
 public enum MessageBoxIcon
 {
     None,
-    Information,
-    Warning,
     Error,
 }

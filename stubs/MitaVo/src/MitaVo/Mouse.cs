@@ -5,7 +5,7 @@ namespace MitaVo;
 
 public static class Mouse
 {
-    public static PointI Position { get; internal set; }
+    public static PointI Position { get; }
 
     /// <summary>The position in DIPs.</summary>
     public static PointD GetPosition(float scaleFactor) => new(Position.X / scaleFactor, Position.Y / scaleFactor);

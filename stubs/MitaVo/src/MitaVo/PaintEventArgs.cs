@@ -3,9 +3,7 @@ using Veldevik.Drawing;
 
 namespace MitaVo;
 
-public class PaintEventArgs(Graphics graphics, RectD clipRectangle) : EventArgs
+public class PaintEventArgs(Graphics graphics) : EventArgs
 {
     public Graphics Graphics => graphics;
-
-    public RectD ClipRectangle => clipRectangle;
 }

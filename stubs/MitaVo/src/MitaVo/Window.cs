@@ -31,9 +31,10 @@ public class Window : Control
 
     public SizeD MinimumSize { get; set; }
 
-    public WindowSizeToContentMode SizeToContent { get; private set; }
-
-    public void SetSizeToContent(WindowSizeToContentMode mode) => SizeToContent = mode;
+    /// <summary>There is no screen to lay the window out on: nothing changes.</summary>
+    public void SetSizeToContent(WindowSizeToContentMode mode)
+    {
+    }
 
     /// <summary>Opens the window: it is listed as open and its Load event fires.</summary>
     public void Show()

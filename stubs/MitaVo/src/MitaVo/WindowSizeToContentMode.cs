@@ -4,7 +4,6 @@ namespace MitaVo;
 [Flags]
 public enum WindowSizeToContentMode
 {
-    None = 0,
     Width = 1,
     Height = 2,
     WidthAndHeight = Width | Height,

@@ -8,5 +8,4 @@ public enum FontStyle
     Bold = 1,
     Italic = 2,
     Underline = 4,
-    Strikeout = 8,
 }
