@@ -85,10 +85,10 @@ public static class DemoUtils
         // merged.
         if (App.IsMaui)
         {
-            return AssemblyUtils.LoadAssemblies(DefaultMAUIScriptAssemblies);
+            return AssemblyUtilities.LoadAssemblies(DefaultMAUIScriptAssemblies);
         }
 
-        return AssemblyUtils.LoadAssemblies(DefaultScriptAssemblies);
+        return AssemblyUtilities.LoadAssemblies(DefaultScriptAssemblies);
     }
 
     /// <summary>

@@ -624,7 +624,7 @@ namespace Veldevik.Editor.Common
         /// <inheritdoc />
         public void UpdateSyntax()
         {
-            (Lexer as ISyntaxParser)?.ReparseText(false, 0, int.MaxValue);
+            (Lexer as ISyntaxParser)?.ReparseText();
         }
 
         /// <inheritdoc />

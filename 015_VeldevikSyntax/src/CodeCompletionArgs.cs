@@ -57,5 +57,30 @@ namespace Veldevik.Syntax
         /// Gets or sets the delay in milliseconds before the answer is shown.
         /// </summary>
         public int Interval { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the answer is shown as a tooltip rather than a list.
+        /// </summary>
+        public bool ToolTip { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the editor is told when the answer comes.
+        /// </summary>
+        public bool Notify { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the parser may answer later, on another thread.
+        /// </summary>
+        public bool AllowAsync { get; set; }
+
+        /// <summary>
+        /// Starts a new request of the type at the position, clearing the last answer.
+        /// </summary>
+        public void Init(CodeCompletionType completionType, Point position)
+        {
+            CompletionType = completionType;
+            StartPosition = EndPosition = DisplayPosition = position;
+            Provider = null;
+        }
     }
 }

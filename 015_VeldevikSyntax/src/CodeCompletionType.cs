@@ -26,5 +26,10 @@ namespace Veldevik.Syntax
         /// The end of the tag: "&gt;" after '/', the closing tag after '&gt;'.
         /// </summary>
         CompleteClosingTag,
+
+        /// <summary>
+        /// The symbol at a position, for a tooltip (<see cref="CodeCompletion.IQuickInfo"/>).
+        /// </summary>
+        QuickInfo,
     }
 }

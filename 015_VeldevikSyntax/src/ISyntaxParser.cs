@@ -45,6 +45,11 @@ namespace Veldevik.Syntax
         void CodeCompletion(string text, StringItemInfo[] textData, Point position, CodeCompletionArgs e);
 
         /// <summary>
+        /// Finds the symbol declared at the position; null where there is none.
+        /// </summary>
+        IQuickInfo FindDeclaration(Point position);
+
+        /// <summary>
         /// Gets the number of indent levels the line with the given index gets.
         /// </summary>
         int GetSmartIndent(int index, bool autoIndent);

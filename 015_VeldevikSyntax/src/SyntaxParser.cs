@@ -65,6 +65,14 @@ namespace Veldevik.Syntax
         /// <see cref="ISyntaxParser.CodeCompletion"/>
         public virtual void CodeCompletion(string text, StringItemInfo[] textData, Point position, CodeCompletionArgs e)
         {
+            if (e.CompletionType == CodeCompletionType.QuickInfo)
+                e.Provider = FindDeclaration(position);
+        }
+
+        public virtual IQuickInfo FindDeclaration(Point position)
+        {
+            ISyntaxNode node = GetNodeAt(position);
+            return node == SyntaxTree.Root || string.IsNullOrEmpty(node.Name) ? null : new QuickInfo(node.Name);
         }
 
         /// <see cref="ISyntaxParser.GetSmartIndent"/>

@@ -92,7 +92,7 @@ namespace Veldevik.Editor.Roslyn
 
                         if (isCSarp)
                         {
-                            CSUtils.GetNodeList(list, root,
+                            GetNodeList(list, root,
                                 RCX.SyntaxKind.ClassDeclaration,
                                 RCX.SyntaxKind.StructDeclaration,
                                 RCX.SyntaxKind.InterfaceDeclaration);
@@ -162,7 +162,7 @@ namespace Veldevik.Editor.Roslyn
 
                         if (isCSarp)
                         {
-                            CSUtils.GetNodeList(list, classNode,
+                            GetNodeList(list, classNode,
                                 RCX.SyntaxKind.MethodDeclaration,
                                 RCX.SyntaxKind.ConstructorDeclaration,
                                 RCX.SyntaxKind.DestructorDeclaration,
@@ -698,7 +698,7 @@ namespace Veldevik.Editor.Roslyn
         /// </summary>
         private static void GetNodeList(
              IList<RAnalysis.SyntaxNode> list,
-             RAnalysis.SyntaxNode root, RCX.SyntaxKind[] types)
+             RAnalysis.SyntaxNode root, params RCX.SyntaxKind[] types)
         {
 
             if (root != null)

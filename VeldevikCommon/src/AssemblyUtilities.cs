@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -24,6 +26,27 @@ namespace Veldevik.Common
 #else
             Loadable(assembly.GetForwardedTypes);
 #endif
+
+        /// <summary>
+        /// Loads the assemblies by name; names that cannot be loaded are skipped.
+        /// </summary>
+        public static IEnumerable<Assembly> LoadAssemblies(string[] names)
+        {
+            foreach (var name in names.Distinct())
+            {
+                Assembly? assembly = null;
+                try
+                {
+                    assembly = Assembly.Load(name);
+                }
+                catch (IOException)
+                {
+                }
+
+                if (assembly != null)
+                    yield return assembly;
+            }
+        }
 
         private static Type[] Loadable(Func<Type[]> types)
         {

@@ -28,6 +28,16 @@ namespace Veldevik.Common
         public static Size AutoScale(Size size) => AutoScale(size, 1f);
 
         /// <summary>
+        /// Scales a pixel length made for scale 1 to the display's scale.
+        /// </summary>
+        public static int AutoScale(int value) => (int)Math.Round(value * ScaleFactor);
+
+        /// <summary>
+        /// Scales a pixel length at the display's scale back to scale 1.
+        /// </summary>
+        public static int AutoDeScale(int value) => (int)Math.Round(value / ScaleFactor);
+
+        /// <summary>
         /// Scales a size made for the scale <paramref name="scaleFrom"/> to the display's scale.
         /// </summary>
         public static Size AutoScale(Size size, float scaleFrom)

@@ -68,5 +68,22 @@ namespace Veldevik.Common
         /// </summary>
         public static bool HasExtension(string path, string extension, StringComparison comparison)
             => string.Equals(Path.GetExtension(path), extension, comparison);
+
+        /// <summary>
+        /// Reads the size of a file in bytes; false when the file cannot be read.
+        /// </summary>
+        public static bool TryGetFileSize(string fileName, out long size)
+        {
+            try
+            {
+                size = new FileInfo(fileName).Length;
+                return true;
+            }
+            catch (Exception)
+            {
+                size = 0;
+                return false;
+            }
+        }
     }
 }

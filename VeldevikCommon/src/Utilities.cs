@@ -32,5 +32,12 @@ namespace Veldevik.Common
         /// Whether the collection exists and holds at least one item.
         /// </summary>
         public static bool HasItems(ICollection? collection) => collection != null && collection.Count > 0;
+
+        /// <summary>
+        /// Does nothing: marks a value (a caught exception, say) as deliberately unused.
+        /// </summary>
+        public static void Nop(object? value)
+        {
+        }
     }
 }

@@ -277,7 +277,7 @@ namespace Veldevik.Editor.MitaVo
         {
             // Any filter left from the previous showing is cleared before the base show runs, so
             // the default below starts from an unfiltered list.
-            if (CategoriesIncludedInFilter.Any())
+            if (CategoriesIncludedInFilter?.Any() == true)
             {
                 CategoriesIncludedInFilter = null;
             }

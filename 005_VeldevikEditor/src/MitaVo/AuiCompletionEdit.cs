@@ -12,16 +12,16 @@ namespace Veldevik.Editor.MitaVo
     [DesignTimeVisible(false)]
     [ToolboxItem(false)]
     [DesignerCategory("Code")]
-    public class AuiCompletionEdit : MitaVo.Border,
+    public class AuiCompletionEdit : global::MitaVo.Border,
         ICompletionEdit
     {
-        private readonly MitaVo.Label label = new()
+        private readonly global::MitaVo.Label label = new()
         {
             ParentFont = true,
             IsBold = true,
         };
 
-        private readonly MitaVo.Label pathLabel = new()
+        private readonly global::MitaVo.Label pathLabel = new()
         {
             ParentFont = true,
             IsUnderline = true,
@@ -29,7 +29,7 @@ namespace Veldevik.Editor.MitaVo
             ParentForeColor = false,
         };
 
-        private readonly MitaVo.Label editBox = new()
+        private readonly global::MitaVo.Label editBox = new()
         {
             ParentFont = true,
             Visible = true,

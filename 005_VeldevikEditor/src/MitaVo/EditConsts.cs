@@ -1028,7 +1028,7 @@ namespace Veldevik.Editor.MitaVo
         /// <summary>
         /// Contains default border style for editor controls.
         /// </summary>
-        public const Veldevik.Common.MitaVo.EditBorderStyle DefaultBorderStyle = Veldevik.Common.MitaVo.EditBorderStyle.Flat;
+        public const Veldevik.Common.MitaVo.EditBorderStyle DefaultBorderStyle = Veldevik.Common.MitaVo.EditBorderStyle.FixedSingle;
 
         /// <summary>
         /// Contains default options for column and row separators.

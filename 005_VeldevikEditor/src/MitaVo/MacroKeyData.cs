@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using MitaVo;
 
 using Veldevik.Common;
 
@@ -75,7 +76,7 @@ public class XmlMacroKeysDataInfo : ISerializationInfo
     /// <summary>
     /// Returns whether <see cref="Macros"/> should be serialized.
     /// </summary>
-    public bool ShouldSerializeMarcos()
+    public bool ShouldSerializeMacros()
     {
         return macros.Length > 0 || (owner is not null && owner.Count > 0);
     }
@@ -98,5 +99,28 @@ public class XmlMacroKeysDataInfo : ISerializationInfo
         macros = Macros;
         foreach (XmlMacroKeyDataInfo macro in macros)
             macro.Load();
+    }
+}
+
+/// <see cref="IMacroKeyData"/>
+public class MacroKeyData : IMacroKeyData
+{
+    public Keys Keys { get; set; }
+
+    public string Text { get; set; } = string.Empty;
+
+    /// <summary>
+    /// Gets the macro's serialization info, loaded from it; setting one copies its values in.
+    /// </summary>
+    public ISerializationInfo? SerializationInfo
+    {
+        get
+        {
+            var info = new XmlMacroKeyDataInfo(this);
+            info.Load();
+            return info;
+        }
+
+        set => value?.FixupReferences(this);
     }
 }

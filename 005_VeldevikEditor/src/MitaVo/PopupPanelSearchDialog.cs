@@ -199,7 +199,7 @@ namespace Veldevik.Editor.MitaVo
             // Is there a selection?
             string s = string.Empty;
             bool canSearchSelection = search.CanSearchSelection(out s);
-            SearchOptions searchOptions = SearchOptions.None;
+            SearchOptions searchOptions = searchDlg?.Options ?? SearchOptions.None;
 
             // Create a search popup if needed.
             if (searchDlg is null)

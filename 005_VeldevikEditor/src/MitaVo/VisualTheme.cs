@@ -7,7 +7,7 @@ using Veldevik.Syntax;
 using Veldevik.Editor.TextSource.MitaVo;
 using Veldevik.Syntax.CodeCompletion;
 using Veldevik.Syntax.Lexer;
-using VU = MitaVo.VsControlsTheme;
+using VU = Veldevik.Editor.MitaVo.VsControlsTheme;
 
 namespace Veldevik.Editor.MitaVo
 {
@@ -158,7 +158,9 @@ namespace Veldevik.Editor.MitaVo
                 // BeginUpdate/EndUpdate bracket the clear and the refill as one update. The
                 // finally keeps EndUpdate paired even when Assign throws or value is null. In
                 // either case the collection has already been cleared and stays empty or partly
-                // filled.
+                // filled. Setting the theme's own collection changes nothing.
+                if (value == lexStyles)
+                    return;
                 lexStyles.BeginUpdate();
                 try
                 {
@@ -188,6 +190,8 @@ namespace Veldevik.Editor.MitaVo
 
             set
             {
+                if (value == lineStyles)
+                    return;
                 lineStyles.Clear();
                 foreach (IEditLineStyle style in value)
                 {
@@ -605,6 +609,7 @@ namespace Veldevik.Editor.MitaVo
             if (this[VisualThemeConsts.LineNumbersInternalName] is not null)
             {
                 this[VisualThemeConsts.LineNumbersInternalName].ForeColor = edit.Gutter.LineNumbersForeColor;
+                this[VisualThemeConsts.LineNumbersInternalName].BackColor = edit.Gutter.LineNumbersBackColor;
             }
 
             if (this[VisualThemeConsts.GutterPenColorInternalName] is not null)
@@ -1012,7 +1017,7 @@ namespace Veldevik.Editor.MitaVo
             /// Gets the background color of a button when it is pressed.
             /// </summary>
             protected override int ButtonPressedColor =>
-                GetColor(VisualThemeConsts.VsControlsToggleButtonPressedBorderColorInternalName);
+                GetColor(VisualThemeConsts.VsControlsButtonPressedColorInternalName);
 
             /// <summary>
             /// Gets the glyph theme color string ("Light" or "Dark").

@@ -26,6 +26,12 @@ namespace Veldevik.Syntax.CodeCompletion
 
         public bool CaseSensitive { get; }
 
+        string ICodeCompletionRepository.ImagesResourceNameSuffix
+        {
+            get => ImagesResourceNameSuffix;
+            set => ImagesResourceNameSuffix = value;
+        }
+
         public virtual IDisposable Images => null;
 
         public virtual IDisposable ImagesHighDpi => null;

@@ -18,5 +18,10 @@ namespace Veldevik.Syntax.CodeCompletion
         /// Gets the code snippets of the language, or null.
         /// </summary>
         ICodeSnippetsProvider GetCodeSnippets(string language);
+
+        /// <summary>
+        /// Gets or sets the suffix of the images' resource names (e.g. "_Dark" for a dark theme).
+        /// </summary>
+        string ImagesResourceNameSuffix { get; set; }
     }
 }

@@ -16,5 +16,10 @@ namespace Veldevik.Syntax.CodeCompletion
         string InsertText { get; set; }
 
         int ImageIndex { get; set; }
+
+        /// <summary>
+        /// Gets or sets the category the item is filtered by; null for none.
+        /// </summary>
+        CodeCompletionCategory Category { get; set; }
     }
 }

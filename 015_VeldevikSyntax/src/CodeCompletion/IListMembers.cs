@@ -6,7 +6,7 @@ namespace Veldevik.Syntax.CodeCompletion
     /// <summary>
     /// A completion list.
     /// </summary>
-    public interface IListMembers : IList<IListMember>
+    public interface IListMembers : ICodeCompletionProvider
     {
         /// <summary>
         /// Occurs when the list closes; handlers may change what happens to the typed key.

@@ -1,12 +1,7 @@
 namespace Veldevik.Syntax.CodeCompletion
 {
     /// <see cref="IListMember"/>
-    public class ListMember : IListMember
+    public class ListMember : CodeCompletionProviderNamedItem
     {
-        public string Name { get; set; }
-
-        public string InsertText { get; set; }
-
-        public int ImageIndex { get; set; } = -1;
     }
 }

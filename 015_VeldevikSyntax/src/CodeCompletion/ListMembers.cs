@@ -4,11 +4,9 @@ using System.Collections.Generic;
 namespace Veldevik.Syntax.CodeCompletion
 {
     /// <see cref="IListMembers"/>
-    public class ListMembers : List<IListMember>, IListMembers
+    public class ListMembers : CodeCompletionProvider, IListMembers
     {
         public event EventHandler<ClosingEventArgs> ClosePopup;
-
-        public IDisposable Images { get; set; }
 
         public bool UseHtmlFormatting { get; set; }
 

@@ -16,5 +16,14 @@ namespace Veldevik.Syntax.Lexer
         /// Gets or sets the colour of the text.
         /// </summary>
         Color ForeColor { get; set; }
+
+        Color BackColor { get; set; }
+
+        LexFontStyle FontStyle { get; set; }
+
+        /// <summary>
+        /// Copies the name, colours and font style of the other style.
+        /// </summary>
+        void Assign(ILexStyle source);
     }
 }

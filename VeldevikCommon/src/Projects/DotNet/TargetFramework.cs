@@ -5,5 +5,11 @@ namespace Veldevik.Common.Projects.DotNet
     /// </summary>
     public class TargetFramework
     {
+        public string DisplayName { get; set; } = string.Empty;
+
+        /// <summary>
+        /// The operating system part of the moniker ("windows" in net8.0-windows); null when it has none.
+        /// </summary>
+        public string? OS { get; set; }
     }
 }

@@ -9,6 +9,7 @@ public abstract class AbstractControl : DisposableObject
     private readonly ScrollBarInfo[] scrollBars = new ScrollBarInfo[2];
     private string text = string.Empty;
     private Control? parent;
+    private static AbstractControl? focused;
 
     public static Font DefaultFont { get; } = new("Segoe UI", 9);
 
@@ -18,11 +19,13 @@ public abstract class AbstractControl : DisposableObject
 
     public event EventHandler? TextChanged;
 
+    public event EventHandler<KeyPressEventArgs>? KeyPress;
+
     public ObjectUniqueId UniqueId { get; } = ObjectUniqueId.New();
 
     public string? Name { get; set; }
 
-    public string Text
+    public virtual string Text
     {
         get => text;
         set
@@ -30,7 +33,7 @@ public abstract class AbstractControl : DisposableObject
             if (text == value)
                 return;
             text = value;
-            TextChanged?.Invoke(this, EventArgs.Empty);
+            OnTextChanged(EventArgs.Empty);
         }
     }
 
@@ -54,13 +57,17 @@ public abstract class AbstractControl : DisposableObject
 
     public float Bottom => Location.Y + Size.Height;
 
+    public VerticalAlignment VerticalAlignment { get; set; }
+
     public Thickness Margin { get; set; }
 
     public Thickness Padding { get; set; }
 
-    public Color ForeColor { get; set; } = DefaultForeColor;
+    public virtual Color ForeColor { get; set; } = DefaultForeColor;
 
-    public Color BackColor { get; set; } = SystemColors.Window;
+    public virtual Color BackColor { get; set; } = SystemColors.Window;
+
+    public bool ParentBackColor { get; set; } = true;
 
     public bool ParentForeColor { get; set; } = true;
 
@@ -79,13 +86,79 @@ public abstract class AbstractControl : DisposableObject
 
     public Caret? Caret { get; set; }
 
+    public ContextMenuStrip? ContextMenuStrip { get; set; }
+
+    /// <summary>Values attached to the control by name; a missing name reads as null.</summary>
+    public CustomAttributes CustomAttr { get; } = new();
+
+    public bool Focused => focused == this;
+
+    public bool IsVisible
+    {
+        set => Visible = value;
+    }
+
+    public RectD ClientRectangle => new(0, 0, Size.Width, Size.Height);
+
     public Cursor? Cursor { get; set; }
 
     public float PixelToDip(int value) => value / ScaleFactor;
 
     public int PixelFromDip(float value) => (int)MathF.Round(value * ScaleFactor);
 
+    public SizeD PixelFromDip(SizeD value) => new(PixelFromDip(value.Width), PixelFromDip(value.Height));
+
     public SizeD GetDPI() => Display.Primary.DPI;
+
+    public virtual bool SetFocus()
+    {
+        focused = this;
+        return true;
+    }
+
+    /// <summary>Types a character into the control from code, as a user would.</summary>
+    public void PerformKeyPress(char keyChar) => OnKeyPress(new(keyChar));
+
+    public SizeD GetPreferredSize() => GetAutoSize(true, true);
+
+    public void SendToBack()
+    {
+        if (Parent is { } p)
+        {
+            p.Controls.Remove(this);
+            p.Controls.Insert(0, this);
+        }
+    }
+
+    public void DoInsideLayout(Action action)
+    {
+        SuspendLayout();
+        action();
+        ResumeLayout(true);
+    }
+
+    public virtual void RaiseBackgroundColorChanged()
+    {
+    }
+
+    protected virtual void OnSystemColorsChanged(EventArgs e)
+    {
+    }
+
+    protected virtual void OnTextChanged(EventArgs e) => TextChanged?.Invoke(this, e);
+
+    protected virtual void OnKeyPress(KeyPressEventArgs e) => KeyPress?.Invoke(this, e);
+
+    protected virtual void OnPaint(PaintEventArgs e)
+    {
+    }
+
+    protected void SetStyle(ControlStyles styles, bool value)
+    {
+    }
+
+    /// <summary>There is no layout: a control's preferred size is its size.</summary>
+    protected virtual SizeD GetAutoSize(bool horz, bool vert) => Size;
 
     public void Hide() => Visible = false;
 

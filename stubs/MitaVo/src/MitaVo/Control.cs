@@ -1,7 +1,7 @@
 // Stand-in for the MitaVo UI toolkit (headless): a control that holds children and can be clicked from code.
 namespace MitaVo;
 
-public class Control : AbstractControl
+public class Control : AbstractControl, IWin32Window
 {
     public Control() => Controls = new(this);
 
@@ -10,8 +10,6 @@ public class Control : AbstractControl
     public ControlCollection Controls { get; }
 
     public LayoutStyle Layout { get; set; }
-
-    public VerticalAlignment VerticalAlignment { get; set; }
 
     public HorizontalAlignment HorizontalAlignment { get; set; }
 

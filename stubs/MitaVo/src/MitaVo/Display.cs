@@ -13,5 +13,8 @@ public class Display
 
     public float ScaleFactor => 1;
 
+    /// <summary>The virtual display is 1920 by 1080.</summary>
+    public RectD BoundsDip => new(0, 0, 1920 / ScaleFactor, 1080 / ScaleFactor);
+
     public SizeD DPI => new(96 * ScaleFactor, 96 * ScaleFactor);
 }

@@ -10,6 +10,10 @@ public enum Keys
     Menu = 18,
     PageUp = 33,
     PageDown = 34,
+    Prior = PageUp,
+    Next = PageDown,
+    End = 35,
+    Home = 36,
     Left = 37,
     Up = 38,
     Right = 39,
@@ -28,4 +32,10 @@ public enum Keys
     RShiftKey = 161,
     LControlKey = 162,
     RControlKey = 163,
+
+    // The numeric keypad's arrows, told apart from the arrow keys by a bit above the key codes.
+    NumLeft = 0x1000 | Left,
+    NumUp = 0x1000 | Up,
+    NumRight = 0x1000 | Right,
+    NumDown = 0x1000 | Down,
 }

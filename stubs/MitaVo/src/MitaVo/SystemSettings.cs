@@ -5,6 +5,9 @@ public static class SystemSettings
 {
     public static event Action? SystemColorsChanged;
 
+    /// <summary>The user has not enlarged the default font.</summary>
+    public static float GetDefaultFontSizeIncrement() => 0;
+
     /// <summary>Scroll arrows are 17 by 17 pixels.</summary>
     public static int GetMetric(SystemSettingsMetric metric) => metric switch
     {

@@ -21,6 +21,15 @@ public class ToolBar : Control
         return button;
     }
 
+    public SpeedButton AddSpeedBtnCore(string? text, SvgImage? image, string? toolTip)
+    {
+        var button = new SpeedButton { Text = text ?? string.Empty, Image = image.ImageWithColor(16, ForeColor), ToolTip = toolTip };
+        Controls.Add(button);
+        return button;
+    }
+
+    public SpeedButton AddCharBtnCore(char c) => AddSpeedBtnCore(c.ToString(), null, null);
+
     /// <summary>Adds an empty item of the given width.</summary>
     public Control AddSpacerCore(int width)
     {

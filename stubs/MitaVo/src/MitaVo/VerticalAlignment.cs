@@ -5,4 +5,6 @@ public enum VerticalAlignment
 {
     Top,
     Center,
+    Bottom,
+    Fill,
 }

@@ -12,4 +12,11 @@ public class Bitmap : Image
         : base(new(width, height))
     {
     }
+
+    public Bitmap(float width, float height)
+        : base(new((int)MathF.Ceiling(width), (int)MathF.Ceiling(height)))
+    {
+    }
+
+    public float ScaleFactor { get; set; } = 1;
 }

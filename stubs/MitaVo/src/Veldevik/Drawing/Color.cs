@@ -14,6 +14,16 @@ public readonly struct Color : IEquatable<Color>
 
     public static Color Empty => default;
 
+    public static Color Gray => FromRGB(0x80, 0x80, 0x80);
+
+    public static Color Green => FromRGB(0, 0x80, 0);
+
+    public static Color Blue => FromRGB(0, 0, 0xFF);
+
+    public static Color DarkBlue => FromRGB(0, 0, 0x8B);
+
+    public static Color Wheat => FromRGB(0xF5, 0xDE, 0xB3);
+
     public byte A => (byte)(argb >> 24);
 
     public byte R => (byte)(argb >> 16);
@@ -27,6 +37,10 @@ public readonly struct Color : IEquatable<Color>
     public Brush AsBrush => new SolidBrush(this);
 
     public static Color FromArgb(int a, int r, int g, int b) => new((a << 24) | (r << 16) | (g << 8) | b);
+
+    public static Color FromRGB(int r, int g, int b) => FromArgb(255, r, g, b);
+
+    public int ToArgb() => argb;
 
     public Pen GetAsPen(float width, DashStyle style = DashStyle.Solid) => new(this, width) { DashStyle = style };
 
@@ -49,6 +63,19 @@ public readonly struct Color : IEquatable<Color>
     public static bool operator ==(Color a, Color b) => a.Equals(b);
 
     public static bool operator !=(Color a, Color b) => !a.Equals(b);
+
+    /// <summary>The lexer's styles hold System.Drawing colours: they convert both ways, Empty to Empty.</summary>
+    public static implicit operator Color(System.Drawing.Color c) => c.IsEmpty ? Empty : new(c.ToArgb());
+
+    public static implicit operator System.Drawing.Color(Color c) => c.isSet ? System.Drawing.Color.FromArgb(c.argb) : System.Drawing.Color.Empty;
+
+    public static bool operator ==(Color a, System.Drawing.Color b) => a == (Color)b;
+
+    public static bool operator !=(Color a, System.Drawing.Color b) => a != (Color)b;
+
+    public static bool operator ==(System.Drawing.Color a, Color b) => (Color)a == b;
+
+    public static bool operator !=(System.Drawing.Color a, Color b) => (Color)a != b;
 
     private Color Blend(int to, float amount)
     {

@@ -41,6 +41,14 @@ public class Graphics : IDisposable
     {
     }
 
+    public void DrawLine(Pen pen, float x1, float y1, float x2, float y2)
+    {
+    }
+
+    public void FillRectangle(Brush brush, RectD rect)
+    {
+    }
+
     public void DrawRectangle(Pen pen, RectD rect)
     {
     }

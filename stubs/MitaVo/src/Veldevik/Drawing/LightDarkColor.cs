@@ -3,5 +3,9 @@ namespace Veldevik.Drawing;
 
 public class LightDarkColor(Color light, Color dark)
 {
+    public Color Light => light;
+
+    public Color Dark => dark;
+
     public Color LightOrDark(bool isDark) => isDark ? dark : light;
 }

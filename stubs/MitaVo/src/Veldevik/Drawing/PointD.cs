@@ -3,5 +3,7 @@ namespace Veldevik.Drawing;
 
 public record struct PointD(float X, float Y)
 {
+    public static PointD Empty => default;
+
     public static implicit operator PointD((float X, float Y) p) => new(p.X, p.Y);
 }

@@ -1,0 +1,9 @@
+namespace Veldevik.Editor.MitaVo;
+
+/// <summary>
+/// The kinds of selection allowed.
+/// </summary>
+public enum AllowedSelectionMode
+{
+    Text,
+}

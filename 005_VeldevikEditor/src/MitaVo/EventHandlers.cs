@@ -1,0 +1,11 @@
+namespace Veldevik.Editor.MitaVo;
+
+/// <summary>
+/// The handlers of an editor's events, for the debug commands.
+/// </summary>
+public class EventHandlers
+{
+    public EventHandlers(SyntaxEdit owner) => Owner = owner;
+
+    public SyntaxEdit Owner { get; }
+}

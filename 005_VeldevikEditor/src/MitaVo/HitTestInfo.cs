@@ -1,0 +1,7 @@
+namespace Veldevik.Editor.MitaVo;
+
+/// <see cref="IHitTestInfo"/>
+public class HitTestInfo : IHitTestInfo
+{
+    public HitTest HitTest { get; set; }
+}

@@ -1,0 +1,10 @@
+using System.Collections.Generic;
+
+namespace Veldevik.Editor.MitaVo;
+
+/// <summary>
+/// The recorded macros.
+/// </summary>
+public interface IMacroKeyList : IList<IMacroKeyData>
+{
+}

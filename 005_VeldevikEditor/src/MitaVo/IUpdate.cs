@@ -1,0 +1,19 @@
+namespace Veldevik.Editor.MitaVo;
+
+/// <summary>
+/// An object whose updates can be batched: the last EndUpdate applies them.
+/// </summary>
+public interface IUpdate
+{
+    int UpdateCount { get; }
+
+    int BeginUpdate();
+
+    int EndUpdate();
+
+    int DisableUpdate();
+
+    int EnableUpdate();
+
+    void Update();
+}

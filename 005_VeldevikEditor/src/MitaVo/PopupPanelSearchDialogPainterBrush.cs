@@ -1,0 +1,12 @@
+namespace Veldevik.Editor.MitaVo;
+
+/// <summary>
+/// The brushes of the search popup's painter.
+/// </summary>
+public enum PopupPanelSearchDialogPainterBrush
+{
+    FocusHighlightIndicatorFocused,
+    FocusHighlightIndicatorNonFocused,
+    ResizeGripper,
+    TextNotFoundBorder,
+}

@@ -1,0 +1,8 @@
+namespace Veldevik.Editor.MitaVo;
+
+/// <summary>
+/// The pens of the search popup's painter (none).
+/// </summary>
+public enum PopupPanelSearchDialogPainterPen
+{
+}

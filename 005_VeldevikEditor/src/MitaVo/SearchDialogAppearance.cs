@@ -1,0 +1,10 @@
+namespace Veldevik.Editor.MitaVo;
+
+/// <summary>
+/// The kind of search dialog an editor shows.
+/// </summary>
+public enum SearchDialogAppearance
+{
+    Dialog,
+    PopupPanel,
+}

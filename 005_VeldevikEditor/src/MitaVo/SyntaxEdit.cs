@@ -1,0 +1,273 @@
+using System;
+using System.Drawing;
+using MitaVo;
+using Veldevik.Common.MitaVo;
+using Veldevik.Drawing;
+using Veldevik.Editor.TextSource.MitaVo;
+using Veldevik.Syntax.Lexer;
+using Color = Veldevik.Drawing.Color;
+
+namespace Veldevik.Editor.MitaVo;
+
+/// <summary>
+/// The MitaVo code editor control: it shows a text source with its lexer's colours and edits it at
+/// the caret, with undo, the clipboard, scrolling, a minimap, go to line and search.
+/// </summary>
+public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
+{
+    private ITextSource source = new TextSource.MitaVo.TextSource();
+    private IPainter? painter;
+    private ContextMenuStrip? defaultMenu;
+    private ICodeCompletionBox? codeCompletionBox;
+    private ICodeCompletionHint? codeCompletionHint;
+
+    public SyntaxEdit()
+    {
+        Selection = new(this);
+        Gutter = new(this);
+        SyntaxPaint = new(this);
+        Scrolling = new(this);
+        Pages = new(this);
+        DisplayLines = new(this);
+        EventHandlers = new(this);
+        Minimap = new Minimap(this);
+        ParentFont = false;
+        Font = EditConsts.DefaultFont;
+        source.Changed += SourceTextChanged;
+    }
+
+    public event EventHandler<SourceChangedEventArgs>? SourceChanged;
+
+    /// <summary>
+    /// Gets or sets the text source; the editor edits and shows it.
+    /// </summary>
+    public virtual ITextSource Source
+    {
+        get => source;
+        set
+        {
+            if (source == value)
+                return;
+            var old = source;
+            old.Changed -= SourceTextChanged;
+            source = value;
+            source.Changed += SourceTextChanged;
+            Selection.Clear();
+            SourceChanged?.Invoke(this, new(old, source));
+        }
+    }
+
+    public override string Text
+    {
+        get => source.Text;
+        set => source.Text = value;
+    }
+
+    public Strings Lines => source.Lines;
+
+    public string FileName => source.FileName;
+
+    public bool ReadOnly
+    {
+        get => source.ReadOnly;
+        set => source.ReadOnly = value;
+    }
+
+    /// <summary>
+    /// Gets or sets the caret position (X: character, Y: line); setting it empties the selection.
+    /// </summary>
+    public Point Position
+    {
+        get => source.Position;
+        set
+        {
+            source.Position = value;
+            Selection.Clear();
+        }
+    }
+
+    public ILexer? Lexer
+    {
+        get => (source as ITextParsing)?.Lexer;
+        set
+        {
+            if (source is ITextParsing parsing)
+                parsing.Lexer = value;
+            Invalidate();
+        }
+    }
+
+    public Selection Selection { get; }
+
+    public Gutter Gutter { get; }
+
+    public Outlining Outlining { get; } = new();
+
+    public Braces Braces { get; } = new();
+
+    public LineSeparator LineSeparator { get; } = new();
+
+    public HyperText HyperText { get; } = new();
+
+    public Spelling Spelling { get; } = new();
+
+    public WhiteSpace WhiteSpace { get; } = new();
+
+    public SyntaxPaint SyntaxPaint { get; }
+
+    public Scrolling Scrolling { get; }
+
+    public Pages Pages { get; }
+
+    public DisplayLines DisplayLines { get; }
+
+    public IEditLineStyles LineStyles { get; } = new EditLineStyles();
+
+    public IMinimap Minimap { get; }
+
+    public EventHandlers EventHandlers { get; }
+
+    public IGotoLineDialog GotoLineDialog { get; set; } = new AuiDlgGoto();
+
+    public ICodeCompletionBox CodeCompletionBox => codeCompletionBox ??= new AuiCategorizedCodeCompletionBox(this);
+
+    public ICodeCompletionHint CodeCompletionHint => codeCompletionHint ??= new CompletionHint();
+
+    public IPainter Painter => painter ??= CreatePainter(default);
+
+    public ContextMenuStrip DefaultMenu => defaultMenu ??= new();
+
+    public bool HasContextMenu => ContextMenuStrip is not null;
+
+    public RectD ClientRect => ClientRectangle;
+
+    public RectD ClientArea => new(Gutter.DisplayWidth, 0, Math.Max(0, Size.Width - Gutter.DisplayWidth - Minimap.DisplayWidth), Size.Height);
+
+    public float ClientHeight => ClientRect.Height;
+
+    public float Height => Size.Height;
+
+    public int LinesInHeight => GetLinesInHeight(ClientHeight);
+
+    public IPainter CreatePainter(ISyntaxEdit.CreatePainterReason reason)
+    {
+        var result = PlatformUtils.CreatePainter(this);
+        result.Font = RealFont;
+        return result;
+    }
+
+    public int GetLinesInHeight(float height) => (int)(height / Painter.LineHeight);
+
+    /// <summary>
+    /// Types a character at the caret: a line break, a tab, a backspace or a printable character.
+    /// </summary>
+    public void PressChar(char c)
+    {
+        if (ReadOnly)
+            return;
+        if (c == '\r' || c == '\n')
+            Selection.NewLine();
+        else if (c == '\t')
+            Selection.ProcessTab();
+        else if (c == '\b')
+            Selection.DeleteLeft();
+        else if (!char.IsControl(c))
+        {
+            Selection.InsertString(c.ToString());
+            CompleteOnChar(c);
+        }
+    }
+
+    public void MoveToLine(int line)
+    {
+        Position = new(0, line);
+        MakeVisible(Position, false);
+    }
+
+    public virtual void MakeVisible(Point position, bool centerLine)
+    {
+        int top = Scrolling.TopLine, count = Math.Max(1, LinesInHeight);
+        if (position.Y >= top && position.Y < top + count)
+            return;
+        top = centerLine ? position.Y - (count / 2) : position.Y < top ? position.Y : position.Y - count + 1;
+        Scrolling.WindowOriginY = Scrolling.ScrollByPixels ? top * Painter.LineHeight : top;
+    }
+
+    /// <summary>
+    /// Asks for a line number in the go-to-line dialog and moves the caret to that line.
+    /// </summary>
+    public void GoToLine()
+    {
+        int line = Position.Y + 1;
+        if (GotoLineDialog.UseAsync)
+            GotoLineDialog.ExecuteAsync(this, Lines.Count, line, this, x => MoveToLine(x - 1));
+        else if (GotoLineDialog.Execute(this, Lines.Count, ref line, this) == DialogResult.OK)
+            MoveToLine(line - 1);
+    }
+
+    public PointD DisplayToScreen(int x, int y)
+    {
+        var area = ClientArea;
+        return new(area.Left + (x * Painter.FontWidth), area.Top + (y * Painter.LineHeight) - TopPixel);
+    }
+
+    public Point ScreenToDisplay(float x, float y, bool clip)
+    {
+        var area = ClientArea;
+        var p = new Point((int)MathF.Round((x - area.Left) / Painter.FontWidth), (int)MathF.Floor((y - area.Top + TopPixel) / Painter.LineHeight));
+        if (!clip)
+            return p;
+        int line = Math.Clamp(p.Y, 0, Lines.Count - 1);
+        return new(Math.Clamp(p.X, 0, Lines[line].Length), line);
+    }
+
+    public void GetHitTest(float x, float y, IHitTestInfo hitTestInfo) =>
+        hitTestInfo.HitTest = Minimap.Contains(x, y) ? HitTest.Minimap : x < Gutter.DisplayWidth ? HitTest.Gutter : HitTest.Text;
+
+    public PointD PointToClient()
+    {
+        var p = PlatformUtils.GetMousePos(this);
+        return new(p.X - Location.X, p.Y - Location.Y);
+    }
+
+    public void InvalidateRectangle(RectD rect) => Invalidate();
+
+    public Graphics CreateGraphics() => new();
+
+    public void ShowContextMenu() => ContextMenuStrip?.Show(this, DisplayToScreen(Position.X, Position.Y));
+
+    public bool SetFocusIfPossible() => Visible && SetFocus();
+
+    public virtual void ApplyTheme(IVisualTheme theme) => theme.ApplyToEdit(this);
+
+    protected override void OnKeyPress(KeyPressEventArgs e)
+    {
+        base.OnKeyPress(e);
+        if (!e.Handled)
+            PressChar(e.KeyChar);
+        e.Handled = true;
+    }
+
+    protected override void OnPaint(RectD bounds, Graphics graphics)
+    {
+        Painter.BeginPaint(graphics);
+        try
+        {
+            SyntaxPaint.PaintWindow(Scrolling.TopLine, ClientArea, bounds, PointD.Empty, 1, 1, false, true);
+            Minimap.Paint(bounds);
+        }
+        finally
+        {
+            Painter.EndPaint();
+        }
+    }
+
+    private float TopPixel => Scrolling.ScrollByPixels ? Scrolling.WindowOriginY : Scrolling.WindowOriginY * Painter.LineHeight;
+
+    private void SourceTextChanged(object? sender, EventArgs e)
+    {
+        Selection.Clear();
+        OnTextChanged(e);
+        Invalidate();
+    }
+}

@@ -1,0 +1,23 @@
+using System.Collections.Generic;
+
+namespace Veldevik.Editor.TextSource.MitaVo;
+
+/// <summary>
+/// A list of undo records that counts the records holding real edits.
+/// </summary>
+public interface IUndoList : IList<IUndoData>
+{
+    int UpdateCount { get; }
+
+    int UndoCount { get; }
+
+    int BeginUpdate();
+
+    int EndUpdate();
+
+    int DisableUpdate();
+
+    int EnableUpdate();
+
+    void Update();
+}

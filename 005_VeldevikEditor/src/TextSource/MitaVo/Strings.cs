@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using Veldevik.Syntax;
+
+namespace Veldevik.Editor.TextSource.MitaVo;
+
+/// <summary>
+/// The lines of a text.
+/// </summary>
+public class Strings : List<string>, IStringList
+{
+    /// <summary>
+    /// Gets the lines joined with line breaks.
+    /// </summary>
+    public string Text => string.Join("\n", this);
+
+    /// <summary>
+    /// Gets the line with its state, or null outside the text. The editor hides no lines.
+    /// </summary>
+    public StringItem? GetItem(int index) => index >= 0 && index < Count ? new(this[index], ItemState.None) : null;
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Veldevik.Editor
+{
+    [Flags]
+    public enum SeparatorOptions
+    {
+        None = 0,
+        HighlightCurrentLine = 1,
+    }
+}

@@ -1,0 +1,10 @@
+namespace Veldevik.Syntax.CodeCompletion
+{
+    /// <summary>
+    /// The answer to a quick info request: the symbol at a position.
+    /// </summary>
+    public interface IQuickInfo
+    {
+        string Symbol { get; }
+    }
+}

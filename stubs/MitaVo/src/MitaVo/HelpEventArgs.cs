@@ -1,0 +1,6 @@
+// Stand-in for the MitaVo UI toolkit (headless): data of a help request.
+namespace MitaVo;
+
+public class HelpEventArgs : EventArgs
+{
+}

@@ -1,0 +1,6 @@
+// Stand-in for the MitaVo UI toolkit (headless): an owner window handle.
+namespace MitaVo;
+
+public interface IWin32Window
+{
+}

@@ -1,0 +1,6 @@
+// Stand-in for the MitaVo UI toolkit (headless): a tab control.
+namespace MitaVo;
+
+public class TabControl : Control
+{
+}
