@@ -59,23 +59,6 @@ public class VeldevikEditorTests
     }
 
     [Fact]
-    public void TextSourceLoadsAndSavesFilesAndTracksModified()
-    {
-        var file = Path.GetTempFileName();
-        File.WriteAllText(file, "first\r\nsecond");
-        var source = new Veldevik.Editor.TextSource.MitaVo.TextSource();
-        source.LoadFile(file);
-        Assert.Equal(["first", "second"], source.Lines);
-        Assert.False(source.Modified || source.CanUndo());
-        source.Insert(new Point(99, 1), "!");
-        Assert.True(source.Modified);
-        source.SaveFile(file);
-        Assert.False(source.Modified);
-        Assert.Equal("first\nsecond!", File.ReadAllText(file));
-        File.Delete(file);
-    }
-
-    [Fact]
     public void EditorCommandsRunTheClipboardCommandsWhileTheEditorAllows()
     {
         var edit = Edit("text");
@@ -183,7 +166,6 @@ public class VeldevikEditorTests
         try
         {
             Assert.Same(edit, EditorTests.GetEditor());
-            Assert.Same(edit, EditorTests.Handlers(edit)!.Owner);
             EditorTests.RunEditorAction("SelectAll", x => x.Selection.SelectAll());
             EditorTests.TestShowEditorProperties();
             App.DoEvents();

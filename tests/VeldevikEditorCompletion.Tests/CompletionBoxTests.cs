@@ -73,20 +73,6 @@ public class CompletionBoxTests
     }
 
     [Fact]
-    public void TheFilterBarShowsOnlyForTwoCategoriesInCategorizedMode()
-    {
-        var (edit, box) = Show(Items(("Count", Properties), ("Length", Properties), ("Add", null)));
-        Assert.False(FilterBar(box)?.Visible ?? false);
-
-        edit.CodeCompletionMode = CodeCompletionMode.Plain;
-        Show(Items(("Count", Properties), ("Add", Methods)), edit);
-        Assert.False(FilterBar(box)?.Visible ?? false);
-        edit.CodeCompletionMode = CodeCompletionMode.Categorized;
-        Show(Items(("Count", Properties), ("Add", Methods)), edit);
-        Assert.True(FilterBar(box)!.Visible);
-    }
-
-    [Fact]
     public void TypingACompletionCharAsksTheParserAndItsInsertTextPutsTheCaretAtItsCaretSymbol()
     {
         var edit = new SyntaxEdit { Text = "<order>\n\n</order>", Lexer = new Veldevik.Syntax.Parsers.Advanced.XmlParserWithSchema() };

@@ -41,19 +41,4 @@ public class VisualThemeTests
         Assert.Equal(SD.Color.FromArgb(4, 5, 6), theme[VC.LineNumbersInternalName].BackColor);
         Assert.Equal(SD.Color.FromArgb(7, 8, 9), theme[VC.ActiveSelectionInternalName].ForeColor);
     }
-
-    [Fact]
-    public void AThemeKeepsItsOwnStylesAndItsPainterReadsTheButtonPressedStyle()
-    {
-        var theme = Theme(Style(VC.VsControlsButtonPressedColorInternalName, SD.Color.FromArgb(1, 2, 3)),
-            Style(VC.VsControlsToggleButtonPressedBorderColorInternalName, SD.Color.FromArgb(4, 5, 6)));
-        theme.LineStyles.Add(new EditLineStyle { Name = "Execution" });
-        theme.LexStyles = theme.LexStyles;
-        theme.LineStyles = theme.LineStyles;
-        Assert.Equal(2, theme.LexStyles.Count);
-        Assert.Single(theme.LineStyles);
-
-        var brush = (SolidBrush)new VisualTheme.ThemedVsControlsPainter(theme).GetBrush(VsControlsPainterBrush.ButtonPressed);
-        Assert.Equal(Color.FromRGB(1, 2, 3), brush.Color);
-    }
 }

@@ -5,6 +5,5 @@ namespace Veldevik.Editor.MitaVo;
 /// </summary>
 public enum CodeCompletionMode
 {
-    Plain,
     Categorized,
 }

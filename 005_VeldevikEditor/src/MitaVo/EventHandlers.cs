@@ -5,7 +5,4 @@ namespace Veldevik.Editor.MitaVo;
 /// </summary>
 public class EventHandlers
 {
-    public EventHandlers(SyntaxEdit owner) => Owner = owner;
-
-    public SyntaxEdit Owner { get; }
 }

@@ -7,7 +7,5 @@ namespace Veldevik.Editor.MitaVo;
 public enum HitTest
 {
     None = 0,
-    Text = 1,
-    Gutter = 2,
-    Minimap = 4,
+    Minimap = 1,
 }

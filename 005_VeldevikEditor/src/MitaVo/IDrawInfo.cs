@@ -1,6 +1,3 @@
-using Veldevik.Drawing;
-using Veldevik.Syntax;
-
 namespace Veldevik.Editor.MitaVo;
 
 /// <summary>
@@ -8,21 +5,4 @@ namespace Veldevik.Editor.MitaVo;
 /// </summary>
 public interface IDrawInfo
 {
-    string Text { get; set; }
-
-    bool Selection { get; set; }
-
-    StringItemInfo Style { get; set; }
-
-    TextStyle TextStyle { get; set; }
-
-    int Char { get; set; }
-
-    int Line { get; set; }
-
-    int GutterImage { get; set; }
-
-    int Page { get; set; }
-
-    void Reset();
 }

@@ -23,11 +23,7 @@ public interface IMinimap
 
     int DisplayWidth { get; }
 
-    RectD CurrentFrameRect { get; }
-
     bool Contains(float x, float y);
-
-    void OnClick(PointD pos);
 
     void Paint(RectD rect);
 }

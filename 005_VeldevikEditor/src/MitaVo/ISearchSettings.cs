@@ -14,11 +14,7 @@ public interface ISearchSettings
 
     bool ClearBookmarks { get; set; }
 
-    bool GlobalSearch { get; set; }
-
     IList<string> SearchList { get; }
 
     IList<string> ReplaceList { get; }
-
-    void Assign(ISearchSettings source);
 }

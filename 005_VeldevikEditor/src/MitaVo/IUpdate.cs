@@ -5,15 +5,4 @@ namespace Veldevik.Editor.MitaVo;
 /// </summary>
 public interface IUpdate
 {
-    int UpdateCount { get; }
-
-    int BeginUpdate();
-
-    int EndUpdate();
-
-    int DisableUpdate();
-
-    int EnableUpdate();
-
-    void Update();
 }

@@ -11,17 +11,17 @@ namespace Veldevik.Editor.MitaVo;
 /// </summary>
 public interface IVisualTheme : IDisposable
 {
-    string Name { get; set; }
+    string Name { get; }
 
-    VisualThemeImagesColor ImagesColor { get; set; }
+    VisualThemeImagesColor ImagesColor { get; }
 
-    bool ReadOnly { get; set; }
+    bool ReadOnly { get; }
 
-    Font Font { get; set; }
+    Font Font { get; }
 
-    ILexStyles LexStyles { get; set; }
+    ILexStyles LexStyles { get; }
 
-    IEditLineStyles LineStyles { get; set; }
+    IEditLineStyles LineStyles { get; }
 
     void ApplyToEdit(ISyntaxEdit edit);
 

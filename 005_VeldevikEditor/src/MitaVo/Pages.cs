@@ -11,7 +11,7 @@ public class Pages : IEditPage
 
     public Pages(SyntaxEdit owner) => this.owner = owner;
 
-    public PageType PageType { get; set; }
+    public PageType PageType { get; }
 
     public RectD ClientRect => owner.ClientRect;
 

@@ -15,9 +15,9 @@ public class Scrolling
     public ScrollingOptions Options { get; set; } = EditConsts.DefaultScrollingOptions;
 
     /// <summary>
-    /// Gets or sets whether <see cref="WindowOriginY"/> counts pixels rather than display lines.
+    /// Gets whether <see cref="WindowOriginY"/> counts pixels; the editor scrolls by display lines.
     /// </summary>
-    public bool ScrollByPixels { get; set; }
+    public bool ScrollByPixels => false;
 
     /// <summary>
     /// Gets or sets the top of the window; it stays between the first line and the last screenful.
@@ -27,8 +27,7 @@ public class Scrolling
         get => windowOriginY;
         set
         {
-            float last = Math.Max(0, owner.DisplayLines.Count - owner.LinesInHeight);
-            value = Math.Clamp(value, 0, ScrollByPixels ? last * owner.Painter.LineHeight : last);
+            value = Math.Clamp(value, 0, Math.Max(0, owner.DisplayLines.Count - owner.LinesInHeight));
             if (windowOriginY == value)
                 return;
             windowOriginY = value;
@@ -39,5 +38,5 @@ public class Scrolling
     /// <summary>
     /// Gets the first display line in the window.
     /// </summary>
-    public int TopLine => ScrollByPixels ? owner.GetLinesInHeight(windowOriginY) : (int)windowOriginY;
+    public int TopLine => (int)windowOriginY;
 }

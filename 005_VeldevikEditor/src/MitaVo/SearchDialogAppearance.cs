@@ -5,6 +5,5 @@ namespace Veldevik.Editor.MitaVo;
 /// </summary>
 public enum SearchDialogAppearance
 {
-    Dialog,
     PopupPanel,
 }

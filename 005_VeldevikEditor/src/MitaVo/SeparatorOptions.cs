@@ -8,5 +8,4 @@ public enum SeparatorOptions
 {
     None = 0,
     CurrentLineMarginColor = 1,
-    HighlightCurrentLine = 2,
 }

@@ -14,11 +14,6 @@ public partial class SyntaxEdit
     private CodeCompletionArgs? completionArgs;
 
     /// <summary>
-    /// Gets or sets the kind of completion box; only Categorized shows the category filter bar.
-    /// </summary>
-    public CodeCompletionMode CodeCompletionMode { get; set; } = EditConsts.CodeCompletionModeDefaultValue;
-
-    /// <summary>
     /// Lets the lexer's parser, if any, answer a completion request at its start position, then
     /// shows the answer in the completion box, under its display position.
     /// </summary>
@@ -73,8 +68,6 @@ public partial class SyntaxEdit
         if (!e.NeedShow || e.Provider is not ICodeCompletionProvider provider)
             return false;
         completionArgs = e;
-        if (CodeCompletionBox is AuiCategorizedCodeCompletionBox box)
-            box.CategoryFilterUiVisible = CodeCompletionMode == CodeCompletionMode.Categorized;
         var p = DisplayToScreen(e.DisplayPosition.X, e.DisplayPosition.Y);
         CodeCompletionBox.Show(provider, new PointD(p.X, p.Y + Painter.LineHeight));
         return true;

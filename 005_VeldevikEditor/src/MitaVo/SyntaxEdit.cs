@@ -29,14 +29,11 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
         Scrolling = new(this);
         Pages = new(this);
         DisplayLines = new(this);
-        EventHandlers = new(this);
         Minimap = new Minimap(this);
         ParentFont = false;
         Font = EditConsts.DefaultFont;
         source.Changed += SourceTextChanged;
     }
-
-    public event EventHandler<SourceChangedEventArgs>? SourceChanged;
 
     /// <summary>
     /// Gets or sets the text source; the editor edits and shows it.
@@ -48,12 +45,10 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
         {
             if (source == value)
                 return;
-            var old = source;
-            old.Changed -= SourceTextChanged;
+            source.Changed -= SourceTextChanged;
             source = value;
             source.Changed += SourceTextChanged;
             Selection.Clear();
-            SourceChanged?.Invoke(this, new(old, source));
         }
     }
 
@@ -125,9 +120,9 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
 
     public IMinimap Minimap { get; }
 
-    public EventHandlers EventHandlers { get; }
+    public EventHandlers EventHandlers { get; } = new();
 
-    public IGotoLineDialog GotoLineDialog { get; set; } = new AuiDlgGoto();
+    public IGotoLineDialog GotoLineDialog { get; } = new AuiDlgGoto();
 
     public ICodeCompletionBox CodeCompletionBox => codeCompletionBox ??= new AuiCategorizedCodeCompletionBox(this);
 
@@ -190,20 +185,13 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
         if (position.Y >= top && position.Y < top + count)
             return;
         top = centerLine ? position.Y - (count / 2) : position.Y < top ? position.Y : position.Y - count + 1;
-        Scrolling.WindowOriginY = Scrolling.ScrollByPixels ? top * Painter.LineHeight : top;
+        Scrolling.WindowOriginY = top;
     }
 
     /// <summary>
     /// Asks for a line number in the go-to-line dialog and moves the caret to that line.
     /// </summary>
-    public void GoToLine()
-    {
-        int line = Position.Y + 1;
-        if (GotoLineDialog.UseAsync)
-            GotoLineDialog.ExecuteAsync(this, Lines.Count, line, this, x => MoveToLine(x - 1));
-        else if (GotoLineDialog.Execute(this, Lines.Count, ref line, this) == DialogResult.OK)
-            MoveToLine(line - 1);
-    }
+    public void GoToLine() => GotoLineDialog.ExecuteAsync(this, Lines.Count, Position.Y + 1, this, x => MoveToLine(x - 1));
 
     public PointD DisplayToScreen(int x, int y)
     {
@@ -222,7 +210,7 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
     }
 
     public void GetHitTest(float x, float y, IHitTestInfo hitTestInfo) =>
-        hitTestInfo.HitTest = Minimap.Contains(x, y) ? HitTest.Minimap : x < Gutter.DisplayWidth ? HitTest.Gutter : HitTest.Text;
+        hitTestInfo.HitTest = Minimap.Contains(x, y) ? HitTest.Minimap : HitTest.None;
 
     public PointD PointToClient()
     {
@@ -262,7 +250,7 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
         }
     }
 
-    private float TopPixel => Scrolling.ScrollByPixels ? Scrolling.WindowOriginY : Scrolling.WindowOriginY * Painter.LineHeight;
+    private float TopPixel => Scrolling.WindowOriginY * Painter.LineHeight;
 
     private void SourceTextChanged(object? sender, EventArgs e)
     {

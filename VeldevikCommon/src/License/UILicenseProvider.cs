@@ -1,9 +1,9 @@
 namespace Veldevik.Common.License
 {
     /// <summary>
-    /// The licence provider of the programs with a user interface, which show the licence dialog.
+    /// The licence provider of the programs with a user interface.
     /// </summary>
-    public class UILicenseProvider : ILicenseDialogProvider
+    public class UILicenseProvider
     {
     }
 }

@@ -56,8 +56,4 @@ public interface ITextSource
     string Delete(Point start, Point end);
 
     string GetText(Point start, Point end);
-
-    void LoadFile(string fileName);
-
-    void SaveFile(string fileName);
 }

@@ -7,10 +7,6 @@ public interface IUndoData
 {
     UndoOperation Operation { get; set; }
 
-    UpdateReason Reason { get; set; }
-
-    int UpdateCount { get; set; }
-
     UndoFlags UndoFlag { get; set; }
 
     object? Data { get; set; }

@@ -7,17 +7,4 @@ namespace Veldevik.Editor.TextSource.MitaVo;
 /// </summary>
 public interface IUndoList : IList<IUndoData>
 {
-    int UpdateCount { get; }
-
-    int UndoCount { get; }
-
-    int BeginUpdate();
-
-    int EndUpdate();
-
-    int DisableUpdate();
-
-    int EnableUpdate();
-
-    void Update();
 }

@@ -115,13 +115,6 @@ public class TextSource : ITextSource, ITextParsing
         FileName = fileName;
     }
 
-    public void SaveFile(string fileName)
-    {
-        File.WriteAllText(fileName, Text);
-        FileName = fileName;
-        Modified = false;
-    }
-
     /// <summary>
     /// Gets the two points in text order.
     /// </summary>

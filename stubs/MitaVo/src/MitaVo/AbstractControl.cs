@@ -65,7 +65,7 @@ public abstract class AbstractControl : DisposableObject
 
     public virtual Color ForeColor { get; set; } = DefaultForeColor;
 
-    public virtual Color BackColor { get; set; } = SystemColors.Window;
+    public Color BackColor { get; set; } = SystemColors.Window;
 
     public bool ParentBackColor { get; set; } = true;
 

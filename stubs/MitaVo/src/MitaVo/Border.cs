@@ -3,7 +3,8 @@ namespace MitaVo;
 
 public class Border : Control
 {
-    public (bool Left, bool Top, bool Right, bool Bottom) VisibleBorders { get; private set; } = (true, true, true, true);
-
-    public void SetVisibleBorders(bool left, bool top, bool right, bool bottom) => VisibleBorders = (left, top, right, bottom);
+    /// <summary>Borders are only drawn, and nothing is drawn.</summary>
+    public void SetVisibleBorders(bool left, bool top, bool right, bool bottom)
+    {
+    }
 }
