@@ -174,6 +174,16 @@ namespace Veldevik.Editor.Common.Tests
         }
 
         [Fact]
+        public void PrintsEveryLineOnAsManyPagesAsItNeeds()
+        {
+            edit.Text = string.Join("\n", Enumerable.Range(1, 150));
+            var controller = new System.Drawing.Printing.PreviewPrintController();
+            edit.Printing.Document.PrintController = controller;
+            edit.Print();
+            Assert.True(controller.GetPreviewPageInfo().Length > 1);
+        }
+
+        [Fact]
         public void SearchesAndReplacesThroughTheDialog()
         {
             edit.Text = "alpha beta\nBeta gamma";
