@@ -75,16 +75,16 @@ public class CompletionBoxTests
     [Fact]
     public void TypingACompletionCharAsksTheParserAndItsInsertTextPutsTheCaretAtItsCaretSymbol()
     {
-        var edit = new SyntaxEdit { Text = "<order>\n\n</order>", Lexer = new Veldevik.Syntax.Parsers.Advanced.XmlParserWithSchema() };
-        edit.Position = new Point(0, 1);
+        // The first '<' stands outside any element: nothing to offer. '>' offers the closing tag.
+        var edit = new SyntaxEdit { Lexer = new Veldevik.Syntax.Parsers.Advanced.XmlParserWithSchema() };
         foreach (char c in "<item>")
             edit.PressChar(c);
         var box = (AuiCategorizedCodeCompletionBox)edit.CodeCompletionBox;
         Assert.True(box.Visible);
         ((Control)box.ListBox).PerformKeyPress('\t');
-        Assert.Equal("<order>\n<item></item>\n</order>", edit.Text);
-        Assert.Equal(new Point(6, 1), edit.Position);
+        Assert.Equal("<item></item>", edit.Text);
+        Assert.Equal(new Point(6, 0), edit.Position);
         edit.Source.Undo(false);
-        Assert.Equal("<order>\n<item>\n</order>", edit.Text);
+        Assert.Equal("<item>", edit.Text);
     }
 }

@@ -551,7 +551,7 @@ namespace Veldevik.Syntax.CodeCompletion
 
         protected virtual XmlSchemaTypeContainer GetSchemaType(string path)
         {
-            if (schemaTypes.TryGetValue(path, out var xmlSchemaType))
+            if (path != null && schemaTypes.TryGetValue(path, out var xmlSchemaType))
                 return xmlSchemaType;
             return null;
         }
