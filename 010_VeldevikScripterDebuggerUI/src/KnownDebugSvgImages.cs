@@ -1,4 +1,5 @@
 using Veldevik.Drawing;
+using Veldevik.Scripter.Debugger.UI.MitaVo;
 
 namespace Veldevik.Scripter.Debugger.UI
 {

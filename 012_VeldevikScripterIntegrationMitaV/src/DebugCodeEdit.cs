@@ -19,6 +19,7 @@ using Veldevik.Syntax.Lexer;
 using MitaVo;
 
 using Range = Veldevik.Common.Range;
+using StringConsts = Veldevik.Common.StringConsts;
 using SD = System.Drawing;
 
 namespace Veldevik.Scripter.Integration.MitaVo
@@ -793,7 +794,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
             miFindReferences.ShortcutKeys = Keys.Shift | Keys.F12;
             miFindImplementations.ShortcutKeys = Keys.Control | Keys.Shift | Keys.F12;
 
-            DefaultMenu.Items.Add("-");
+            DefaultMenu.Add("-");
             DefaultMenu.Items.Add(miToggleBreakpoint);
             DefaultMenu.Items.Add(miSetNextStatement);
             DefaultMenu.Items.Add(miGotoDefinition);

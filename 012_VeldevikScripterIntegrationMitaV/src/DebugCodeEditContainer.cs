@@ -116,11 +116,10 @@ public class DebugCodeEditContainer : IDebugEditContainer
         if (editor is null)
             return;
 
-        var tabPage = pagesByEditors[editor];
-
-        // The page leaves the tab control first, then the debugger is detached before the editor
-        // is forgotten.
-        tabControl.Pages.Remove(tabPage);
+        // The page, if the editor was ever shown, leaves the tab control first, then the debugger
+        // is detached before the editor is forgotten.
+        if (pagesByEditors.TryGetValue(editor, out var tabPage))
+            tabControl.Pages.Remove(tabPage);
 
         editor.Debugger = null;
 

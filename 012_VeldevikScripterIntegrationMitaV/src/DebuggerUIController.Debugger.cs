@@ -7,9 +7,11 @@ using Veldevik.Common;
 using Veldevik.Common.MitaVo;
 using Veldevik.Editor.MitaVo;
 using Veldevik.Scripter.Debugger;
+using Veldevik.Scripter.Debugger.UI;
 using Veldevik.Scripter.Debugger.UI.MitaVo;
 using Veldevik.Syntax;
 using MitaVo;
+using StringConsts = Veldevik.Common.StringConsts;
 
 namespace Veldevik.Scripter.Integration.MitaVo
 {
@@ -70,8 +72,9 @@ namespace Veldevik.Scripter.Integration.MitaVo
                     newValue.ScriptRun.ScriptError += OnScriptRunScriptError;
             }
 
-            // Editors redraw breakpoints after every switch, including to null, so markers from
-            // the old debugger do not linger.
+            // The editors get the debugger too, then redraw breakpoints after every switch,
+            // including to null, so markers from the old debugger do not linger.
+            editorContainer.Debugger = newValue;
             UpdateBreakpoints();
         }
 
@@ -253,7 +256,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
                     }
                 }
 
-                if (panels.IsPanelActive(DebuggerPanelKinds.Watch))
+                if (panels.IsPanelActive(DebuggerPanelKinds.Watches))
                 {
                     panels.Watches?.EvaluateWatchExpressions();
                 }
@@ -350,7 +353,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
             });
         }
 
-        private Veldevik.Editor.MitaVo.DebugCodeEdit? TryGetEditorByFileName(
+        private DebugCodeEdit? TryGetEditorByFileName(
             string? fileName) => editorContainer.TryGetEditorByFileName(fileName);
 
         protected virtual void OnScriptRunScriptError(object? sender, ScriptErrorEventArgs e)
@@ -380,7 +383,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
         /// </summary>
         protected virtual void OnErrorClick(object? sender, ErrorClickEventArgs e)
         {
-            NavigateToCompilationError(e.Error);
+            NavigateToCompilationError(e.Error.Value);
         }
 
         private void OnLocalsAddToWatchClick(
@@ -396,7 +399,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
                 // Watches added from the locals panel pass two extra true flags, unlike the
                 // evaluate dialog.
                 DebuggerPanels.Watches?.AddWatch(e.Expression, true, true);
-                DebuggerPanels.FocusPanel(DebuggerPanelKinds.Watch);
+                DebuggerPanels.FocusPanel(DebuggerPanelKinds.Watches);
             }
         }
 
@@ -630,7 +633,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
                 {
                     // Position is checked above, so the null-conditional operators here never
                     // change the result.
-                    positionStr = $"Ln: {e.Position?.StartLine}, "
+                    positionStr = $"\r\nLn: {e.Position?.StartLine}, "
                         + $"Ch: {e.Position?.StartColumn}, "
                         + $"File: {e.Position?.File}{Environment.NewLine}";
                 }

@@ -4,6 +4,7 @@ using Veldevik.Common;
 using Veldevik.Common.MitaVo;
 using Veldevik.Editor.MitaVo;
 using Veldevik.Scripter.Debugger;
+using Veldevik.Scripter.Debugger.UI;
 using Veldevik.Scripter.Debugger.UI.MitaVo;
 using Veldevik.Syntax;
 using MitaVo;
@@ -205,8 +206,8 @@ namespace Veldevik.Scripter.Integration.MitaVo
             // Marshals to the UI thread because debugger events may arrive on other threads.
             BaseObject.Invoke(() =>
             {
-                // Every line goes out with the Error kind, whatever its content.
-                debuggerPanels?.Output?.WriteLineAndWait(s, OutputMessageKind.Error);
+                // Every line goes out with the General kind, whatever its content.
+                debuggerPanels?.Output?.WriteLineAndWait(s, OutputMessageKind.General);
 
                 if (focusPanel)
                 {

@@ -1,6 +1,7 @@
 using MitaVo;
 using Veldevik.Scripter.Debugger.UI.MitaVo;
 using Veldevik.Scripter.Debugger;
+using Veldevik.Scripter.Debugger.UI;
 
 namespace Veldevik.Scripter.Integration.MitaVo
 {
@@ -25,7 +26,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
             // command was not carried out.
             if (Debugger is null)
                 return false;
-            using var dialog = new EvaluateDialog()
+            var dialog = new EvaluateDialog()
             {
                 Debugger = Debugger,
                 EvaluateCurrentException = evaluateCurrentException,
@@ -45,7 +46,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
                 && e.Expression != string.Empty)
             {
                 panels?.Watches?.AddWatch(e.Expression);
-                panels?.FocusPanel(DebuggerPanelKinds.Watch);
+                panels?.FocusPanel(DebuggerPanelKinds.Watches);
             }
         }
     }

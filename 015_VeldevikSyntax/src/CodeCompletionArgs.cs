@@ -69,6 +69,11 @@ namespace Veldevik.Syntax
         public bool Notify { get; set; }
 
         /// <summary>
+        /// Gets or sets whether the editor has answered the request itself.
+        /// </summary>
+        public bool Handled { get; set; }
+
+        /// <summary>
         /// Gets or sets whether the parser may answer later, on another thread.
         /// </summary>
         public bool AllowAsync { get; set; }

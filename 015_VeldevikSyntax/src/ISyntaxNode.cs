@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using Veldevik.Common;
 
 namespace Veldevik.Syntax
 {

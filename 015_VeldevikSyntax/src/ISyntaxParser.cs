@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using Veldevik.Common;
 using Veldevik.Syntax.CodeCompletion;
 using Veldevik.Syntax.Lexer;
 
@@ -48,6 +49,16 @@ namespace Veldevik.Syntax
         /// Finds the symbol declared at the position; null where there is none.
         /// </summary>
         IQuickInfo FindDeclaration(Point position);
+
+        /// <summary>
+        /// Gets the range of the statement at the position, where a debugger stops; null where there is none.
+        /// </summary>
+        IRange GetActiveStatementAt(Point position);
+
+        /// <summary>
+        /// Gets whether the parser offers code actions for its lines.
+        /// </summary>
+        bool SupportsCodeActions();
 
         /// <summary>
         /// Gets the number of indent levels the line with the given index gets.

@@ -1,4 +1,5 @@
 using System.Drawing;
+using Veldevik.Common;
 
 namespace Veldevik.Syntax
 {

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using Veldevik.Common;
 using System.Linq;
 
 namespace Veldevik.Syntax

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Drawing;
+using Veldevik.Common;
 using System.Linq;
 using Veldevik.Syntax.CodeCompletion;
 using Veldevik.Syntax.Lexer;
@@ -76,6 +77,23 @@ namespace Veldevik.Syntax
         }
 
         /// <see cref="ISyntaxParser.GetSmartIndent"/>
+        /// <summary>
+        /// The statement is the innermost node at the position, below the root.
+        /// </summary>
+        public virtual IRange GetActiveStatementAt(Point position)
+        {
+            ISyntaxNode node = GetNodeAt(position);
+            return node == SyntaxTree.Root ? null : node?.Range;
+        }
+
+        /// <summary>
+        /// The classic parsers offer no code actions.
+        /// </summary>
+        public virtual bool SupportsCodeActions()
+        {
+            return false;
+        }
+
         public virtual int GetSmartIndent(int index, bool autoIndent)
         {
             return 0;

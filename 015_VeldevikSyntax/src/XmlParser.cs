@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using Veldevik.Common;
+using Range = Veldevik.Common.Range;
 
 namespace Veldevik.Syntax
 {

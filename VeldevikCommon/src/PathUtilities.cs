@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Runtime.InteropServices;
 
@@ -62,6 +63,20 @@ namespace Veldevik.Common
         }
 
         public static string GetTempPath() => Path.GetTempPath();
+
+        /// <summary>
+        /// Opens the folder in the platform's file manager.
+        /// </summary>
+        public static void OpenFolderInFileExplorer(string path)
+        {
+            var program = Consts.IsWindows ? "explorer" : RuntimeInformation.IsOSPlatform(OSPlatform.OSX) ? "open" : "xdg-open";
+            Process.Start(new ProcessStartInfo(program, "\"" + path + "\"") { UseShellExecute = false });
+        }
+
+        /// <summary>
+        /// Gets whether the path is not empty and holds no character that paths cannot hold.
+        /// </summary>
+        public static bool IsPathValid(string path) => !string.IsNullOrWhiteSpace(path) && path.IndexOfAny(Path.GetInvalidPathChars()) < 0;
 
         /// <summary>
         /// Whether the path ends with the extension (given with its dot).

@@ -139,9 +139,9 @@ public class VeldevikEditorTests
         Assert.Same(edit.DefaultMenu, edit.ContextMenuStrip);
 
         var ranges = DemoUtils.GetRandomEnglishWordRanges(edit, 10, 5, "f.txt").ToList();
-        Assert.Equal(["alpha", "delta", "epsilon", "gamma"], ranges.Select(x => x.Text).Order());
+        Assert.Equal(["alpha", "delta", "epsilon", "gamma"], ranges.Select(x => x.SourceText).Order());
         foreach (var r in ranges)
-            Assert.Equal((r.Text, r.StartPoint.Y, "f.txt"), (edit.Lines[r.StartPoint.Y][r.StartPoint.X..r.EndPoint.X], r.EndPoint.Y, r.FileName));
+            Assert.Equal((r.SourceText, r.StartPoint.Y, "f.txt"), (edit.Lines[r.StartPoint.Y][r.StartPoint.X..r.EndPoint.X], r.EndPoint.Y, r.FileName));
 
         var source = new Veldevik.Editor.TextSource.MitaVo.TextSource();
         Assert.False(source.LoadOrAddNotFound("/no/such/file"));

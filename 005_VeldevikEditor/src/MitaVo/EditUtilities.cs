@@ -54,4 +54,31 @@ public static class EditUtilities
         line = -1;
         return null;
     }
+
+    /// <summary>
+    /// Puts the caret at the end of the log and scrolls there.
+    /// </summary>
+    public static void LogViewGoToEnd(SyntaxEdit edit)
+    {
+        edit.Position = new(int.MaxValue, int.MaxValue);
+        edit.MakeVisible(edit.Position);
+    }
+
+    /// <summary>
+    /// Puts the caret at the start of the log and scrolls there.
+    /// </summary>
+    public static void LogViewGoToBegin(SyntaxEdit edit)
+    {
+        edit.Position = Point.Empty;
+        edit.MakeVisible(Point.Empty);
+    }
+
+    /// <summary>
+    /// Adds the text as a line at the end of the log and goes there; the log runs no commands.
+    /// </summary>
+    public static void LogViewAddLineOrRunCmd(SyntaxEdit edit, string line)
+    {
+        edit.Source.Insert(new(int.MaxValue, int.MaxValue), line + "\n");
+        LogViewGoToEnd(edit);
+    }
 }

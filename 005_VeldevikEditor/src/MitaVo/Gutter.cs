@@ -1,3 +1,4 @@
+using System;
 using Veldevik.Common;
 using Veldevik.Drawing;
 
@@ -11,6 +12,11 @@ public class Gutter
     private readonly SyntaxEdit owner;
 
     public Gutter(SyntaxEdit owner) => this.owner = owner;
+
+    /// <summary>
+    /// Occurs when the gutter is clicked.
+    /// </summary>
+    public event EventHandler? Click;
 
     public GutterOptions Options { get; set; } = EditConsts.DefaultGutterOptions;
 
@@ -39,4 +45,14 @@ public class Gutter
     public Color HighlightBlockAreaColor { get; set; } = EditConsts.DefaultHighlightBlockAreaColor;
 
     public string ImagesResourceNameSuffix { get; set; } = string.Empty;
+
+    /// <summary>
+    /// Called when the gutter is clicked at a point of the editor: the caret goes to that line, then
+    /// <see cref="Click"/> occurs.
+    /// </summary>
+    public void OnClick(PointD pos)
+    {
+        owner.Position = new(0, owner.ScreenToDisplay(pos.X, pos.Y, true).Y);
+        Click?.Invoke(this, EventArgs.Empty);
+    }
 }

@@ -14,6 +14,8 @@ public class Scrolling
 
     public ScrollingOptions Options { get; set; } = EditConsts.DefaultScrollingOptions;
 
+    public ScrollBarAnnotations Annotations { get; } = new();
+
     /// <summary>
     /// Gets whether <see cref="WindowOriginY"/> counts pixels; the editor scrolls by display lines.
     /// </summary>

@@ -42,6 +42,21 @@ public class Selection
     public string SelectedText => owner.Source.GetText(start, end);
 
     /// <summary>
+    /// Gets or sets the number of selected characters; setting it selects that many from the start.
+    /// </summary>
+    public int SelectionLength
+    {
+        get => SelectedText.Length;
+        set
+        {
+            var p = start;
+            for (int i = 0; i < value; i++)
+                p = Step(p, 1);
+            SetSelection(start, p);
+        }
+    }
+
+    /// <summary>
     /// Selects the text from start to end; the caret goes to end.
     /// </summary>
     public void SetSelection(Point start, Point end)
@@ -58,6 +73,15 @@ public class Selection
     /// Empties the selection at the caret.
     /// </summary>
     public void Clear() => start = end = owner.Position;
+
+    /// <summary>
+    /// Selects the caret's line.
+    /// </summary>
+    public void SelectLine()
+    {
+        int y = owner.Position.Y;
+        SetSelection(new(0, y), new(owner.Lines[y].Length, y));
+    }
 
     public void SelectAll()
     {
@@ -89,7 +113,7 @@ public class Selection
     public void Delete()
     {
         if (!IsEmpty)
-            owner.Source.Delete(start, end);
+            owner.DeleteText(start, end);
     }
 
     /// <summary>
@@ -112,7 +136,7 @@ public class Selection
         try
         {
             Delete();
-            source.Insert(source.Position, text);
+            owner.InsertText(text);
         }
         finally
         {
@@ -132,11 +156,19 @@ public class Selection
             return;
         }
 
+        var next = Step(p, step);
+        if (next != p)
+            owner.DeleteText(p, next);
+    }
+
+    /// <summary>
+    /// Gets the point one character before (step -1) or after (step 1) the point, across line ends.
+    /// </summary>
+    private Point Step(Point p, int step)
+    {
         var lines = owner.Lines;
-        var next = p.X + step < 0 ? (p.Y > 0 ? new Point(lines[p.Y - 1].Length, p.Y - 1) : p)
+        return p.X + step < 0 ? (p.Y > 0 ? new Point(lines[p.Y - 1].Length, p.Y - 1) : p)
             : p.X + step > lines[p.Y].Length ? (p.Y < lines.Count - 1 ? new Point(0, p.Y + 1) : p)
             : new Point(p.X + step, p.Y);
-        if (next != p)
-            owner.Source.Delete(p, next);
     }
 }

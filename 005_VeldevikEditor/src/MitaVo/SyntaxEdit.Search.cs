@@ -35,10 +35,15 @@ public partial class SyntaxEdit
     /// <summary>
     /// Gets the word at the caret.
     /// </summary>
-    public string GetTextToSearchAtCursor()
+    public string GetTextToSearchAtCursor() => GetWordAt(Position);
+
+    /// <summary>
+    /// Gets the word at the position.
+    /// </summary>
+    public string GetWordAt(Point position)
     {
-        string line = Lines[Position.Y];
-        int start = Position.X, end = Position.X;
+        string line = Lines[position.Y];
+        int start = position.X, end = position.X;
         while (start > 0 && IsWordChar(line[start - 1]))
             start--;
         while (end < line.Length && IsWordChar(line[end]))

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using MitaVo;
 using Veldevik.Common.MitaVo;
 using Veldevik.Drawing;
@@ -15,7 +16,7 @@ namespace Veldevik.Editor.MitaVo;
 /// </summary>
 public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
 {
-    private ITextSource source = new TextSource.MitaVo.TextSource();
+    private ITextSource source;
     private IPainter? painter;
     private ContextMenuStrip? defaultMenu;
     private ICodeCompletionBox? codeCompletionBox;
@@ -32,6 +33,7 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
         Minimap = new Minimap(this);
         ParentFont = false;
         Font = EditConsts.DefaultFont;
+        source = InnerTextSource;
         source.Changed += SourceTextChanged;
     }
 
@@ -52,6 +54,11 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
         }
     }
 
+    /// <summary>
+    /// Gets the editor's own text source, the one it has until another is set.
+    /// </summary>
+    public ITextSource InnerTextSource { get; } = new TextSource.MitaVo.TextSource();
+
     public override string Text
     {
         get => source.Text;
@@ -61,6 +68,40 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
     public Strings Lines => source.Lines;
 
     public string FileName => source.FileName;
+
+    public bool Modified
+    {
+        get => source.Modified;
+        set => source.Modified = value;
+    }
+
+    /// <summary>
+    /// Gets or sets the colour of the text.
+    /// </summary>
+    public virtual Color ForegroundColor
+    {
+        get => ForeColor;
+        set => ForeColor = value;
+    }
+
+    /// <summary>
+    /// Gets or sets whether long lines wrap; the headless editor draws no lines, so it only keeps the setting.
+    /// </summary>
+    public bool WordWrap { get; set; }
+
+    /// <summary>
+    /// Gets or sets the built-in theme: dark or light colours for the text and its background.
+    /// </summary>
+    public VisualThemeType VisualThemeType
+    {
+        get => IsDarkBackground ? VisualThemeType.Dark3 : VisualThemeType.Light4;
+        set
+        {
+            bool dark = value == VisualThemeType.Dark3;
+            BackColor = dark ? Color.FromRGB(0x1E, 0x1E, 0x1E) : Color.White;
+            ForegroundColor = dark ? Color.FromRGB(0xDC, 0xDC, 0xDC) : Color.Black;
+        }
+    }
 
     public bool ReadOnly
     {
@@ -130,7 +171,31 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
 
     public IPainter Painter => painter ??= CreatePainter(default);
 
-    public ContextMenuStrip DefaultMenu => defaultMenu ??= new();
+    /// <summary>
+    /// Gets the editor's own context menu, made by <see cref="InitDefaultMenu"/> on first use.
+    /// </summary>
+    public ContextMenuStrip DefaultMenu
+    {
+        get
+        {
+            if (defaultMenu is null)
+            {
+                defaultMenu = new();
+                InitDefaultMenu();
+            }
+
+            return defaultMenu;
+        }
+    }
+
+    /// <summary>
+    /// Gets or sets whether the editor's context menu is its default menu.
+    /// </summary>
+    public bool AllowDefaultContextMenu
+    {
+        get => ContextMenuStrip is not null && ContextMenuStrip == defaultMenu;
+        set => ContextMenuStrip = value ? DefaultMenu : null;
+    }
 
     public bool HasContextMenu => ContextMenuStrip is not null;
 
@@ -178,6 +243,8 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
         Position = new(0, line);
         MakeVisible(Position, false);
     }
+
+    public void MakeVisible(Point position) => MakeVisible(position, false);
 
     public virtual void MakeVisible(Point position, bool centerLine)
     {
@@ -227,6 +294,73 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
     public bool SetFocusIfPossible() => Visible && SetFocus();
 
     public virtual void ApplyTheme(IVisualTheme theme) => theme.ApplyToEdit(this);
+
+    /// <summary>
+    /// Fills the default menu with the edit commands, Undo to Select All; <see cref="UpdateMenu"/>
+    /// runs each time the menu opens.
+    /// </summary>
+    protected virtual void InitDefaultMenu()
+    {
+        for (var kind = EditorCommands.KnownCommand.Undo; kind <= EditorCommands.KnownCommand.SelectAll; kind++)
+            DefaultMenu.Add(new MenuItem(EditorCommands.GetInfo(kind)?.Text as string ?? kind.ToString()) { Command = EditorCommands.CreateCommand(kind, this) });
+        DefaultMenu.Opening += (s, e) => UpdateMenu();
+    }
+
+    /// <summary>
+    /// Enables the default menu's items whose commands can run now.
+    /// </summary>
+    protected virtual void UpdateMenu()
+    {
+        foreach (var item in DefaultMenu.Items)
+            item.UpdateCommandState();
+    }
+
+    /// <summary>
+    /// The editor asks for no completion on a timer, so there is none to stop.
+    /// </summary>
+    public void DisableCodeCompletionTimer()
+    {
+    }
+
+    /// <summary>
+    /// Inserts the text at the caret; when it holds line breaks, <see cref="PositionChanged"/> first
+    /// tells that the lines after the caret move down.
+    /// </summary>
+    internal void InsertText(string text)
+    {
+        int lines = text.Count(c => c == '\n');
+        if (lines != 0)
+            PositionChanged(UpdateReason.Insert, 0, lines);
+        source.Insert(Position, text);
+    }
+
+    /// <summary>
+    /// Deletes the text between the points; over several lines, <see cref="BlockDeleting"/> comes
+    /// first and <see cref="PositionChanged"/> after, with the caret at the start.
+    /// </summary>
+    internal void DeleteText(Point start, Point end)
+    {
+        (start, end) = TextSource.MitaVo.TextSource.Order(start, end);
+        if (start.Y != end.Y)
+            BlockDeleting(Rectangle.FromLTRB(start.X, start.Y, end.X, end.Y));
+        source.Delete(start, end);
+        if (start.Y != end.Y)
+            PositionChanged(UpdateReason.Delete, 0, start.Y - end.Y);
+    }
+
+    /// <summary>
+    /// Called when an edit at the caret moves the lines after it by deltaY; their line styles move along.
+    /// </summary>
+    protected virtual void PositionChanged(UpdateReason reason, int deltaX, int deltaY)
+    {
+        foreach (var style in source.LineStyles.Where(x => x.Line > Position.Y))
+            style.Line += deltaY;
+    }
+
+    /// <summary>
+    /// Called before the rows from rect.Top up to rect.Bottom are deleted; their line styles go.
+    /// </summary>
+    protected virtual void BlockDeleting(Rectangle rect) => source.LineStyles.RemoveAll(x => x.Line >= rect.Top && x.Line < rect.Bottom);
 
     protected override void OnKeyPress(KeyPressEventArgs e)
     {

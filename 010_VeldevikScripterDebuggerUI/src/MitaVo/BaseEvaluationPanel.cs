@@ -127,7 +127,7 @@ public abstract class BaseEvaluationPanel : Panel, IDebuggerBaseEvaluationPanel
         get
         {
             return ((Debugger?.Capabilities ?? 0)
-                   & ScriptDebuggerCapabilities.CanSetValue) != 0;
+                   & DebuggerCapabilities.SupportsSetValue) != 0;
         }
     }
 

@@ -172,6 +172,8 @@ public class BreakpointsPanel : Panel, IDebuggerBreakpointsPanel
                 debugger.Breakpoints.Changed += OnBreakpointsChanged;
             }
 
+            UpdateList();
+
             // This runs after the handlers are moved, so an override sees the new debugger already
             // wired up.
             OnDebuggerChanged(oldValue, debugger);

@@ -649,18 +649,16 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
         {
             string outStr = frame.Name;
 
-            // The parameter list is only stripped when "(" comes before ")". For example, in "Foo
-            // (int x)" a is 4 and b is 10, so the text before a - 1 gives "Foo". A name without
-            // parentheses is shown unchanged.
+            // The parameter list is only stripped when "(" comes before ")". For example, "Foo
+            // (int x)" and "Foo(int x)" both give "Foo". A name without parentheses is shown
+            // unchanged.
             int a = frame.Name.IndexOf('(');
             int b = frame.Name.IndexOf(')');
 
             if (a >= 0 && a < b)
             {
-                // This takes one character fewer than a, which assumes a space before "(". In
-                // "Foo(int x)" it yields "Fo". When "(" is the first character, a - 1 is -1 and
-                // Substring throws.
-                outStr = frame.Name.Substring(0, a - 1).Trim();
+                // Trim drops a space before "(".
+                outStr = frame.Name.Substring(0, a).Trim();
             }
 
             string lineNo = frame.Line != null ? frame.Line.ToString()! : string.Empty;

@@ -312,7 +312,7 @@ public class DebugMenu : MenuItem
     {
         foreach (MenuItem item in Items)
         {
-            if (string.Compare(item.Text, name) == 0)
+            if (string.Compare(item.Name, name) == 0)
                 return item;
         }
 
@@ -330,15 +330,15 @@ public class DebugMenu : MenuItem
         BaseObject.Invoke(() =>
         {
             StartDebugMenuItem.Visible =
-                (AllowedDebuggerCommands & AllowedDebuggerCommands.StartWithDebugging)
+                (AllowedDebuggerCommands & AllowedDebuggerCommands.Start)
                 != 0;
 
             StartWithoutDebugMenuItem.Visible =
-                (AllowedDebuggerCommands & AllowedDebuggerCommands.StartWithoutDebugging)
+                (AllowedDebuggerCommands & AllowedDebuggerCommands.StartWithoutDebug)
                 != 0;
 
             StopDebugMenuItem.Visible =
-                (AllowedDebuggerCommands & AllowedDebuggerCommands.StopDebugging) != 0;
+                (AllowedDebuggerCommands & AllowedDebuggerCommands.Stop) != 0;
 
             CompileMenuItem.Visible =
                 (AllowedDebuggerCommands & AllowedDebuggerCommands.Compile) != 0;

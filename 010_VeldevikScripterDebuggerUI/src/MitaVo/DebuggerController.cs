@@ -205,7 +205,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
         }
 
         /// <summary>
-        /// Gets a value indicating whether it is <see cref="DebuggerCapability.BreakOnStart"/>
+        /// Gets a value indicating whether it is <see cref="DebuggerCapabilities.BreakOnStart"/>
         /// debugger capability is supported.
         /// </summary>
         public virtual bool BreakOnStartSupported
@@ -213,7 +213,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             get
             {
                 return debugger != null &&
-                    debugger.Capabilities.HasFlag(DebuggerCapability.BreakOnStart);
+                    debugger.Capabilities.HasFlag(DebuggerCapabilities.BreakOnStart);
             }
         }
 

@@ -153,7 +153,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             // Gives the three buttons the width of the widest one, so localized captions keep them
             // aligned.
             Group(EvaluateButton, AddWatchButton, CloseButton).SuggestedWidthToMax();
-            StartLocation = MitaVo.WindowStartLocation.CenterParent;
+            StartLocation = global::MitaVo.WindowStartLocation.CenterParent;
 
             ActiveControl = expressionComboBox;
         }
@@ -253,7 +253,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             // selection after the evaluation finishes.
             expressionBoxState = state;
             return treeController?.EvaluateExpressionsAsync(
-                new[] { this.ExpressionComboBox.Text }) ?? Task.CompletedTask;
+                new[] { this.ExpressionComboBox.Text }, EvaluationResultsTreeControllerOptions.None) ?? Task.CompletedTask;
         }
 
         private void EvaluateDialog_Load(object sender, System.EventArgs e)

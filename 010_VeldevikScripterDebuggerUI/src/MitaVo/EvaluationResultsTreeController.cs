@@ -398,6 +398,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             // one.
             cancellationTokenSource = new CancellationTokenSource();
             onStateChanged();
+            var suspended = SuspendCommandsBeforeEvaluating();
 
             try
             {
@@ -405,6 +406,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             }
             finally
             {
+                ResumeCommandsAfterEvaluating(suspended);
                 evaluationInProgress = false;
                 Veldevik.Common.Utilities.Dispose(ref cancellationTokenSource);
                 onStateChanged();

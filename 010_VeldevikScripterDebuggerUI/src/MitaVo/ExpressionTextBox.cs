@@ -8,7 +8,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
     /// Adapts a plain text box to the expression combo box contract; it has no drop-down, so
     /// completion items passed to SetItems are dropped.
     /// </summary>
-    internal class ExpressionTextBox : MitaVo.TextBox, IExpressionComboBox
+    internal class ExpressionTextBox : global::MitaVo.TextBox, IExpressionComboBox
     {
         int IExpressionComboBox.TextSelectionStart => SelectionStart;
 

@@ -84,7 +84,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
                                 ownerWindow,
                                 string.Format(Common.StringConsts.EvaluateExpressionError, errorResult.Expression, errorResult.ErrorMessage),
                                 Common.StringConsts.EvaluateExpressionError,
-                                MessageBoxButtons.Ok,
+                                MessageBoxButtons.OK,
                                 MessageBoxIcon.Error);
                         });
                     }

@@ -113,7 +113,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
 
         public virtual MenuItem CreateClearAllMenuItem()
         {
-            return new MenuItem { Text = MitaVo.Localization.CommonStrings.Default.ButtonClearAll, Command = CreateClearAllCommand() };
+            return new MenuItem { Text = global::MitaVo.Localization.CommonStrings.Default.ButtonClearAll, Command = CreateClearAllCommand() };
         }
 
         public virtual Command CreateAddToWatchCommand()

@@ -28,6 +28,11 @@ namespace Veldevik.Syntax.CodeCompletion
         IListMember CreateListMember();
 
         /// <summary>
+        /// Creates an item, adds it to the list and returns it.
+        /// </summary>
+        IListMember AddListMember();
+
+        /// <summary>
         /// Sorts the items by name.
         /// </summary>
         void Sort();

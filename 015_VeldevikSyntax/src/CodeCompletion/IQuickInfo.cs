@@ -6,5 +6,10 @@ namespace Veldevik.Syntax.CodeCompletion
     public interface IQuickInfo
     {
         string Symbol { get; }
+
+        /// <summary>
+        /// Gets whether the symbol can be evaluated, e.g. by a debugger.
+        /// </summary>
+        bool CanEvaluateSymbol { get; }
     }
 }

@@ -17,6 +17,13 @@ namespace Veldevik.Syntax.CodeCompletion
             return new ListMember();
         }
 
+        public IListMember AddListMember()
+        {
+            var item = CreateListMember();
+            Add(item);
+            return item;
+        }
+
         public new void Sort()
         {
             Sort((a, b) => string.Compare(a.Name, b.Name, StringComparison.OrdinalIgnoreCase));

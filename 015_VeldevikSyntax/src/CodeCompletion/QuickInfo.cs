@@ -11,5 +11,10 @@ namespace Veldevik.Syntax.CodeCompletion
         }
 
         public string Symbol { get; }
+
+        /// <summary>
+        /// A named symbol can be evaluated.
+        /// </summary>
+        public bool CanEvaluateSymbol => !string.IsNullOrEmpty(Symbol);
     }
 }

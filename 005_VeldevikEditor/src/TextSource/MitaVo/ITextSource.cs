@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
+using System.IO;
 
 namespace Veldevik.Editor.TextSource.MitaVo;
 
@@ -27,6 +29,21 @@ public interface ITextSource
     bool ReadOnly { get; set; }
 
     string FileName { get; set; }
+
+    /// <summary>
+    /// Gets the bookmarked lines.
+    /// </summary>
+    List<int> BookMarks { get; }
+
+    /// <summary>
+    /// Gets the line styles applied to the text (the execution line, breakpoints...).
+    /// </summary>
+    LineStyles LineStyles { get; }
+
+    /// <summary>
+    /// Reads the whole text from the stream; false when it cannot be read.
+    /// </summary>
+    bool LoadStream(Stream stream);
 
     bool CanUndo();
 

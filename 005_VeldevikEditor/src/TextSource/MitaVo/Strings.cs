@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using Veldevik.Syntax;
 
 namespace Veldevik.Editor.TextSource.MitaVo;
@@ -17,4 +18,13 @@ public class Strings : List<string>, IStringList
     /// Gets the line with its state, or null outside the text. The editor hides no lines.
     /// </summary>
     public StringItem? GetItem(int index) => index >= 0 && index < Count ? new(this[index], ItemState.None) : null;
+
+    /// <summary>
+    /// Replaces the lines with the lines of the file.
+    /// </summary>
+    public void LoadFile(string fileName)
+    {
+        Clear();
+        AddRange(File.ReadAllLines(fileName));
+    }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -26,6 +27,10 @@ public class TextSource : ITextSource, ITextParsing
     public string FileName { get; set; } = string.Empty;
 
     public bool Modified { get; set; }
+
+    public List<int> BookMarks { get; } = [];
+
+    public LineStyles LineStyles { get; } = [];
 
     public bool ReadOnly { get; set; }
 
@@ -106,6 +111,20 @@ public class TextSource : ITextSource, ITextParsing
             redoList.Clear();
             Changing(Point.Empty);
             Modified = false;
+        }
+    }
+
+    public bool LoadStream(Stream stream)
+    {
+        try
+        {
+            using var reader = new StreamReader(stream);
+            Text = reader.ReadToEnd();
+            return true;
+        }
+        catch (IOException)
+        {
+            return false;
         }
     }
 

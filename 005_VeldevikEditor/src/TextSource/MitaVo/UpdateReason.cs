@@ -6,4 +6,6 @@ namespace Veldevik.Editor.TextSource.MitaVo;
 public enum UpdateReason
 {
     Other,
+    Insert,
+    Delete,
 }

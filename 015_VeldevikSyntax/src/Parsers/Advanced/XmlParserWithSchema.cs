@@ -9,6 +9,7 @@ using System.Linq;
 using Veldevik.Syntax;
 using Veldevik.Syntax.CodeCompletion;
 using Veldevik.Common;
+using Range = Veldevik.Common.Range;
 using System.Drawing;
 using System.ComponentModel;
 using System.ComponentModel.Design;

@@ -9,6 +9,7 @@ public abstract class AbstractControl : DisposableObject
     private readonly ScrollBarInfo[] scrollBars = new ScrollBarInfo[2];
     private string text = string.Empty;
     private Control? parent;
+    private SizeD size;
     private static AbstractControl? focused;
 
     public static Font DefaultFont { get; } = new("Segoe UI", 9);
@@ -19,7 +20,11 @@ public abstract class AbstractControl : DisposableObject
 
     public event EventHandler? TextChanged;
 
+    public event EventHandler? SizeChanged;
+
     public event EventHandler<KeyPressEventArgs>? KeyPress;
+
+    public event EventHandler<KeyEventArgs>? KeyDown;
 
     public ObjectUniqueId UniqueId { get; } = ObjectUniqueId.New();
 
@@ -53,7 +58,23 @@ public abstract class AbstractControl : DisposableObject
 
     public PointD Location { get; set; }
 
-    public SizeD Size { get; set; }
+    public SizeD Size
+    {
+        get => size;
+        set
+        {
+            if (size == value)
+                return;
+            size = value;
+            SizeChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    public double Height
+    {
+        get => Size.Height;
+        set => Size = new(Size.Width, (float)value);
+    }
 
     public float Bottom => Location.Y + Size.Height;
 
@@ -116,8 +137,13 @@ public abstract class AbstractControl : DisposableObject
         return true;
     }
 
+    public bool Focus() => SetFocus();
+
     /// <summary>Types a character into the control from code, as a user would.</summary>
     public void PerformKeyPress(char keyChar) => OnKeyPress(new(keyChar));
+
+    /// <summary>Presses a key in the control from code, as a user would.</summary>
+    public void PerformKeyDown(Keys keyCode) => OnKeyDown(new(keyCode));
 
     public SizeD GetPreferredSize() => GetAutoSize(true, true);
 
@@ -148,6 +174,8 @@ public abstract class AbstractControl : DisposableObject
     protected virtual void OnTextChanged(EventArgs e) => TextChanged?.Invoke(this, e);
 
     protected virtual void OnKeyPress(KeyPressEventArgs e) => KeyPress?.Invoke(this, e);
+
+    protected virtual void OnKeyDown(KeyEventArgs e) => KeyDown?.Invoke(this, e);
 
     protected virtual void OnPaint(PaintEventArgs e)
     {
@@ -183,4 +211,6 @@ public abstract class AbstractControl : DisposableObject
     }
 
     internal void SetParent(Control? value) => parent = value;
+
+    public ControlSet Group(params AbstractControl[] controls) => new(controls);
 }

@@ -27,4 +27,35 @@ public static class App
     public static void LogNameValue(string name, object? value) => Log($"{name} = {value}");
 
     public static void LogSeparator() => Log(new string('-', 40));
+
+    public static bool IsTabletOrPhoneDevice => false;
+
+    public static void LogIf(string message, bool condition)
+    {
+        if (condition)
+            Log(message);
+    }
+
+    public static void LogWarning(string message) => Log("Warning: " + message);
+
+    public static void LogError(string message, LogItemKind kind, bool condition)
+    {
+        if (condition)
+            Log($"{kind}: {message}");
+    }
+
+    /// <summary>Runs work meant for a background thread at once, so runs stay deterministic.</summary>
+    public static void AddBackgroundAction(Action action) => action();
+
+    /// <summary>Queues an action for the message loop.</summary>
+    public static void AddBackgroundInvokeAction(Action action) => AddIdleTask(action);
+
+    /// <summary>There is no cursor: these do nothing.</summary>
+    public static void BeginBusyCursor()
+    {
+    }
+
+    public static void EndBusyCursor()
+    {
+    }
 }

@@ -14,4 +14,24 @@ public static class ControlUtils
             !c.Visible ? [] : [c, .. (c as Control)?.Controls.SelectMany(Visible) ?? []];
         return Window.OpenWindows.ToList().SelectMany(Visible).OfType<T>();
     }
+
+    /// <summary>Adds a toolbar button that opens the menu.</summary>
+    public static ToolBarItem CreateMoreActionsButton(this ToolBar toolBar, ContextMenuStrip menu)
+    {
+        var id = toolBar.AddSpeedBtn(image: KnownSvgImages.ImgMoreActions, onClick: (s, e) => menu.Show(toolBar, default));
+        return toolBar.GetTool(id)!;
+    }
+
+    /// <summary>There is no touch screen: a long tap never comes.</summary>
+    public static void EnableContextMenuOnLongTap(this Control control, bool enable = true)
+    {
+    }
+
+    /// <summary>Runs a test action on every visible control of type T.</summary>
+    public static void RunTestControlAction<T>(string name, Action<T> action)
+        where T : AbstractControl
+    {
+        foreach (var control in EnumVisibleControls<T>())
+            action(control);
+    }
 }

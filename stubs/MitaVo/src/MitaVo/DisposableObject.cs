@@ -1,9 +1,11 @@
 // Stand-in for the MitaVo UI toolkit (headless): a disposable base whose managed resources are freed once.
 namespace MitaVo;
 
-public class DisposableObject : IDisposable
+public class DisposableObject : BaseObject, IDisposableObject
 {
     private bool disposed;
+
+    public override bool DisposingOrDisposed => disposed;
 
     public void Dispose()
     {

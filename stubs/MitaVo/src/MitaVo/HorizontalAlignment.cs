@@ -5,4 +5,6 @@ public enum HorizontalAlignment
 {
     Left,
     Center,
+    Right,
+    Fill,
 }

@@ -13,4 +13,7 @@ public class ImageList
     public void Draw(Graphics graphics, int x, int y, int index)
     {
     }
+
+    /// <summary>Adds the image rendered at the list's size.</summary>
+    public void AddSvg(SvgImage image, bool isDark) => Images.Add(image.AsNormal(ImageSize.Width, isDark).Image);
 }

@@ -18,4 +18,12 @@ public static class KnownSvgImages
     public static SvgImage ImgKeyboard { get; } = new();
 
     public static SvgImage ImgMoreActions { get; } = new();
+
+    public static SvgImage ImgFilter { get; } = new();
+
+    public static SvgImage ImgArrowUp { get; } = new();
+
+    public static SvgImage ImgArrowDown { get; } = new();
+
+    public static SvgImage ImgEmpty { get; } = new();
 }

@@ -5,4 +5,8 @@ public enum LayoutStyle
 {
     Horizontal,
     Vertical,
+    Vbox = Vertical,
+    Row,
+    Column,
+    Dock,
 }

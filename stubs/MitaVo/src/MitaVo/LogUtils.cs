@@ -6,4 +6,9 @@ namespace MitaVo;
 public static class LogUtils
 {
     public static void LogColor(string name, Color color) => App.LogNameValue(name, $"#{color.ToArgb():X8}");
+
+    /// <summary>There is no screen: no dialog is shown.</summary>
+    public static void ShowTestActionsDialog()
+    {
+    }
 }

@@ -14,4 +14,7 @@ public static class SystemSettings
         SystemSettingsMetric.HScrollArrowX or SystemSettingsMetric.HScrollArrowY => 17,
         _ => 0,
     };
+
+    /// <summary>The light appearance is in use.</summary>
+    public static bool AppearanceIsDark => false;
 }

@@ -9,4 +9,6 @@ public record struct Thickness(float Left, float Top, float Right, float Bottom)
     }
 
     public static implicit operator Thickness(float all) => new(all);
+
+    public static implicit operator Thickness((float Left, float Top, float Right, float Bottom) t) => new(t.Left, t.Top, t.Right, t.Bottom);
 }

@@ -43,4 +43,57 @@ public class ToolBar : Control
         foreach (var item in Controls.OfType<Control>().Where(c => c.UniqueId == id))
             item.HorizontalAlignment = center ? HorizontalAlignment.Center : HorizontalAlignment.Left;
     }
+
+    public int ItemSize { get; set; }
+
+    /// <summary>There is no painting: the borders are remembered only.</summary>
+    public void SetVisibleBorders(bool left = false, bool top = false, bool right = false, bool bottom = false)
+    {
+    }
+
+    public ToolBarItem AddTextCore(string text) => AddItem(new() { Text = text });
+
+    public ObjectUniqueId AddText(string text) => AddTextCore(text).UniqueId;
+
+    public ObjectUniqueId AddPicture(SvgImage image) => AddItem(new() { Image = image }).UniqueId;
+
+    public ObjectUniqueId AddSeparator() => AddText("-");
+
+    public ObjectUniqueId AddSpeedBtn(string? text = null, SvgImage? image = null, string? hint = null, EventHandler? onClick = null)
+    {
+        var item = AddItem(new() { Text = text ?? string.Empty, Image = image, ShortHelp = hint });
+        item.Click += onClick;
+        return item.UniqueId;
+    }
+
+    public ObjectUniqueId AddStickyBtn(string text, SvgImage? image = null, EventHandler? onClick = null) =>
+        AddSpeedBtn(text, image, null, onClick);
+
+    public ToolBarItem? GetTool(ObjectUniqueId id) => Controls.OfType<ToolBarItem>().FirstOrDefault(i => i.UniqueId == id);
+
+    public void SetTextVisible(ObjectUniqueId id, bool visible) => Set(id, i => i.TextVisible = visible);
+
+    public void SetToolSticky(ObjectUniqueId id, bool sticky) => Set(id, i => i.Sticky = sticky);
+
+    public void SetToolText(ObjectUniqueId id, string text) => Set(id, i => i.Text = text);
+
+    public void SetToolEnabled(ObjectUniqueId id, bool enabled) => Set(id, i => i.Enabled = enabled);
+
+    public void SetToolVisible(ObjectUniqueId id, bool visible) => Set(id, i => i.Visible = visible);
+
+    public void SetToolShortHelp(ObjectUniqueId id, string? text) => Set(id, i => i.ShortHelp = text);
+
+    public void SetToolShortcut(ObjectUniqueId id, Keys keys) => Set(id, i => i.Shortcut = keys);
+
+    private ToolBarItem AddItem(ToolBarItem item)
+    {
+        Controls.Add(item);
+        return item;
+    }
+
+    private void Set(ObjectUniqueId id, Action<ToolBarItem> action)
+    {
+        if (GetTool(id) is { } item)
+            action(item);
+    }
 }

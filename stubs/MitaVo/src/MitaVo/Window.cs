@@ -11,6 +11,10 @@ public class Window : Control
 
     public event EventHandler? Closed;
 
+    public event EventHandler<WindowClosingEventArgs>? Closing;
+
+    public event EventHandler? AfterShow;
+
     public static IReadOnlyList<Window> OpenWindows => Open;
 
     public string Title { get; set; } = string.Empty;
@@ -31,6 +35,11 @@ public class Window : Control
 
     public SizeD MinimumSize { get; set; }
 
+    public bool CloseEnabled { get; set; } = true;
+
+    /// <summary>The control that gets the focus when the window opens.</summary>
+    public Control? ActiveControl { get; set; }
+
     /// <summary>There is no screen to lay the window out on: nothing changes.</summary>
     public void SetSizeToContent(WindowSizeToContentMode mode)
     {
@@ -44,12 +53,16 @@ public class Window : Control
         Open.Add(this);
         Visible = true;
         Load?.Invoke(this, EventArgs.Empty);
+        AfterShow?.Invoke(this, EventArgs.Empty);
     }
 
     /// <summary>Closes an open window: it leaves the list and its Closed event fires.</summary>
     public void Close()
     {
-        if (!Open.Remove(this))
+        var e = new WindowClosingEventArgs();
+        if (Open.Contains(this))
+            Closing?.Invoke(this, e);
+        if (e.Cancel || !Open.Remove(this))
             return;
         Visible = false;
         OnClosed(EventArgs.Empty);

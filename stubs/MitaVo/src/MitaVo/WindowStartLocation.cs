@@ -5,4 +5,5 @@ public enum WindowStartLocation
 {
     Default,
     CenterScreen,
+    CenterParent,
 }

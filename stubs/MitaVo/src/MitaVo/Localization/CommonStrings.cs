@@ -4,4 +4,10 @@ namespace MitaVo.Localization;
 public class CommonStrings
 {
     public static CommonStrings Default { get; } = new();
+
+    public string ButtonCopy { get; set; } = "Copy";
+
+    public string ButtonClearAll { get; set; } = "Clear All";
+
+    public string NotebookTabTitleOutput { get; set; } = "Output";
 }

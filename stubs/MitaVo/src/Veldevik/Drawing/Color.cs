@@ -24,6 +24,12 @@ public readonly struct Color : IEquatable<Color>
 
     public static Color Wheat => FromRGB(0xF5, 0xDE, 0xB3);
 
+    public static Color Black => FromRGB(0, 0, 0);
+
+    public static Color White => FromRGB(0xFF, 0xFF, 0xFF);
+
+    public static Color LightGreen => FromRGB(0x90, 0xEE, 0x90);
+
     public byte A => (byte)(argb >> 24);
 
     public byte R => (byte)(argb >> 16);
@@ -39,6 +45,8 @@ public readonly struct Color : IEquatable<Color>
     public static Color FromArgb(int a, int r, int g, int b) => new((a << 24) | (r << 16) | (g << 8) | b);
 
     public static Color FromRGB(int r, int g, int b) => FromArgb(255, r, g, b);
+
+    public static Color FromArgb(int r, int g, int b) => FromRGB(r, g, b);
 
     public int ToArgb() => argb;
 

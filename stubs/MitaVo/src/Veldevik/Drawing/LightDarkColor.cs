@@ -8,4 +8,7 @@ public class LightDarkColor(Color light, Color dark)
     public Color Dark => dark;
 
     public Color LightOrDark(bool isDark) => isDark ? dark : light;
+
+    /// <summary>The colour for the current appearance.</summary>
+    public static implicit operator Color(LightDarkColor color) => color.LightOrDark(MitaVo.SystemSettings.AppearanceIsDark);
 }

@@ -16,4 +16,6 @@ public record struct SizeD(float Width, float Height)
 
     /// <summary>Truncates to whole units.</summary>
     public SizeI ToSize() => new((int)Width, (int)Height);
+
+    public static implicit operator SizeD(float size) => new(size, size);
 }

@@ -8,4 +8,6 @@ public record struct SizeI(int Width, int Height)
     public static implicit operator System.Drawing.Size(SizeI s) => new(s.Width, s.Height);
 
     public static implicit operator SizeI(System.Drawing.Size s) => new(s.Width, s.Height);
+
+    public static implicit operator SizeI(int size) => new(size, size);
 }

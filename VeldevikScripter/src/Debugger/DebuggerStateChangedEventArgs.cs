@@ -1,0 +1,8 @@
+using System;
+
+namespace Veldevik.Scripter.Debugger
+{
+    public class DebuggerStateChangedEventArgs : EventArgs
+    {
+    }
+}

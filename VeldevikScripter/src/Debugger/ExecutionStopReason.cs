@@ -1,0 +1,11 @@
+namespace Veldevik.Scripter.Debugger
+{
+    public enum ExecutionStopReason
+    {
+        Breakpoint,
+        Step,
+        Break,
+        Exception,
+        UnhandledException,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Veldevik.Scripter.Debugger.ExpressionEvaluation
+{
+    public enum EvaluatedMemberKind
+    {
+        Unknown,
+        Field,
+        Property,
+    }
+}

@@ -1,0 +1,11 @@
+namespace Veldevik.Scripter.Debugger.ExpressionEvaluation
+{
+    public enum EvaluatedMemberVisibility
+    {
+        Unknown,
+        Public,
+        Internal,
+        Private,
+        Protected,
+    }
+}

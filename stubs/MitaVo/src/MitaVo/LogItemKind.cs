@@ -1,0 +1,9 @@
+// Stand-in for the MitaVo UI toolkit (headless): the kinds of log lines.
+namespace MitaVo;
+
+public enum LogItemKind
+{
+    Info,
+    Warning,
+    Error,
+}
