@@ -76,7 +76,6 @@ namespace Veldevik.Syntax
             return node == SyntaxTree.Root || string.IsNullOrEmpty(node.Name) ? null : new QuickInfo(node.Name);
         }
 
-        /// <see cref="ISyntaxParser.GetSmartIndent"/>
         /// <summary>
         /// The statement is the innermost node at the position, below the root.
         /// </summary>
@@ -94,6 +93,7 @@ namespace Veldevik.Syntax
             return false;
         }
 
+        /// <see cref="ISyntaxParser.GetSmartIndent"/>
         public virtual int GetSmartIndent(int index, bool autoIndent)
         {
             return 0;

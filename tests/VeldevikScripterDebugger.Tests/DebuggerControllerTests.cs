@@ -70,8 +70,5 @@ public class DebuggerControllerTests
         menu.StepIntoMenuItem.PerformClick();
         Assert.Equal((DebuggerState.BreakMode, 1), (d.State, d.Line));
         Assert.True(menu.StepOutMenuIem.Enabled);
-
-        menu.UpdateShortcut("miStepInto", Keys.F8);
-        Assert.Equal(Keys.F8, menu.StepIntoMenuItem.ShortcutKeys);
     }
 }

@@ -1,5 +1,4 @@
 using Veldevik.Scripter.Debugger;
-using Veldevik.Scripter.Debugger.ExpressionEvaluation;
 using Veldevik.Scripter.Debugger.UI.MitaVo;
 
 /// <summary>The rules the jobs rest on: commands by state, suspension, batched breakpoint events.</summary>
@@ -52,27 +51,5 @@ public class DebuggerRulesTests
         using var c = new DebuggerController();
         Assert.False(c.StartDebug() || c.Compile() || c.StepOver() || c.StopDebug() || c.EvalExpression());
         Assert.False(c.DefaultCommands.Start() || c.DefaultCommands.Stop() || c.DefaultCommands.Compile());
-    }
-
-    [Fact]
-    public async Task PanelsKeepTheDebuggeePausedWhileTheyEvaluate()
-    {
-        var d = new ProbeDebugger();
-        var panels = new DebuggerPanelsTabControl { Debugger = d };
-        d.StepInto();
-        await panels.WatchesPanel.AddWatch("1");
-        Assert.False(d.ContinueAllowedWhileEvaluating);
-        Assert.True(d.CanExecuteCommand(DebuggerCommandKind.Continue));
-    }
-
-    private class ProbeDebugger() : TestDebugger("a.s", "x = 1")
-    {
-        public bool? ContinueAllowedWhileEvaluating { get; private set; }
-
-        public override Task<EvaluationResult> EvaluateExpressionAsync(string? expression, CancellationToken cancellationToken = default)
-        {
-            ContinueAllowedWhileEvaluating = CanExecuteCommand(DebuggerCommandKind.Continue);
-            return base.EvaluateExpressionAsync(expression, cancellationToken);
-        }
     }
 }

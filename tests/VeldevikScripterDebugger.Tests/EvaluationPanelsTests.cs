@@ -23,14 +23,15 @@ public class EvaluationPanelsTests
     public void CallStackShowsFramesSwitchesToOneAndClearsOnResume()
     {
         var panel = panels.CallStackPanel;
-        StackFrame? clicked = null;
+        StackFrame? clicked = null, switched = null;
         panel.CallStackClick += (s, e) => clicked = e.StackFrame;
+        debugger.StackFrameSwitched += (s, e) => switched = e.Frame;
         panel.SetFrames(debugger.GetStackFramesAsync().Result.Frames);
         Assert.Equal(["main, Line 2", "host"], Texts(panel.ResultsTreeView));
 
         panel.ResultsTreeView.SelectFirstItem();
         panel.RunSwitchToFrameCommand();
-        Assert.Same(clicked, debugger.CurrentStackFrame);
+        Assert.Same(clicked, switched);
 
         debugger.Continue();
         Assert.Empty(panel.ResultsTreeView.Items);

@@ -15,7 +15,6 @@ public class TestDebugger : ScriptDebuggerBase, IExpressionEvaluator
     private readonly string[] lines;
     private int current;
     private bool debug;
-    private bool breakRequested;
 
     public TestDebugger(string file, params string[] lines)
         : base(new Run(file, lines))
@@ -55,7 +54,7 @@ public class TestDebugger : ScriptDebuggerBase, IExpressionEvaluator
         new() { ThreadId = 2, Title = "Worker", HasNoManagedFrames = true },
     ]));
 
-    public virtual Task<EvaluationResult> EvaluateExpressionAsync(string? expression, CancellationToken cancellationToken = default)
+    public Task<EvaluationResult> EvaluateExpressionAsync(string? expression, CancellationToken cancellationToken = default)
     {
         cancellationToken.ThrowIfCancellationRequested();
         try
@@ -104,7 +103,10 @@ public class TestDebugger : ScriptDebuggerBase, IExpressionEvaluator
 
     protected override void StepOutCore() => RunToStop(true);
 
-    protected override void BreakCore() => breakRequested = true;
+    /// <summary>Runs are synchronous: no test asks for a break while one runs.</summary>
+    protected override void BreakCore()
+    {
+    }
 
     protected override void StopCore()
     {
@@ -129,9 +131,9 @@ public class TestDebugger : ScriptDebuggerBase, IExpressionEvaluator
             Execute();
         while (current < lines.Length)
         {
-            if (breakRequested || (debug && Breakpoints.Breakpoints.Any(b => b.Enabled && b.FilePath == File && b.LineNumber == Line)))
+            if (debug && Breakpoints.Breakpoints.Any(b => b.Enabled && b.FilePath == File && b.LineNumber == Line))
             {
-                Stop(breakRequested ? ExecutionStopReason.Break : ExecutionStopReason.Breakpoint);
+                Stop(ExecutionStopReason.Breakpoint);
                 return;
             }
 
@@ -143,7 +145,6 @@ public class TestDebugger : ScriptDebuggerBase, IExpressionEvaluator
 
     private void Stop(ExecutionStopReason reason)
     {
-        breakRequested = false;
         OnExecutionStopped(new(new() { File = File, StartLine = Line, EndLine = Line }, reason));
     }
 

@@ -45,14 +45,4 @@ public class Gutter
     public Color HighlightBlockAreaColor { get; set; } = EditConsts.DefaultHighlightBlockAreaColor;
 
     public string ImagesResourceNameSuffix { get; set; } = string.Empty;
-
-    /// <summary>
-    /// Called when the gutter is clicked at a point of the editor: the caret goes to that line, then
-    /// <see cref="Click"/> occurs.
-    /// </summary>
-    public void OnClick(PointD pos)
-    {
-        owner.Position = new(0, owner.ScreenToDisplay(pos.X, pos.Y, true).Y);
-        Click?.Invoke(this, EventArgs.Empty);
-    }
 }

@@ -20,8 +20,9 @@ public partial class SyntaxEdit
     /// </summary>
     public SymbolLocation? FindDeclaration()
     {
-        var match = FindMatch(GetWordAt(Position), out int line);
-        return match is null ? null : new(FileName, line, match.Index);
+        string word = GetWordAt(Position);
+        var at = word.Length == 0 ? null : EditUtilities.FindText(this, word, WordSearch, null, true);
+        return at is { } p ? new(FileName, p.Y, p.X) : null;
     }
 
     /// <summary>
@@ -44,7 +45,7 @@ public partial class SyntaxEdit
         string word = GetWordAt(position);
         for (int y = 0; word.Length > 0 && y < Lines.Count; y++)
         {
-            foreach (Match m in GetWordExpression(word).Matches(Lines[y]))
+            foreach (Match m in EditUtilities.GetExpression(word, WordSearch).Matches(Lines[y]))
                 references.Add(new FileRange(new(m.Index + 1, y + 1), new(m.Index + m.Length + 1, y + 1), FileName, Lines[y]));
         }
 
@@ -56,11 +57,5 @@ public partial class SyntaxEdit
     /// </summary>
     public Task<int> FindImplementationsAsync(Point position, IRangeList references) => Task.FromResult(references.Count);
 
-    private Match? FindMatch(string word, out int line)
-    {
-        line = -1;
-        return word.Length == 0 ? null : EditUtilities.FindMatch(this, GetWordExpression(word), SearchOptions.None, true, out line);
-    }
-
-    private static Regex GetWordExpression(string word) => EditUtilities.GetExpression(word, SearchOptions.WholeWordsOnly | SearchOptions.CaseSensitive);
+    private const SearchOptions WordSearch = SearchOptions.WholeWordsOnly | SearchOptions.CaseSensitive;
 }

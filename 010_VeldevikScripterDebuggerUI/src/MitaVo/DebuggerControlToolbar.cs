@@ -261,7 +261,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             return AddButton(
                 StringConsts.DebuggerCompile,
                 "debug-compile.svg",
-                UIKeys.F6,
+                UIKeys.Control | UIKeys.F5,
                 () => Controller?.Compile(),
                 DebugMenu.StartButtonColor);
         }
@@ -338,7 +338,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             return AddButton(
                 StringConsts.DebuggerEvaluate,
                 "evaluate.svg",
-                UIKeys.Shift | UIKeys.F9,
+                UIKeys.Shift | UIKeys.F11,
                 () => Controller?.EvalExpression(),
                 LightDarkColors.Blue);
         }
@@ -351,7 +351,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             return AddButton(
                 StringConsts.RunToCursor,
                 string.Empty,
-                UIKeys.Control | UIKeys.F10,
+                UIKeys.Shift | UIKeys.F11,
                 () => Controller?.RunToCursor(),
                 LightDarkColors.Blue);
         }

@@ -398,7 +398,6 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             // one.
             cancellationTokenSource = new CancellationTokenSource();
             onStateChanged();
-            var suspended = SuspendCommandsBeforeEvaluating();
 
             try
             {
@@ -406,7 +405,6 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             }
             finally
             {
-                ResumeCommandsAfterEvaluating(suspended);
                 evaluationInProgress = false;
                 Veldevik.Common.Utilities.Dispose(ref cancellationTokenSource);
                 onStateChanged();

@@ -4,7 +4,7 @@ using MitaVo;
 namespace Veldevik.Scripter.Debugger.UI.MitaVo
 {
     /// <summary>
-    /// Is told about the process that <see cref="ProcessRunnerWithNotification"/> runs.
+    /// Is told about the process that <see cref="ProcessRunnerWithNotification"/> owns.
     /// </summary>
     public interface IProcessRunnerNotification
     {

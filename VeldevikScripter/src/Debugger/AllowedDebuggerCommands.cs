@@ -8,7 +8,6 @@ namespace Veldevik.Scripter.Debugger
     [Flags]
     public enum AllowedDebuggerCommands
     {
-        None = 0,
         Start = 1,
         StartWithoutDebug = 2,
         Stop = 4,

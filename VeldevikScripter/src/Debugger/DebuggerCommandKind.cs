@@ -8,7 +8,6 @@ namespace Veldevik.Scripter.Debugger
     [Flags]
     public enum DebuggerCommandKind
     {
-        None = 0,
         Start = 1,
         Continue = 2,
         StepInto = 4,

@@ -4,7 +4,6 @@ namespace Veldevik.Scripter.Debugger
     {
         Breakpoint,
         Step,
-        Break,
         Exception,
         UnhandledException,
     }

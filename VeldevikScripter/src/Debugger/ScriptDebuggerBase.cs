@@ -70,9 +70,6 @@ namespace Veldevik.Scripter.Debugger
 
         public abstract IExpressionEvaluator ExpressionEvaluator { get; }
 
-        /// <summary>The frame that evaluations run in; null for the top frame.</summary>
-        public StackFrame CurrentStackFrame { get; private set; }
-
         /// <summary>Refuses the commands until the result is passed to <see cref="ResumeSuspendedCommands"/>.</summary>
         public SuspendCommandResult SuspendCommands(DebuggerCommandKind commands)
         {
@@ -143,8 +140,6 @@ namespace Veldevik.Scripter.Debugger
         public void SwitchToStackFrame(StackFrame frame)
         {
             string error = SwitchToStackFrameCore(frame);
-            if (error == null)
-                CurrentStackFrame = frame;
             StackFrameSwitched?.Invoke(this, new StackFrameSwitchedEventArgs(frame, error));
         }
 
@@ -172,13 +167,12 @@ namespace Veldevik.Scripter.Debugger
         /// <summary>Ends the session; the engine then calls <see cref="OnDebuggingStopped"/>.</summary>
         protected abstract void StopCore();
 
-        /// <summary>Returns an error message when the frame cannot be made current.</summary>
+        /// <summary>Makes the frame current for evaluation; returns an error message when it cannot.</summary>
         protected virtual string SwitchToStackFrameCore(StackFrame frame) => null;
 
         /// <summary>The engine paused execution.</summary>
         protected void OnExecutionStopped(ExecutionStoppedEventArgs e)
         {
-            CurrentStackFrame = null;
             State = DebuggerState.BreakMode;
             ExecutionStopped?.Invoke(this, e);
         }

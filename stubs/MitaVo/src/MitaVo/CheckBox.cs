@@ -6,6 +6,4 @@ public class CheckBox : Control
     public CheckBox() => Click += (s, e) => Checked = Enabled ? !Checked : Checked;
 
     public bool Checked { get; set; }
-
-    public bool Enabled { get; set; } = true;
 }

@@ -91,14 +91,4 @@ public class Control : AbstractControl, IWin32Window, IControl
         DoubleClick?.Invoke(this, new());
         MouseDoubleClick?.Invoke(this, new());
     }
-
-    /// <summary>Drops data on the control from code; it lands when DragOver accepts it.</summary>
-    public void PerformDragDrop(IDataObject data)
-    {
-        var e = new DragEventArgs(data);
-        DragEnter?.Invoke(this, e);
-        DragOver?.Invoke(this, e);
-        if (e.Effect != DragDropEffects.None)
-            DragDrop?.Invoke(this, e);
-    }
 }

@@ -4,6 +4,5 @@ namespace MitaVo;
 public enum LogItemKind
 {
     Info,
-    Warning,
     Error,
 }

@@ -37,8 +37,6 @@ public class StdTreeView : Control
 
     public ImageList? ImageList { get; set; }
 
-    public IReadOnlyList<ListControlColumn> Columns => columns;
-
     /// <summary>The rows: the items under expanded items, in tree order.</summary>
     public IReadOnlyList<TreeViewItem> Items => ListBox.Items.Cast<TreeViewItem>().ToList();
 

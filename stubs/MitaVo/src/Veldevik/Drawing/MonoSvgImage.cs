@@ -1,4 +1,4 @@
-// Stand-in for the MitaVo UI toolkit (headless): a one-colour vector image read from a url; "embres:" urls name a
+// Stand-in for the MitaVo UI toolkit (headless): a one-colour vector image named by a url; "embres:" urls name a
 // resource embedded in a loaded assembly. A missing resource throws.
 namespace Veldevik.Drawing;
 
@@ -8,13 +8,8 @@ public class MonoSvgImage : SvgImage
     {
         const string prefix = "embres:";
         var name = url.StartsWith(prefix) ? url[prefix.Length..] : url;
-        var stream = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
+        using var stream = AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic)
             .Select(a => a.GetManifestResourceStream(name)).FirstOrDefault(s => s is not null)
             ?? throw new FileNotFoundException("No embedded resource " + name, name);
-        using var reader = new StreamReader(stream);
-        Content = reader.ReadToEnd();
     }
-
-    /// <summary>The SVG text.</summary>
-    public string Content { get; }
 }

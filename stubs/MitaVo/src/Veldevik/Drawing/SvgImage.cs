@@ -1,11 +1,11 @@
-// Stand-in for the MitaVo UI toolkit (headless): a vector image; nothing is drawn, but colour overrides are kept.
+// Stand-in for the MitaVo UI toolkit (headless): a vector image; nothing is drawn, so colour overrides change nothing.
 namespace Veldevik.Drawing;
 
 public class SvgImage
 {
-    private readonly Dictionary<(KnownSvgColor, bool), Color?> colorOverrides = [];
-
-    public void SetColorOverride(KnownSvgColor color, bool isDark, Color? value) => colorOverrides[(color, isDark)] = value;
+    public void SetColorOverride(KnownSvgColor color, bool isDark, Color? value)
+    {
+    }
 
     public void SetColorOverride(KnownSvgColor color, LightDarkColor? value)
     {
