@@ -12,19 +12,19 @@ namespace Veldevik.Editor.Wpf
             "<body style=\"font-family: Segoe UI, sans-serif; font-size: 10pt\">{0}" +
             "<script>window.scrollTo(0, document.body.scrollHeight);</script></body></html>";
 
+        private readonly WebBrowser webBrowser;
+
         public WebBrowserAdapter(WebBrowser webBrowser)
         {
-            WebBrowser = webBrowser;
+            this.webBrowser = webBrowser;
         }
-
-        public WebBrowser WebBrowser { get; }
 
         /// <summary>
         /// Shows the HTML body in the page template, scrolled to its end.
         /// </summary>
         public void TemplatedNavigateToString(string body)
         {
-            WebBrowser.NavigateToString(PageTemplate.Replace("{0}", body));
+            webBrowser.NavigateToString(PageTemplate.Replace("{0}", body));
         }
     }
 }
