@@ -146,13 +146,15 @@ namespace Veldevik.Editor.Common.Tests
         [Fact]
         public void LoadsOnlyWhenTheFileChanged()
         {
-            string path = WriteFile("l.txt", "ab");
+            string path = WriteFile("l.txt", "a\r\nb");
             edit.LoadFile(path);
-            edit.Position = new Point(2, 0);
+            edit.Position = new Point(1, 1);
             edit.SelectionInsertString("c");
             edit.Undo();
             Assert.True(edit.LoadFromFileIfChanged(path));
             Assert.True(edit.CanRedo);
+            Assert.True(edit.SaveToFileIfChanged(path));
+            Assert.Equal("a\r\nb", File.ReadAllText(path));
             File.WriteAllText(path, "new");
             Assert.True(edit.LoadFromFileIfChanged(path));
             Assert.Equal("new", edit.Text);

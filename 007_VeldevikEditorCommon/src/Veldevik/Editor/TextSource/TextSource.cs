@@ -92,7 +92,7 @@ namespace Veldevik.Editor.TextSource
         /// </summary>
         internal void Reset(string text)
         {
-            Lines.SetText(text.Replace("\r\n", "\n").Replace('\r', '\n'));
+            Lines.SetText(text);
             undoList.Clear();
             redoList.Clear();
             position = Point.Empty;

@@ -15,6 +15,7 @@ namespace Veldevik.Editor.TextSource
     {
         private readonly List<string> lines = new List<string> { string.Empty };
         private readonly TextSource owner;
+        private string newLine = Environment.NewLine;
 
         public TextStrings(TextSource owner)
         {
@@ -29,11 +30,12 @@ namespace Veldevik.Editor.TextSource
         public int Count => lines.Count;
 
         /// <summary>
-        /// Gets the text with the platform's line breaks, or sets it anew, forgetting the history.
+        /// Gets the text with the line break it was set or loaded with (the platform's where it had
+        /// none), or sets it anew, forgetting the history.
         /// </summary>
         public string Text
         {
-            get { return string.Join(Environment.NewLine, lines); }
+            get { return string.Join(newLine, lines); }
             set { owner.Reset(value); }
         }
 
@@ -117,8 +119,10 @@ namespace Veldevik.Editor.TextSource
 
         internal void SetText(string text)
         {
+            newLine = text.Contains("\r\n") ? "\r\n" : text.Contains("\n") ? "\n" :
+                text.Contains("\r") ? "\r" : Environment.NewLine;
             lines.Clear();
-            lines.AddRange(text.Split('\n'));
+            lines.AddRange(text.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n'));
         }
     }
 }
