@@ -143,10 +143,7 @@ namespace Veldevik.Editor.Roslyn
             TreeNode topNodeRestored = null;
             TreeNode selNodeRestored = null;
             AfterRefresh(list, explorerTreeView.Nodes, ref selNodeRestored, ref topNodeRestored);
-            if (selNodeRestored != null)
-            {
-                explorerTreeView.SelectedNode = selNodeRestored;
-            }
+            explorerTreeView.SelectedNode = selNodeRestored;
 
             if (topNodeRestored != null)
             {

@@ -37,6 +37,21 @@ namespace Veldevik.Editor.Common.Tests
         }
 
         [Fact]
+        public void CodeExplorerKeepsTheSelectionOverRefreshes()
+        {
+            var tree = new TreeView();
+            var explorer = new CodeExplorer { ExplorerTree = tree };
+            explorer.UpdateExplorer(CreateDocument(LanguageNames.CSharp, CSharp));
+            tree.SelectedNode = tree.Nodes[0].Nodes[0].Nodes[1];
+            explorer.UpdateExplorer(CreateDocument(LanguageNames.CSharp, CSharp.Replace("int f;", "")));
+            Assert.Equal("MethodDeclaration : M", tree.SelectedNode.Text);
+            explorer.UpdateExplorer(CreateDocument(LanguageNames.VisualBasic, "Class C\nEnd Class\n"));
+            Assert.Null(tree.SelectedNode);
+            explorer.UpdateExplorer(CreateDocument(LanguageNames.VisualBasic, "Class C\nEnd Class\n"));
+            Assert.Equal("ClassBlock : C", tree.Nodes[0].Text);
+        }
+
+        [Fact]
         public void CodeUtilsFillsTheCombosAndSelectsTheItemsAtTheCaret()
         {
             var document = CreateDocument(LanguageNames.CSharp, CSharp);
