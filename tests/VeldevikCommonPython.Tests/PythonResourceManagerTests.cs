@@ -10,6 +10,8 @@ public class PythonResourceManagerTests
         public string? Text { get; set; }
 
         public Size Size { get; set; }
+
+        public byte[]? Tag { get; set; }
     }
 
     private static string WriteResX(string path, params (string Name, string? Type, string Value)[] entries)
@@ -41,6 +43,31 @@ public class PythonResourceManagerTests
         var german = new Button();
         manager.ApplyResources(german, "button1", new CultureInfo("de-DE"));
         Assert.Equal(("Hallo", new Size(75, 23)), (german.Text, german.Size));
+    }
+
+    [Fact]
+    public void AppliesABase64ByteArrayBesideTheOtherEntries()
+    {
+        var folder = Directory.CreateTempSubdirectory().FullName;
+        var script = Path.Combine(folder, "Form1.py");
+        File.WriteAllText(script, "");
+        File.WriteAllText(Path.ChangeExtension(script, ".resx"), """
+            <root>
+              <data name="button1.Text"><value>Hello</value></data>
+              <data name="button1.Tag" type="System.Byte[], mscorlib" mimetype="application/x-microsoft.net.object.bytearray.base64">
+                <value>
+                  AQID
+                </value>
+              </data>
+            </root>
+            """);
+
+        var manager = new PythonResourceManager("Form1", new ScriptContext(new[] { script }));
+
+        var button = new Button();
+        manager.ApplyResources(button, "button1", CultureInfo.InvariantCulture);
+        Assert.Equal("Hello", button.Text);
+        Assert.Equal(new byte[] { 1, 2, 3 }, button.Tag);
     }
 
     [Fact]
