@@ -1,5 +1,6 @@
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Veldevik.Common.Python
 {
@@ -335,11 +336,12 @@ namespace Veldevik.Common.Python
         }
 
         /// <summary>
-        /// The script is placed inside double quotes on the command line, so a script containing
-        /// double quotes changes the arguments.
+        /// The script is placed inside double quotes on the command line; its double quotes, and
+        /// the backslashes before them or at its end, are escaped so it stays one argument.
         /// </summary>
         public static string RunPythonScriptViaApp(string script, bool multiLineResult = false)
         {
+            script = Regex.Replace(Regex.Replace(script, @"(\\*)""", @"$1$1\"""), @"(\\+)\z", "$1$1");
             return CommandLinePathResolver.RunShellCommandAndWaitResult(
                 PythonName,
                 $" -c \"{script}\"",

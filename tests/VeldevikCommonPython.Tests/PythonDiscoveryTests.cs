@@ -21,6 +21,13 @@ public class PythonDiscoveryTests
         Assert.Matches(@"^3\.\d+$", CodeEnvironment.GetPythonConfigVar("VERSION"));
     }
 
+    [Fact]
+    public void RunsAScriptThatHoldsQuotesAndBackslashes()
+    {
+        Assert.Equal("a b", CodeEnvironment.RunPythonScriptViaApp("""print("a b")"""));
+        Assert.Equal("""\" \""", CodeEnvironment.RunPythonScriptViaApp("""print("\\\"", '\\') # \"""));
+    }
+
     [Theory]
     [InlineData("NO_SUCH_CONFIG_VAR")]
     [InlineData("VERSION') or print('x")]
