@@ -313,6 +313,11 @@ namespace Veldevik.Scripter.Python
         /// </remarks>
         public static void SetNoSiteFlag()
         {
+            // The flag is in the Python library, so the library found by the discovery is named
+            // here, as InitializeRuntime names it; a running runtime already has it.
+            if (!PythonEngine.IsInitialized)
+                Runtime.PythonDLL = PythonDllFullName;
+
             PythonEngine.SetNoSiteFlag();
         }
 

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using Python.Runtime;
 using Veldevik.Common.Python;
 using Veldevik.Scripter;
@@ -12,6 +13,26 @@ public class ScriptEngineTests
         var path = Path.Combine(Directory.CreateTempSubdirectory().FullName, "script.py");
         File.WriteAllText(path, text);
         return path;
+    }
+
+    // The test assembly's entry point: "nosite" sets the flag before the runtime starts, which
+    // only a process of its own can do, and prints whether the site module was imported.
+    private static void Main(string[] args)
+    {
+        if (args is ["nosite"])
+        {
+            ScriptEngine.SetNoSiteFlag();
+            var engine = new ScriptRun().Engine;
+            Console.Write(engine.Execute("'site' in __import__('sys').modules", engine.CreateScope(), RunFlagType.Eval));
+        }
+    }
+
+    [Fact]
+    public void NoSiteFlagSetBeforeTheRuntimeStartsLeavesTheSiteModuleOut()
+    {
+        using var child = Process.Start(new ProcessStartInfo("dotnet", [typeof(ScriptEngineTests).Assembly.Location, "nosite"]) { RedirectStandardOutput = true })!;
+
+        Assert.Equal("False", child.StandardOutput.ReadToEnd());
     }
 
     [Fact]
