@@ -674,16 +674,17 @@ namespace Veldevik.Scripter.Python
                 "SetError",
                 BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic,
                 null,
-                new[] { type.GetType(), typeof(string) },
+                new[] { typeof(Exception) },
                 null);
 
             if (method == null)
             {
                 throw new MissingMethodException(
-                    "Python.Runtime.Exceptions.SetError(BorrowedReference, string) not found.");
+                    "Python.Runtime.Exceptions.SetError(Exception) not found.");
             }
 
-            method.Invoke(null, [type, message]);
+            // SetError restores a PythonException as the current Python error of its own type.
+            method.Invoke(null, [new PythonException(new PyType((PyObject)type), new PyString(message), null)]);
         }
 
         internal static object GetExceptionsField(string fieldName)

@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.Reflection;
 using Python.Runtime;
 using Veldevik.Common.Python;
 using Veldevik.Scripter;
@@ -33,6 +34,23 @@ public class ScriptEngineTests
         using var child = Process.Start(new ProcessStartInfo("dotnet", [typeof(ScriptEngineTests).Assembly.Location, "nosite"]) { RedirectStandardOutput = true })!;
 
         Assert.Equal("False", child.StandardOutput.ReadToEnd());
+    }
+
+    [Fact]
+    public void UnknownKeywordSetsAPythonTypeErrorAndDropsTheMethod()
+    {
+        ScriptEngine.InitializeRuntime();
+        using (Py.GIL())
+        {
+            MethodBase found = typeof(Math).GetMethod("Abs", [typeof(int)])!;
+            var arguments = new Dictionary<string, PyObject> { ["value"] = 1.ToPython(), ["bogus"] = 2.ToPython() };
+
+            ScriptEngine.CoerceBindHandler(arguments, [found], ref found);
+
+            Assert.Null(found);
+            var error = (PythonException)typeof(PythonException).GetMethod("FetchCurrentRaw", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, null)!;
+            Assert.Equal(("TypeError", "Invalid parameter name: bogus"), (error.Type.Name, error.Message));
+        }
     }
 
     [Fact]
