@@ -1,3 +1,5 @@
+using System.Diagnostics;
+using System.Reflection;
 using Python.Runtime;
 using Veldevik.Common.Python;
 using Veldevik.Scripter;
@@ -12,6 +14,43 @@ public class ScriptEngineTests
         var path = Path.Combine(Directory.CreateTempSubdirectory().FullName, "script.py");
         File.WriteAllText(path, text);
         return path;
+    }
+
+    // The test assembly's entry point: "nosite" sets the flag before the runtime starts, which
+    // only a process of its own can do, and prints whether the site module was imported.
+    private static void Main(string[] args)
+    {
+        if (args is ["nosite"])
+        {
+            ScriptEngine.SetNoSiteFlag();
+            var engine = new ScriptRun().Engine;
+            Console.Write(engine.Execute("'site' in __import__('sys').modules", engine.CreateScope(), RunFlagType.Eval));
+        }
+    }
+
+    [Fact]
+    public void NoSiteFlagSetBeforeTheRuntimeStartsLeavesTheSiteModuleOut()
+    {
+        using var child = Process.Start(new ProcessStartInfo("dotnet", [typeof(ScriptEngineTests).Assembly.Location, "nosite"]) { RedirectStandardOutput = true })!;
+
+        Assert.Equal("False", child.StandardOutput.ReadToEnd());
+    }
+
+    [Fact]
+    public void UnknownKeywordSetsAPythonTypeErrorAndDropsTheMethod()
+    {
+        ScriptEngine.InitializeRuntime();
+        using (Py.GIL())
+        {
+            MethodBase found = typeof(Math).GetMethod("Abs", [typeof(int)])!;
+            var arguments = new Dictionary<string, PyObject> { ["value"] = 1.ToPython(), ["bogus"] = 2.ToPython() };
+
+            ScriptEngine.CoerceBindHandler(arguments, [found], ref found);
+
+            Assert.Null(found);
+            var error = (PythonException)typeof(PythonException).GetMethod("FetchCurrentRaw", BindingFlags.Static | BindingFlags.NonPublic)!.Invoke(null, null)!;
+            Assert.Equal(("TypeError", "Invalid parameter name: bogus"), (error.Type.Name, error.Message));
+        }
     }
 
     [Fact]
