@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 
 namespace Veldevik.Common.TypeScript.HostObjects
@@ -15,12 +16,12 @@ namespace Veldevik.Common.TypeScript.HostObjects
             try
             {
                 if (File.Exists(name))
-                    return Assembly.LoadFrom(name);
+                    return LoadFrom(name);
                 foreach (var searchPath in searchPaths ?? Array.Empty<string>())
                 {
                     var path = Path.Combine(searchPath, name + ".dll");
                     if (File.Exists(path))
-                        return Assembly.LoadFrom(path);
+                        return LoadFrom(path);
                 }
 
                 return Assembly.Load(name);
@@ -29,6 +30,11 @@ namespace Veldevik.Common.TypeScript.HostObjects
             {
                 return null;
             }
+
+            // An assembly already loaded in the process, such as System.Private.CoreLib, which
+            // LoadFrom cannot load again, is used as it is.
+            static Assembly LoadFrom(string path) => AppDomain.CurrentDomain.GetAssemblies()
+                .FirstOrDefault(x => !x.IsDynamic && x.Location == Path.GetFullPath(path)) ?? Assembly.LoadFrom(path);
         }
     }
 }
