@@ -11,6 +11,8 @@ namespace Veldevik.Scripter.TypeScript
     /// </summary>
     internal class ClearScriptHostItemsService
     {
+        private readonly HostTypeCollection globalAssemblyCollection = new HostTypeCollection();
+
         /// <summary>
         /// Adds host items to the engine.
         /// </summary>
@@ -65,7 +67,9 @@ namespace Veldevik.Scripter.TypeScript
             var assemblyCollectionItem = item as AssemblyCollectionHostItem;
             if (assemblyCollectionItem != null)
             {
-                var collection = new HostTypeCollection();
+                // Assembly items with GlobalMembers share one collection, so that their namespaces
+                // are merged rather than hiding each other.
+                var collection = flags.HasFlag(HostItemFlags.GlobalMembers) ? globalAssemblyCollection : new HostTypeCollection();
                 AddAssemblyItems(collection, flags, assemblyCollectionItem);
                 engine.AddHostObject(name, flags, collection);
             }

@@ -44,6 +44,21 @@ public class ScriptRunTests
         Assert.Equal("Hello, Ann", run.CallFunction("greet", "Ann"));
     }
 
+    [V8Fact]
+    public void ScriptSeesTypesOfSystemAssembliesAndOfEveryAssemblyItem()
+    {
+        static object Types(Action<HostItemsConfiguration> add)
+        {
+            using var run = new ScriptRun { ScriptText = "declare var System: any;\nfunction types() { return [System.Math, System.Uri, System.Console].map(x => typeof x).join(); }" };
+            add(run.HostItemsConfiguration);
+            return run.CallFunction("types");
+        }
+
+        Assert.True(new HostItemsConfiguration().AddSystemAssemblies().AssemblyWasAdded("core", typeof(object).Assembly));
+        Assert.Equal("function,function,function", Types(x => x.AddSystemAssemblies()));
+        Assert.Equal("undefined,function,function", Types(x => x.AddAssembly("a1", typeof(Uri).Assembly).AddAssembly("a2", typeof(Console).Assembly)));
+    }
+
     public class Greeter
     {
         public string Greet(string name) => "Hello, " + name;
