@@ -20,6 +20,7 @@ namespace Veldevik.Scripter.TypeScript
         private readonly TypeScriptCompilationService compilationService;
         private FileRunnableScript script;
         private V8ScriptEngine engine;
+        private string scriptText;
 
         public ScriptRun()
         {
@@ -36,7 +37,17 @@ namespace Veldevik.Scripter.TypeScript
 
         public event EventHandler ScriptCompiled;
 
-        public string ScriptText { get; set; }
+        /// <summary>A new text is compiled again before it runs.</summary>
+        public string ScriptText
+        {
+            get => scriptText;
+            set
+            {
+                if (value != scriptText)
+                    script = null;
+                scriptText = value;
+            }
+        }
 
         /// <summary>What the script sees; scripts declare it with /// &lt;reference path="clr.d.ts" /&gt;.</summary>
         public HostItemsConfiguration HostItemsConfiguration => project.HostItemsConfiguration;

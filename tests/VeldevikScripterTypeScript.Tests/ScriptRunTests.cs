@@ -30,6 +30,10 @@ public class ScriptRunTests
 
         Assert.Equal(5, Convert.ToInt32(run.CallFunction("add", 2, 3)));
         Assert.True(compiled);
+
+        // A changed script is compiled again before it runs.
+        run.ScriptText = "function add(a: number, b: number) { return a * b; }";
+        Assert.Equal(6, Convert.ToInt32(run.CallFunction("add", 2, 3)));
     }
 
     [V8Fact]
