@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using Microsoft.ClearScript;
 using MitaVo;
 using Veldevik.Editor.MitaVo;
 using Veldevik.Scripter.TypeScript;
@@ -10,7 +11,7 @@ namespace CallMethod.TypeScript
     /// <summary>
     /// Shows a TypeScript script in the script editor; the button compiles it and calls its function
     /// <see cref="MethodName"/> with the comma-separated arguments, and the label shows the returned
-    /// value or the compile errors.
+    /// value, the compile errors or the script's error.
     /// </summary>
     public class Form1 : Form
     {
@@ -43,7 +44,14 @@ namespace CallMethod.TypeScript
                 return;
             var args = argumentsBox.Text.Split(',', StringSplitOptions.RemoveEmptyEntries)
                 .Select(x => double.TryParse(x, NumberStyles.Float, CultureInfo.InvariantCulture, out var d) ? d : (object)x.Trim());
-            resultLabel.Text = Convert.ToString(scriptRun.CallFunction(MethodName, args.ToArray()), CultureInfo.InvariantCulture);
+            try
+            {
+                resultLabel.Text = Convert.ToString(scriptRun.CallFunction(MethodName, args.ToArray()), CultureInfo.InvariantCulture);
+            }
+            catch (ScriptEngineException e)
+            {
+                resultLabel.Text = e.Message;
+            }
         }
 
         protected override void DisposeManaged()

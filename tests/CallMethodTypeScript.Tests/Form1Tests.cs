@@ -26,4 +26,8 @@ public class Form1Tests
         Assert.Equal(
             "Property 'length' does not exist on type 'number'. (line 2)",
             Call("function Method(a: number) {\n    return a.length;\n}", "1"));
+
+    [V8Fact]
+    public void ScriptErrorIsShown() =>
+        Assert.Equal("Error: no argument", Call("function Method() {\n    throw new Error('no argument');\n}", ""));
 }
