@@ -1,4 +1,5 @@
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Veldevik.AI.Common
 {
@@ -30,7 +31,8 @@ namespace Veldevik.AI.Common
             var code = new StringBuilder();
             foreach (var context in codeContext ?? new AISourceCodeContext[0])
                 code.Append("File ").Append(context.FileName).Append(":\n```\n").Append(context.Code).Append("\n```\n");
-            return ChatPromptTemplate.Replace("{CodeContext}", code.ToString()).Replace("{Prompt}", prompt);
+            // Each placeholder of the template is filled once; the code and the prompt are not searched again.
+            return Regex.Replace(ChatPromptTemplate, @"\{CodeContext\}|\{Prompt\}", m => m.Value == "{Prompt}" ? prompt : code.ToString());
         }
     }
 }
