@@ -30,6 +30,10 @@ public class ScriptRunTests
 
         Assert.Equal(5, Convert.ToInt32(run.CallFunction("add", 2, 3)));
         Assert.True(compiled);
+
+        // A changed script is compiled again before it runs.
+        run.ScriptText = "function add(a: number, b: number) { return a * b; }";
+        Assert.Equal(6, Convert.ToInt32(run.CallFunction("add", 2, 3)));
     }
 
     [V8Fact]
@@ -42,6 +46,21 @@ public class ScriptRunTests
         run.HostItemsConfiguration.AddObject("greeter", new Greeter(), HostItemOptions.GenerateDescriptions);
 
         Assert.Equal("Hello, Ann", run.CallFunction("greet", "Ann"));
+    }
+
+    [V8Fact]
+    public void ScriptSeesTypesOfSystemAssembliesAndOfEveryAssemblyItem()
+    {
+        static object Types(Action<HostItemsConfiguration> add)
+        {
+            using var run = new ScriptRun { ScriptText = "declare var System: any;\nfunction types() { return [System.Math, System.Uri, System.Console].map(x => typeof x).join(); }" };
+            add(run.HostItemsConfiguration);
+            return run.CallFunction("types");
+        }
+
+        Assert.True(new HostItemsConfiguration().AddSystemAssemblies().AssemblyWasAdded("core", typeof(object).Assembly));
+        Assert.Equal("function,function,function", Types(x => x.AddSystemAssemblies()));
+        Assert.Equal("undefined,function,function", Types(x => x.AddAssembly("a1", typeof(Uri).Assembly).AddAssembly("a2", typeof(Console).Assembly)));
     }
 
     public class Greeter
