@@ -34,6 +34,7 @@ public class XmlParserWithSchemaTests
     [Theory]
     [InlineData("  <item/>\n  <", 3, 3, '<', "item note <!-- <![CDATA[")]
     [InlineData("  <item count=\"1\" />", 2, 18, ' ', "kind")]
+    [InlineData("  <item ", 2, 8, ' ', "count kind")]
     [InlineData("  <item kind=\"\"/>", 2, 14, '"', "small large")]
     [InlineData("  <item>", 2, 8, '>', "|</item>")]
     [InlineData("  <item/", 2, 8, '/', "|>")]
