@@ -40,6 +40,10 @@ static class OrderSchema
                 </xs:element>
               </xs:sequence>
             </xs:complexType>
+            <xs:unique name="kinds">
+              <xs:selector xpath="item"/>
+              <xs:field xpath="@kind"/>
+            </xs:unique>
           </xs:element>
         </xs:schema>
         """;

@@ -22,12 +22,13 @@ public class XmlParserWithSchemaTests
     public void ReportsWellFormednessAndSchemaErrorsWithTheirRanges()
     {
         var errors = new List<ISyntaxError>();
-        Parse("  <item kind=\"small\"/>\n  <note>urgent</note>").GetSyntaxErrors(errors);
+        Parse("  <item kind=\"small\"/>\n  <note xml:lang=\"en\">urgent</note>").GetSyntaxErrors(errors);
         Assert.Empty(errors);
 
         Parse("  <item kind=\"huge\"/>\n  <bogus/>\n  <item>").GetSyntaxErrors(errors);
+        Parse("  <item kind=\"large\"/>\n  <item kind=\"large\"/>").GetSyntaxErrors(errors);
         Assert.Equal(
-            ["Closing tag '</item>' (3, 4)-(7, 4)", "The 'kind' attribute (8, 2)-(12, 2)", "The element 'order' (3, 3)-(8, 3)"],
+            ["Closing tag '</item>' (3, 4)-(7, 4)", "The 'kind' attribute (8, 2)-(12, 2)", "The element 'order' (3, 3)-(8, 3)", "There is a (3, 3)-(7, 3)"],
             errors.Select(x => $"{string.Join(" ", x.Description.Split(' ').Take(3))} ({x.Range.StartPoint.X}, {x.Range.StartPoint.Y})-({x.Range.EndPoint.X}, {x.Range.EndPoint.Y})"));
     }
 

@@ -729,7 +729,7 @@ namespace Veldevik.Syntax.Parsers.Advanced
             settings = new XmlReaderSettings();
             settings.ValidationType = ValidationType.Schema;
             // Without this flag schema warnings are not raised, so only errors would be listed.
-            settings.ValidationFlags = XmlSchemaValidationFlags.ReportValidationWarnings;
+            settings.ValidationFlags |= XmlSchemaValidationFlags.ReportValidationWarnings;
             settings.ValidationEventHandler += new ValidationEventHandler(ValidationHandler);
         }
 
