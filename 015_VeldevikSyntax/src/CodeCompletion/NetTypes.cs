@@ -450,10 +450,12 @@ namespace Veldevik.Syntax.CodeCompletion
                                             methods);
                                     }
 
-                                    // Methods are never removed here, and RemoveType does not
-                                    // touch this map, so AddType called again for the same type
-                                    // appends duplicates.
-                                    methods.Add(method);
+                                    // A type added again, e.g. forwarded by a facade, does not
+                                    // list its methods twice; RemoveType drops them.
+                                    if (!methods.Contains(method))
+                                    {
+                                        methods.Add(method);
+                                    }
                                 }
                             }
                         }
@@ -507,6 +509,14 @@ namespace Veldevik.Syntax.CodeCompletion
                 if (globalTypes.Contains(type))
                 {
                     globalTypes.Remove(type);
+                }
+
+                foreach (var methods in extensionMethods.Values)
+                {
+                    foreach (var method in methods.Where(x => x.DeclaringType == type).ToList())
+                    {
+                        methods.Remove(method);
+                    }
                 }
             }
         }
