@@ -14,6 +14,7 @@ class C
     /// larger one.</summary>
     /// <param name=""b"">The second.</param>
     static int Max(int a, int b) => a;
+    /// <summary>Badly formed
     static int Max(int a, int b, int c) => a;
     static void Run(string s) { }
     void Test() { Max(1, 2); Run(""x""); Missing(1); Max(1, 2, 3, 4); }
@@ -42,6 +43,9 @@ class C
         Assert.Equal("Returns the larger one.", selected.Summary);
         Assert.Null(selected.Parameters[0].Description);
         Assert.Equal("<b>b:</b> The second.", selected.Parameters[1].Description);
+        // A badly formed comment leaves its overload without the doc text.
+        Assert.Equal("int Max(int a,<b>int b</b>,int c)", ParameterInfoRetrieverCSharp.GetFormattedParameterInfoSymbolString(info, 2));
+        Assert.Null(info.Symbols[2].Summary);
     }
 
     [Theory]

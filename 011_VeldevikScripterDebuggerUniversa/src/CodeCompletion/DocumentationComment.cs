@@ -16,7 +16,15 @@ namespace Veldevik.Scripter.Debugger.Universal.ExpressionEvaluation.CodeCompleti
             if (string.IsNullOrWhiteSpace(xml))
                 return;
             var doc = new XmlDocument();
-            doc.LoadXml(xml);
+            try
+            {
+                doc.LoadXml(xml);
+            }
+            catch (XmlException)
+            {
+                // A malformed comment gives no texts.
+                return;
+            }
 
             SummaryText = GetText(doc.SelectSingleNode("//summary"));
             foreach (XmlElement param in doc.SelectNodes("//param"))
