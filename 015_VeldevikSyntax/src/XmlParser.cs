@@ -168,11 +168,11 @@ namespace Veldevik.Syntax
             }
             else
             {
-                node.Attributes.Add(new SyntaxAttribute(SyntaxConsts.CloseTagExpectedAttribute, null, tokenStart, tokenStart));
-                AddError(node, nameStart, node.Name, "'>' expected");
                 // Without its '>' the tag takes in the white space after it, up to the next token
                 // or the end of its line.
-                lastEnd = tokenStart.Y == lastEnd.Y ? tokenStart : new Point(Strings[lastEnd.Y].Length, lastEnd.Y);
+                lastEnd = tokenText != null && tokenStart.Y == lastEnd.Y ? tokenStart : new Point(Strings[lastEnd.Y].Length, lastEnd.Y);
+                node.Attributes.Add(new SyntaxAttribute(SyntaxConsts.CloseTagExpectedAttribute, null, lastEnd, lastEnd));
+                AddError(node, nameStart, node.Name, "'>' expected");
             }
             node.Range.EndPoint = lastEnd;
         }
