@@ -59,6 +59,24 @@ public class VeldevikEditorTests
     }
 
     [Fact]
+    public void UndoAndRedoWithNothingToDoDoNothingAndLoadingAFileStartsAFreshHistory()
+    {
+        var edit = Edit("ab");
+        edit.Source.Undo(false);
+        edit.Source.Redo();
+        Assert.Equal("ab", edit.Text);
+
+        edit.PressChar('X');
+        var file = Path.GetTempFileName();
+        File.WriteAllText(file, "loaded\ntext");
+        edit.Lines.LoadFile(file);
+        File.Delete(file);
+        Assert.False(edit.Source.CanUndo());
+        edit.Source.Undo(false);
+        Assert.Equal("loaded\ntext", edit.Text);
+    }
+
+    [Fact]
     public void EditorCommandsRunTheClipboardCommandsWhileTheEditorAllows()
     {
         var edit = Edit("text");

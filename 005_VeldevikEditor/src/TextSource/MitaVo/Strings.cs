@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using Veldevik.Syntax;
@@ -9,6 +10,11 @@ namespace Veldevik.Editor.TextSource.MitaVo;
 /// </summary>
 public class Strings : List<string>, IStringList
 {
+    /// <summary>
+    /// Occurs when the lines are loaded from a file; their text source then starts a fresh undo history.
+    /// </summary>
+    internal event EventHandler? Loaded;
+
     /// <summary>
     /// Gets the lines joined with line breaks.
     /// </summary>
@@ -26,5 +32,6 @@ public class Strings : List<string>, IStringList
     {
         Clear();
         AddRange(File.ReadAllLines(fileName));
+        Loaded?.Invoke(this, EventArgs.Empty);
     }
 }

@@ -18,6 +18,12 @@ public class TextSource : ITextSource, ITextParsing
     private Point position;
     private bool inGroup;
 
+    public TextSource() => Lines.Loaded += (s, e) =>
+    {
+        undoList.Clear();
+        redoList.Clear();
+    };
+
     public event EventHandler? Changed;
 
     public Strings Lines { get; } = [string.Empty];
@@ -52,6 +58,8 @@ public class TextSource : ITextSource, ITextParsing
     /// </summary>
     public void Undo(bool all)
     {
+        if (!CanUndo())
+            return;
         IUndoData data;
         do
             data = Revert(undoList, redoList);
@@ -60,6 +68,8 @@ public class TextSource : ITextSource, ITextParsing
 
     public void Redo()
     {
+        if (!CanRedo())
+            return;
         do
             Revert(redoList, undoList);
         while (CanRedo() && (redoList[^1].UndoFlag & UndoFlags.Group) != 0);
