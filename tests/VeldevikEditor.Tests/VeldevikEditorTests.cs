@@ -77,6 +77,19 @@ public class VeldevikEditorTests
     }
 
     [Fact]
+    public void DeletingABlockThatStartsInsideALineKeepsThatLinesStyle()
+    {
+        var edit = Edit("one\ntwo\nthree\nfour");
+        edit.Source.LineStyles.SetLineStyle(1, 0);
+        edit.Source.LineStyles.SetLineStyle(2, 1);
+        edit.Source.LineStyles.SetLineStyle(3, 2);
+        edit.Selection.SetSelection(new Point(1, 1), new Point(2, 2));
+        edit.PressChar('\b');
+        Assert.Equal("one\ntree\nfour", edit.Text);
+        Assert.Equal([(1, 0), (2, 2)], edit.Source.LineStyles.Select(x => (x.Line, x.Index)).Order());
+    }
+
+    [Fact]
     public void EditorCommandsRunTheClipboardCommandsWhileTheEditorAllows()
     {
         var edit = Edit("text");

@@ -336,13 +336,15 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
 
     /// <summary>
     /// Deletes the text between the points; over several lines, <see cref="BlockDeleting"/> comes
-    /// first and <see cref="PositionChanged"/> after, with the caret at the start.
+    /// first and <see cref="PositionChanged"/> after, with the caret at the start. A block that
+    /// starts inside a line keeps that line: the rows that go are the ones after it.
     /// </summary>
     internal void DeleteText(Point start, Point end)
     {
         (start, end) = TextSource.MitaVo.TextSource.Order(start, end);
+        int kept = start.X > 0 ? 1 : 0;
         if (start.Y != end.Y)
-            BlockDeleting(Rectangle.FromLTRB(start.X, start.Y, end.X, end.Y));
+            BlockDeleting(Rectangle.FromLTRB(start.X, start.Y + kept, end.X, end.Y + kept));
         source.Delete(start, end);
         if (start.Y != end.Y)
             PositionChanged(UpdateReason.Delete, 0, start.Y - end.Y);
