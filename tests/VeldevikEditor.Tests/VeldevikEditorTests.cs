@@ -77,6 +77,39 @@ public class VeldevikEditorTests
     }
 
     [Fact]
+    public void NavigationKeysMoveTheCaretShiftSelectsAndDeleteDeletesWhereTheEditorAllows()
+    {
+        var edit = Edit("abc\nde");
+        edit.Position = new Point(2, 0);
+        (Keys Key, Point To)[] moves =
+        [
+            (Keys.Left, new(1, 0)), (Keys.Down, new(1, 1)), (Keys.End, new(2, 1)), (Keys.Right, new(2, 1)),
+            (Keys.Home, new(0, 1)), (Keys.Left, new(3, 0)), (Keys.PageDown, new(2, 1)), (Keys.Up, new(2, 0)), (Keys.PageUp, new(2, 0)),
+        ];
+        foreach (var (key, to) in moves)
+        {
+            edit.PerformKeyDown(key);
+            Assert.Equal((key, to), (key, edit.Position));
+        }
+
+        edit.PerformKeyDown(Keys.Shift | Keys.Down);
+        edit.PerformKeyDown(Keys.Shift | Keys.Left);
+        Assert.Equal("c\nd", edit.Selection.SelectedText);
+        edit.PerformKeyDown(Keys.Delete);
+        edit.PerformKeyDown(Keys.Delete);
+        Assert.Equal("ab", edit.Text);
+        edit.ReadOnly = true;
+        edit.PerformKeyDown(Keys.Home);
+        edit.PerformKeyDown(Keys.Delete);
+        Assert.Equal("ab", edit.Text);
+
+        // The caret is scrolled into view: ten lines fit, so a page down from the top shows lines 1-10.
+        edit = Edit(string.Join("\n", Enumerable.Range(1, 50)));
+        edit.PerformKeyDown(Keys.PageDown);
+        Assert.Equal((new Point(0, 10), 1f), (edit.Position, edit.Scrolling.WindowOriginY));
+    }
+
+    [Fact]
     public void DeletingABlockThatStartsInsideALineKeepsThatLinesStyle()
     {
         var edit = Edit("one\ntwo\nthree\nfour");

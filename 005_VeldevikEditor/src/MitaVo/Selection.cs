@@ -146,6 +146,18 @@ public class Selection
 
     public void NewLine() => InsertString("\n");
 
+    /// <summary>
+    /// Moves the caret to the point; with extend, the selection runs from its other end (or from
+    /// the caret, when empty) to there.
+    /// </summary>
+    public void MoveCaret(Point p, bool extend)
+    {
+        if (extend)
+            SetSelection(IsEmpty ? owner.Position : owner.Position == start ? end : start, p);
+        else
+            owner.Position = p;
+    }
+
     public void ProcessTab() => InsertString("\t");
 
     private void DeleteOr(Point p, int step)
@@ -164,7 +176,7 @@ public class Selection
     /// <summary>
     /// Gets the point one character before (step -1) or after (step 1) the point, across line ends.
     /// </summary>
-    private Point Step(Point p, int step)
+    internal Point Step(Point p, int step)
     {
         var lines = owner.Lines;
         return p.X + step < 0 ? (p.Y > 0 ? new Point(lines[p.Y - 1].Length, p.Y - 1) : p)

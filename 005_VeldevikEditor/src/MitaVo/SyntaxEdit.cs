@@ -372,6 +372,36 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
         e.Handled = true;
     }
 
+    /// <summary>
+    /// Moves the caret with the arrows, Home, End, PageUp and PageDown (with Shift, the selection
+    /// follows it) and deletes with Delete.
+    /// </summary>
+    protected override void OnKeyDown(KeyEventArgs e)
+    {
+        base.OnKeyDown(e);
+        var p = Position;
+        int page = Math.Max(1, LinesInHeight);
+        Point? to = (e.KeyCode & ~Keys.Shift) switch
+        {
+            Keys.Left => Selection.Step(p, -1),
+            Keys.Right => Selection.Step(p, 1),
+            Keys.Up => new(p.X, p.Y - 1),
+            Keys.Down => new(p.X, p.Y + 1),
+            Keys.Home => new(0, p.Y),
+            Keys.End => new(Lines[p.Y].Length, p.Y),
+            Keys.PageUp => new(p.X, p.Y - page),
+            Keys.PageDown => new(p.X, p.Y + page),
+            _ => null,
+        };
+        if (e.KeyCode == Keys.Delete && !ReadOnly)
+            Selection.DeleteRight();
+        else if (to is { } q)
+        {
+            Selection.MoveCaret(q, (e.KeyCode & Keys.Shift) != 0);
+            MakeVisible(Position);
+        }
+    }
+
     protected override void OnPaint(RectD bounds, Graphics graphics)
     {
         Painter.BeginPaint(graphics);
