@@ -110,6 +110,19 @@ public class VeldevikEditorTests
     }
 
     [Fact]
+    public void APressInTheTextOrTheGutterMovesTheCaretAndOneInTheGutterClicksIt()
+    {
+        var edit = Edit("abc\nde");
+        int clicks = 0;
+        edit.Gutter.Click += (s, e) => clicks++;
+        var at = edit.DisplayToScreen(2, 1);
+        edit.PerformMouseDown(at.X, at.Y + 1);
+        Assert.Equal((new Point(2, 1), 0), (edit.Position, clicks));
+        edit.PerformMouseDown(1, 1);
+        Assert.Equal((new Point(0, 0), 1), (edit.Position, clicks));
+    }
+
+    [Fact]
     public void DeletingABlockThatStartsInsideALineKeepsThatLinesStyle()
     {
         var edit = Edit("one\ntwo\nthree\nfour");
@@ -187,7 +200,7 @@ public class VeldevikEditorTests
         Assert.Equal(60, minimap.CurrentFrameRect.Top);
 
         edit.Scrolling.WindowOriginY = 0;
-        minimap.OnClick(new(350, 100)); // 100 / 0.2 = 500 pixels down: line 33, centred.
+        edit.PerformMouseDown(350, 100); // 100 / 0.2 = 500 pixels down: line 33, centred.
         Assert.Equal(28, edit.Scrolling.WindowOriginY);
     }
 

@@ -45,4 +45,6 @@ public class Gutter
     public Color HighlightBlockAreaColor { get; set; } = EditConsts.DefaultHighlightBlockAreaColor;
 
     public string ImagesResourceNameSuffix { get; set; } = string.Empty;
+
+    internal void OnClick() => Click?.Invoke(this, EventArgs.Empty);
 }

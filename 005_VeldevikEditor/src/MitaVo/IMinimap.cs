@@ -25,5 +25,10 @@ public interface IMinimap
 
     bool Contains(float x, float y);
 
+    /// <summary>
+    /// Handles a press at the point: it brings the text there into view.
+    /// </summary>
+    void OnClick(PointD pos);
+
     void Paint(RectD rect);
 }

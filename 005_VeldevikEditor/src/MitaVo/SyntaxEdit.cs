@@ -402,6 +402,23 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
         }
     }
 
+    /// <summary>
+    /// A press on the minimap goes to the minimap; a press in the text moves the caret there, and
+    /// one in the gutter to the start of that line, then raises the gutter's Click.
+    /// </summary>
+    protected override void OnMouseDown(MouseEventArgs e)
+    {
+        base.OnMouseDown(e);
+        if (Minimap.Contains(e.X, e.Y))
+            Minimap.OnClick(new(e.X, e.Y));
+        else
+        {
+            Position = ScreenToDisplay(e.X, e.Y, true);
+            if (e.X < Gutter.DisplayWidth)
+                Gutter.OnClick();
+        }
+    }
+
     protected override void OnPaint(RectD bounds, Graphics graphics)
     {
         Painter.BeginPaint(graphics);

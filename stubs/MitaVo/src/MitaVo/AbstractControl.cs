@@ -145,6 +145,9 @@ public abstract class AbstractControl : DisposableObject
     /// <summary>Presses a key in the control from code, as a user would.</summary>
     public void PerformKeyDown(Keys keyCode) => OnKeyDown(new(keyCode));
 
+    /// <summary>Presses the mouse button at the point of the control from code, as a user would.</summary>
+    public void PerformMouseDown(float x, float y) => OnMouseDown(new(x, y));
+
     public SizeD GetPreferredSize() => GetAutoSize(true, true);
 
     public void SendToBack()
@@ -176,6 +179,10 @@ public abstract class AbstractControl : DisposableObject
     protected virtual void OnKeyPress(KeyPressEventArgs e) => KeyPress?.Invoke(this, e);
 
     protected virtual void OnKeyDown(KeyEventArgs e) => KeyDown?.Invoke(this, e);
+
+    protected virtual void OnMouseDown(MouseEventArgs e)
+    {
+    }
 
     protected virtual void OnPaint(PaintEventArgs e)
     {
