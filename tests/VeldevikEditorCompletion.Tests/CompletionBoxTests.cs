@@ -87,4 +87,25 @@ public class CompletionBoxTests
         edit.Source.Undo(false);
         Assert.Equal("<item>", edit.Text);
     }
+
+    [Fact]
+    public void CharactersTypedWhileTheBoxIsOpenGoIntoTheEditorAndSelectTheItemThatStartsWithThem()
+    {
+        const string xsd = """
+            <xs:schema xmlns:xs="http://www.w3.org/2001/XMLSchema">
+              <xs:element name="book"/>
+              <xs:element name="magazine"/>
+            </xs:schema>
+            """;
+        var parser = new Veldevik.Syntax.Parsers.Advanced.XmlParserWithSchema { Schema = System.Xml.Schema.XmlSchema.Read(new StringReader(xsd), null) };
+        var edit = new SyntaxEdit { Lexer = parser };
+        edit.PressChar('<');
+        var box = (AuiCategorizedCodeCompletionBox)edit.CodeCompletionBox;
+        Assert.Equal("book", box.ListBox.SelectedItem?.Name);
+        ((Control)box.ListBox).PerformKeyPress('m');
+        ((Control)box.ListBox).PerformKeyPress('a');
+        Assert.Equal(("<ma", "magazine"), (edit.Text, box.ListBox.SelectedItem?.Name));
+        ((Control)box.ListBox).PerformKeyPress('\r');
+        Assert.Equal("<magazine></magazine>", edit.Text);
+    }
 }

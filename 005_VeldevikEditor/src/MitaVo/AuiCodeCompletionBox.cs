@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using MitaVo;
 using Veldevik.Drawing;
 using Veldevik.Syntax.CodeCompletion;
@@ -7,7 +9,8 @@ namespace Veldevik.Editor.MitaVo;
 /// <summary>
 /// The base of the code completion popups: a header with the filter box above the list of a
 /// provider's items; it belongs to the control (the editor) it pops up over. Enter or Tab in the
-/// list inserts the chosen item into the editor, Escape closes the box.
+/// list inserts the chosen item into the editor, Escape closes the box; other characters typed in
+/// the list go into the editor and select the first item that starts with the typed word.
 /// </summary>
 public abstract class AuiCodeCompletionBox : Control, ICodeCompletionBox
 {
@@ -24,9 +27,11 @@ public abstract class AuiCodeCompletionBox : Control, ICodeCompletionBox
             list.Parent = this;
             list.KeyPress += (s, e) =>
             {
-                e.Handled = e.KeyChar is '\r' or '\t' or (char)27;
-                if (e.Handled)
+                e.Handled = true;
+                if (e.KeyChar is '\r' or '\t' or (char)27)
                     Close(e.KeyChar != (char)27);
+                else if (Container is SyntaxEdit edit)
+                    SelectStartingWith(edit.TypeIntoCompletion(e.KeyChar));
             };
         }
     }
@@ -86,6 +91,16 @@ public abstract class AuiCodeCompletionBox : Control, ICodeCompletionBox
         Visible = true;
         ListBox.SelectedIndex = 0;
         (ListBox as AbstractControl)?.SetFocus();
+    }
+
+    /// <summary>
+    /// Selects the first item shown whose name starts with the word, if any.
+    /// </summary>
+    protected void SelectStartingWith(string word)
+    {
+        int index = ListBox.Items.ToList().FindIndex(x => x.Name.StartsWith(word, StringComparison.OrdinalIgnoreCase));
+        if (index >= 0)
+            ListBox.SelectedIndex = index;
     }
 
     protected virtual void SetProvider(ICodeCompletionProvider provider) => Provider = ListBox.Provider = provider;

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using MitaVo;
 using Veldevik.Syntax.CodeCompletion;
 
@@ -14,6 +15,11 @@ public interface ICompletionListBox
     /// Gets or sets the provider whose items the list shows.
     /// </summary>
     ICodeCompletionProvider? Provider { get; set; }
+
+    /// <summary>
+    /// Gets the items shown.
+    /// </summary>
+    IReadOnlyList<IListMember> Items { get; }
 
     /// <summary>
     /// Gets the number of items shown.

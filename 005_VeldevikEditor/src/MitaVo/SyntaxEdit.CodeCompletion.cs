@@ -61,6 +61,19 @@ public partial class SyntaxEdit
     }
 
     /// <summary>
+    /// Types a character while the completion box is open: the shown request then covers the text
+    /// from its start to the caret, which is returned as the typed word.
+    /// </summary>
+    internal string TypeIntoCompletion(char c)
+    {
+        PressChar(c);
+        if (completionArgs is not { } e)
+            return string.Empty;
+        e.EndPosition = Position;
+        return Source.GetText(e.StartPosition, e.EndPosition);
+    }
+
+    /// <summary>
     /// Shows the request's provider when the request asks for it; returns whether it was shown.
     /// </summary>
     protected virtual bool OnNeedCompletion(CodeCompletionArgs e)
