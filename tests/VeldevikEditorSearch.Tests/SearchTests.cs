@@ -100,6 +100,43 @@ public class SearchTests : IDisposable
     }
 
     [Fact]
+    public void SelectionOnlySearchesTheSelectedLinesAndAReadOnlyEditorIsNotReplaced()
+    {
+        var edit = Edit("x = 1\nx = 2\nx = 3\nx = 4");
+        edit.Selection.SetSelection(new Point(0, 1), new Point(5, 2));
+        var dlg = Open(edit, SearchOptions.None, "x", true);
+        Assert.Equal([Range(0, 1, 1), Range(0, 2, 1)], edit.SearchHighlights);
+        Click(dlg, "Find next");
+        Assert.Equal(Range(0, 1, 1), edit.Selection.Range);
+        Click(dlg, "Find next");
+        Assert.Equal(Range(0, 2, 1), edit.Selection.Range);
+        dlg.Controls.OfType<TextBox>().Last().Text = "y";
+        Click(dlg, "Replace all");
+        Assert.Equal("x = 1\ny = 2\ny = 3\nx = 4", edit.Text);
+
+        edit.ReadOnly = true;
+        dlg.UpdateFindText("y");
+        dlg.Controls.OfType<TextBox>().Last().Text = "z";
+        Click(dlg, "Find next");
+        Click(dlg, "Replace");
+        Click(dlg, "Replace all");
+        Assert.Equal("x = 1\ny = 2\ny = 3\nx = 4", edit.Text);
+    }
+
+    [Fact]
+    public void AOneLineSelectionPrefillsTheFindBoxAndAFindOnlyPopupShowsNoReplaceControls()
+    {
+        var edit = Edit("one two\nthree");
+        edit.Selection.SetSelection(new Point(4, 0), new Point(7, 0));
+        edit.SearchDialog.SearchSettings.SearchOptions = SearchOptions.FindSelectedText;
+        edit.SearchDialog.Execute(edit, false, false);
+        var dlg = (AuiDlgSearch)((PopupPanelSearchDialog)edit.SearchDialog).SearchDlg!;
+        Assert.Equal("two", dlg.Controls.OfType<TextBox>().First().Text);
+        Assert.Equal(["Find next", "Help", "Close"], dlg.Controls.OfType<SpeedButton>().Where(b => b.Visible).Select(b => b.Text));
+        Assert.False(dlg.Controls.OfType<TextBox>().Last().Visible);
+    }
+
+    [Fact]
     public void ARegularExpressionThatDoesNotParseFindsNothing()
     {
         var edit = Edit("(a)");

@@ -17,6 +17,8 @@ public class AuiDlgSearch : Panel, IDlgSearch, IVsControlResourceProvider
 {
     private readonly TextBox findBox = new();
     private readonly TextBox replaceBox = new();
+    private readonly SpeedButton replaceButton;
+    private readonly SpeedButton replaceAllButton;
     private readonly Dictionary<SearchOptions, CheckBox> toggles = new()
     {
         [SearchOptions.CaseSensitive] = new() { Text = "Match case" },
@@ -37,8 +39,8 @@ public class AuiDlgSearch : Panel, IDlgSearch, IVsControlResourceProvider
         [
             findBox, replaceBox, .. toggles.Values,
             Button("Find next", () => Perform((search, text, o) => search.Find(text, o))),
-            Button("Replace", () => Perform((search, text, o) => search.Replace(text, replaceBox.Text, o))),
-            Button("Replace all", () => Perform((search, text, o) => search.ReplaceAll(text, replaceBox.Text, o))),
+            replaceButton = Button("Replace", () => Perform((search, text, o) => search.Replace(text, replaceBox.Text, o))),
+            replaceAllButton = Button("Replace all", () => Perform((search, text, o) => search.ReplaceAll(text, replaceBox.Text, o))),
             Button("Help", () => HelpRequested?.Invoke(this, new())),
             Button("Close", Close),
         ];
@@ -90,7 +92,7 @@ public class AuiDlgSearch : Panel, IDlgSearch, IVsControlResourceProvider
     public bool IsReplace
     {
         get => replaceBox.Visible;
-        set => replaceBox.Visible = value;
+        set => replaceBox.Visible = replaceButton.Visible = replaceAllButton.Visible = value;
     }
 
     public bool SelectionEnabled { get; set; }

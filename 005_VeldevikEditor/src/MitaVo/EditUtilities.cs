@@ -34,14 +34,16 @@ public static class EditUtilities
     }
 
     /// <summary>
-    /// Finds the match that <see cref="FindText"/> finds, line by line; gives its line.
+    /// Finds the match that <see cref="FindText"/> finds, line by line (with SelectionOnly, in the
+    /// lines of <see cref="SyntaxEdit.GetSearchLines"/>); gives its line.
     /// </summary>
     public static Match? FindMatch(SyntaxEdit edit, Regex expression, SearchOptions options, bool fromStart, out int line)
     {
         bool back = (options & SearchOptions.BackwardSearch) != 0;
         var lines = edit.Lines;
-        var start = !fromStart ? edit.Position : back ? new Point(lines[^1].Length, lines.Count - 1) : Point.Empty;
-        for (int y = start.Y; y >= 0 && y < lines.Count; y += back ? -1 : 1)
+        var (first, last) = edit.GetSearchLines(options);
+        var start = !fromStart ? edit.Position : back ? new Point(lines[last].Length, last) : new Point(0, first);
+        for (int y = start.Y; y >= first && y <= last; y += back ? -1 : 1)
         {
             var match = back
                 ? expression.Matches(lines[y]).LastOrDefault(m => y != start.Y || m.Index + m.Length <= start.X)

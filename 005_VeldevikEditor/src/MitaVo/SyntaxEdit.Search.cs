@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Text.RegularExpressions;
@@ -11,6 +12,7 @@ namespace Veldevik.Editor.MitaVo;
 public partial class SyntaxEdit
 {
     private readonly List<(Point Start, Point End)> searchHighlights = [];
+    private (int First, int Last)? selectionLines;
 
     public ISearchDialog SearchDialog { get; set; } = new PopupPanelSearchDialog();
 
@@ -22,13 +24,23 @@ public partial class SyntaxEdit
     public IReadOnlyList<(Point Start, Point End)> SearchHighlights => searchHighlights;
 
     /// <summary>
-    /// A selection over more than one line is searched in; the selected text is returned.
+    /// A selection over more than one line is searched in: then its text is returned, and its lines
+    /// are those a <see cref="SearchOptions.SelectionOnly"/> search goes through.
     /// </summary>
     public bool CanSearchSelection(out string text)
     {
-        text = Selection.SelectedText;
-        return Selection.Range.Start.Y != Selection.Range.End.Y;
+        bool lines = Selection.Range.Start.Y != Selection.Range.End.Y;
+        text = lines ? Selection.SelectedText : string.Empty;
+        selectionLines = lines ? (Selection.Range.Start.Y, Selection.Range.End.Y) : null;
+        return lines;
     }
+
+    /// <summary>
+    /// Gets the lines a search with the options goes through: with SelectionOnly, those of the
+    /// selection last searched in (see <see cref="CanSearchSelection"/>), else all.
+    /// </summary>
+    internal (int First, int Last) GetSearchLines(SearchOptions options) =>
+        (options & SearchOptions.SelectionOnly) != 0 && selectionLines is { } lines ? (lines.First, Math.Min(lines.Last, Lines.Count - 1)) : (0, Lines.Count - 1);
 
     public string GetSelectedText() => Selection.SelectedText;
 
@@ -78,19 +90,22 @@ public partial class SyntaxEdit
     {
         string selected = Selection.SelectedText;
         var match = EditUtilities.GetExpression(text, options).Match(selected);
-        if (!Selection.IsEmpty && match.Success && match.Length == selected.Length)
+        if (!ReadOnly && !Selection.IsEmpty && match.Success && match.Length == selected.Length)
             Selection.InsertString(match.Result(Replacement(replaceWith, options)));
         return Find(text, options);
     }
 
     public int ReplaceAll(string text, string replaceWith, SearchOptions options)
     {
+        if (ReadOnly)
+            return 0;
         var expression = EditUtilities.GetExpression(text, options);
+        var (first, last) = GetSearchLines(options);
         int count = 0;
         Source.BeginUpdate();
         try
         {
-            for (int y = 0; y < Lines.Count; y++)
+            for (int y = first; y <= last; y++)
             {
                 string line = Lines[y];
                 int found = expression.Count(line);
@@ -113,7 +128,8 @@ public partial class SyntaxEdit
     {
         searchHighlights.Clear();
         var expression = EditUtilities.GetExpression(text, options);
-        for (int y = 0; y < Lines.Count; y++)
+        var (first, last) = GetSearchLines(options);
+        for (int y = first; y <= last; y++)
         {
             foreach (Match m in expression.Matches(Lines[y]))
                 searchHighlights.Add((new(m.Index, y), new(m.Index + m.Length, y)));
