@@ -96,7 +96,7 @@ public abstract class AuiCodeCompletionBox : Control, ICodeCompletionBox
     /// <summary>
     /// Selects the first item shown whose name starts with the word, if any.
     /// </summary>
-    protected void SelectStartingWith(string word)
+    private void SelectStartingWith(string word)
     {
         int index = ListBox.Items.ToList().FindIndex(x => x.Name.StartsWith(word, StringComparison.OrdinalIgnoreCase));
         if (index >= 0)

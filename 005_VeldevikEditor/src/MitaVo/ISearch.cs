@@ -15,7 +15,7 @@ public interface ISearch
     bool InIncrementalSearch { get; }
 
     /// <summary>
-    /// Gets whether the selection is large enough to search in, and the selected text.
+    /// Gets whether the selection is large enough to search in, and then the selected text (else empty).
     /// </summary>
     bool CanSearchSelection(out string text);
 

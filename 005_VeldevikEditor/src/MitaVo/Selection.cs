@@ -146,19 +146,19 @@ public class Selection
 
     public void NewLine() => InsertString("\n");
 
+    public void ProcessTab() => InsertString("\t");
+
     /// <summary>
     /// Moves the caret to the point; with extend, the selection runs from its other end (or from
     /// the caret, when empty) to there.
     /// </summary>
-    public void MoveCaret(Point p, bool extend)
+    internal void MoveCaret(Point p, bool extend)
     {
         if (extend)
             SetSelection(IsEmpty ? owner.Position : owner.Position == start ? end : start, p);
         else
             owner.Position = p;
     }
-
-    public void ProcessTab() => InsertString("\t");
 
     private void DeleteOr(Point p, int step)
     {

@@ -29,10 +29,10 @@ public partial class SyntaxEdit
     /// </summary>
     public bool CanSearchSelection(out string text)
     {
-        bool lines = Selection.Range.Start.Y != Selection.Range.End.Y;
-        text = lines ? Selection.SelectedText : string.Empty;
-        selectionLines = lines ? (Selection.Range.Start.Y, Selection.Range.End.Y) : null;
-        return lines;
+        bool multiLine = Selection.Range.Start.Y != Selection.Range.End.Y;
+        text = multiLine ? Selection.SelectedText : string.Empty;
+        selectionLines = multiLine ? (Selection.Range.Start.Y, Selection.Range.End.Y) : null;
+        return multiLine;
     }
 
     /// <summary>
