@@ -59,6 +59,83 @@ public class VeldevikEditorTests
     }
 
     [Fact]
+    public void UndoAndRedoWithNothingToDoDoNothingAndLoadingAFileStartsAFreshHistory()
+    {
+        var edit = Edit("ab");
+        edit.Source.Undo(false);
+        edit.Source.Redo();
+        Assert.Equal("ab", edit.Text);
+
+        edit.PressChar('X');
+        var file = Path.GetTempFileName();
+        File.WriteAllText(file, "loaded\ntext");
+        edit.Lines.LoadFile(file);
+        File.Delete(file);
+        Assert.False(edit.Source.CanUndo());
+        edit.Source.Undo(false);
+        Assert.Equal("loaded\ntext", edit.Text);
+    }
+
+    [Fact]
+    public void NavigationKeysMoveTheCaretShiftSelectsAndDeleteDeletesWhereTheEditorAllows()
+    {
+        var edit = Edit("abc\nde");
+        edit.Position = new Point(2, 0);
+        (Keys Key, Point To)[] moves =
+        [
+            (Keys.Left, new(1, 0)), (Keys.Down, new(1, 1)), (Keys.End, new(2, 1)), (Keys.Right, new(2, 1)),
+            (Keys.Home, new(0, 1)), (Keys.Left, new(3, 0)), (Keys.PageDown, new(2, 1)), (Keys.Up, new(2, 0)), (Keys.PageUp, new(2, 0)),
+        ];
+        foreach (var (key, to) in moves)
+        {
+            edit.PerformKeyDown(key);
+            Assert.Equal((key, to), (key, edit.Position));
+        }
+
+        edit.PerformKeyDown(Keys.Shift | Keys.Down);
+        edit.PerformKeyDown(Keys.Shift | Keys.Left);
+        Assert.Equal("c\nd", edit.Selection.SelectedText);
+        edit.PerformKeyDown(Keys.Delete);
+        edit.PerformKeyDown(Keys.Delete);
+        Assert.Equal("ab", edit.Text);
+        edit.ReadOnly = true;
+        edit.PerformKeyDown(Keys.Home);
+        edit.PerformKeyDown(Keys.Delete);
+        Assert.Equal("ab", edit.Text);
+
+        // The caret is scrolled into view: ten lines fit, so a page down from the top shows lines 1-10.
+        edit = Edit(string.Join("\n", Enumerable.Range(1, 50)));
+        edit.PerformKeyDown(Keys.PageDown);
+        Assert.Equal((new Point(0, 10), 1f), (edit.Position, edit.Scrolling.WindowOriginY));
+    }
+
+    [Fact]
+    public void APressInTheTextOrTheGutterMovesTheCaretAndOneInTheGutterClicksIt()
+    {
+        var edit = Edit("abc\nde");
+        int clicks = 0;
+        edit.Gutter.Click += (s, e) => clicks++;
+        var at = edit.DisplayToScreen(2, 1);
+        edit.PerformMouseDown(at.X, at.Y + 1);
+        Assert.Equal((new Point(2, 1), 0), (edit.Position, clicks));
+        edit.PerformMouseDown(1, 1);
+        Assert.Equal((new Point(0, 0), 1), (edit.Position, clicks));
+    }
+
+    [Fact]
+    public void DeletingABlockThatStartsInsideALineKeepsThatLinesStyle()
+    {
+        var edit = Edit("one\ntwo\nthree\nfour");
+        edit.Source.LineStyles.SetLineStyle(1, 0);
+        edit.Source.LineStyles.SetLineStyle(2, 1);
+        edit.Source.LineStyles.SetLineStyle(3, 2);
+        edit.Selection.SetSelection(new Point(1, 1), new Point(2, 2));
+        edit.PressChar('\b');
+        Assert.Equal("one\ntree\nfour", edit.Text);
+        Assert.Equal([(1, 0), (2, 2)], edit.Source.LineStyles.Select(x => (x.Line, x.Index)).Order());
+    }
+
+    [Fact]
     public void EditorCommandsRunTheClipboardCommandsWhileTheEditorAllows()
     {
         var edit = Edit("text");
@@ -123,7 +200,7 @@ public class VeldevikEditorTests
         Assert.Equal(60, minimap.CurrentFrameRect.Top);
 
         edit.Scrolling.WindowOriginY = 0;
-        minimap.OnClick(new(350, 100)); // 100 / 0.2 = 500 pixels down: line 33, centred.
+        edit.PerformMouseDown(350, 100); // 100 / 0.2 = 500 pixels down: line 33, centred.
         Assert.Equal(28, edit.Scrolling.WindowOriginY);
     }
 

@@ -336,13 +336,15 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
 
     /// <summary>
     /// Deletes the text between the points; over several lines, <see cref="BlockDeleting"/> comes
-    /// first and <see cref="PositionChanged"/> after, with the caret at the start.
+    /// first and <see cref="PositionChanged"/> after, with the caret at the start. A block that
+    /// starts inside a line keeps that line: the rows that go are the ones after it.
     /// </summary>
     internal void DeleteText(Point start, Point end)
     {
         (start, end) = TextSource.MitaVo.TextSource.Order(start, end);
+        int kept = start.X > 0 ? 1 : 0;
         if (start.Y != end.Y)
-            BlockDeleting(Rectangle.FromLTRB(start.X, start.Y, end.X, end.Y));
+            BlockDeleting(Rectangle.FromLTRB(start.X, start.Y + kept, end.X, end.Y + kept));
         source.Delete(start, end);
         if (start.Y != end.Y)
             PositionChanged(UpdateReason.Delete, 0, start.Y - end.Y);
@@ -368,6 +370,53 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
         if (!e.Handled)
             PressChar(e.KeyChar);
         e.Handled = true;
+    }
+
+    /// <summary>
+    /// Moves the caret with the arrows, Home, End, PageUp and PageDown (with Shift, the selection
+    /// follows it) and deletes with Delete.
+    /// </summary>
+    protected override void OnKeyDown(KeyEventArgs e)
+    {
+        base.OnKeyDown(e);
+        var p = Position;
+        int page = Math.Max(1, LinesInHeight);
+        Point? to = (e.KeyCode & ~Keys.Shift) switch
+        {
+            Keys.Left => Selection.Step(p, -1),
+            Keys.Right => Selection.Step(p, 1),
+            Keys.Up => new(p.X, p.Y - 1),
+            Keys.Down => new(p.X, p.Y + 1),
+            Keys.Home => new(0, p.Y),
+            Keys.End => new(Lines[p.Y].Length, p.Y),
+            Keys.PageUp => new(p.X, p.Y - page),
+            Keys.PageDown => new(p.X, p.Y + page),
+            _ => null,
+        };
+        if (e.KeyCode == Keys.Delete && !ReadOnly)
+            Selection.DeleteRight();
+        else if (to is { } q)
+        {
+            Selection.MoveCaret(q, (e.KeyCode & Keys.Shift) != 0);
+            MakeVisible(Position);
+        }
+    }
+
+    /// <summary>
+    /// A press on the minimap goes to the minimap; a press in the text moves the caret there, and
+    /// one in the gutter to the start of that line, then raises the gutter's Click.
+    /// </summary>
+    protected override void OnMouseDown(MouseEventArgs e)
+    {
+        base.OnMouseDown(e);
+        if (Minimap.Contains(e.X, e.Y))
+            Minimap.OnClick(new(e.X, e.Y));
+        else
+        {
+            Position = ScreenToDisplay(e.X, e.Y, true);
+            if (e.X < Gutter.DisplayWidth)
+                Gutter.OnClick();
+        }
     }
 
     protected override void OnPaint(RectD bounds, Graphics graphics)
