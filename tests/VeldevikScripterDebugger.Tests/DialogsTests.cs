@@ -33,6 +33,7 @@ public class DialogsTests
         });
         var view = panel.FindResultsView;
         Assert.Equal(2, view.Items.Count);
+        Assert.Equal("Ln: 1, a.s: y = x + 1", view.Items[0].Text);
 
         view.SelectLastItem();
         view.ListBox.PerformDoubleClick();

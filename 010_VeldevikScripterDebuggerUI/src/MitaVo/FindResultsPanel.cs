@@ -580,9 +580,9 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
                     StringUtilities.EscapeControlCharsFlags.DoNotEncodeTabulation) ?? string.Empty;
             string lineNumber;
             string wholeText;
-            // StartPoint.Y is zero-based and the displayed line is one-based. For example, a
-            // StartPoint.Y of 9 is shown as "10".
-            lineNumber = (range.StartPoint.Y + 1).ToString();
+            // StartPoint.Y is already one-based and is shown as it is. For example, a StartPoint.Y
+            // of 10 is shown as "10".
+            lineNumber = range.StartPoint.Y.ToString();
             // ItemTemplate gets four arguments: {0} the line number, {1} the file name only, {2}
             // the full path and {3} the escaped source text. The default template leaves out {2}.
             // With line "10", file "a.ts" and source "let x", it gives "Ln: 10, a.ts: let x".
