@@ -75,6 +75,7 @@ public class DebugCodeEditContainer : IDebugEditContainer
             tabPage = CreatePage(editor);
             tabControl.Pages.Add(tabPage);
             pagesByEditors.Add(editor, tabPage);
+            editor.ModifiedChanged += OnEditorModifiedChanged;
         }
 
         tabControl.SelectedPage = tabPage;

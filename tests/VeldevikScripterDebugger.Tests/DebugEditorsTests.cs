@@ -32,6 +32,10 @@ public class DebugEditorsTests
         var edit = container.ActiveEditor!;
         Assert.Equal((d.File, "x = 1\nprint x", new Point(2, 1)), (edit.FileName, edit.Text, edit.Position));
         Assert.Same(edit, container.TryGetEditorByFileName(d.File.ToUpperInvariant()));
+        edit.PressChar('a');
+        Assert.Equal(Path.GetFileName(d.File) + "*", edit.Parent!.Text);
+        edit.Modified = false;
+        Assert.Equal(Path.GetFileName(d.File), edit.Parent.Text);
 
         container.CloseFile(d.File);
         Assert.Empty(container.Editors);

@@ -35,7 +35,13 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
         Font = EditConsts.DefaultFont;
         source = InnerTextSource;
         source.Changed += SourceTextChanged;
+        source.ModifiedChanged += SourceModifiedChanged;
     }
+
+    /// <summary>
+    /// Occurs when the Modified flag changes, not on every edit.
+    /// </summary>
+    public event EventHandler? ModifiedChanged;
 
     /// <summary>
     /// Gets or sets the text source; the editor edits and shows it.
@@ -48,8 +54,10 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
             if (source == value)
                 return;
             source.Changed -= SourceTextChanged;
+            source.ModifiedChanged -= SourceModifiedChanged;
             source = value;
             source.Changed += SourceTextChanged;
+            source.ModifiedChanged += SourceModifiedChanged;
             Selection.Clear();
         }
     }
@@ -441,4 +449,6 @@ public partial class SyntaxEdit : FlickerFreeControl, ISyntaxEdit, ISearch
         OnTextChanged(e);
         Invalidate();
     }
+
+    private void SourceModifiedChanged(object? sender, EventArgs e) => ModifiedChanged?.Invoke(this, e);
 }

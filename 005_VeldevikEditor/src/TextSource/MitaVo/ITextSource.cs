@@ -15,6 +15,11 @@ public interface ITextSource
     /// </summary>
     event EventHandler? Changed;
 
+    /// <summary>
+    /// Occurs when the Modified flag changes, not on every edit.
+    /// </summary>
+    event EventHandler? ModifiedChanged;
+
     Strings Lines { get; }
 
     /// <summary>

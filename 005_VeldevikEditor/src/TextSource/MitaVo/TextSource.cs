@@ -17,6 +17,7 @@ public class TextSource : ITextSource, ITextParsing
     private readonly UndoList redoList = new();
     private Point position;
     private bool inGroup;
+    private bool modified;
 
     public TextSource() => Lines.Loaded += (s, e) =>
     {
@@ -26,13 +27,25 @@ public class TextSource : ITextSource, ITextParsing
 
     public event EventHandler? Changed;
 
+    public event EventHandler? ModifiedChanged;
+
     public Strings Lines { get; } = [string.Empty];
 
     public ILexer? Lexer { get; set; }
 
     public string FileName { get; set; } = string.Empty;
 
-    public bool Modified { get; set; }
+    public bool Modified
+    {
+        get => modified;
+        set
+        {
+            if (modified == value)
+                return;
+            modified = value;
+            ModifiedChanged?.Invoke(this, EventArgs.Empty);
+        }
+    }
 
     public List<int> BookMarks { get; } = [];
 
