@@ -71,4 +71,18 @@ public class DebuggerControllerTests
         Assert.Equal((DebuggerState.BreakMode, 1), (d.State, d.Line));
         Assert.True(menu.StepOutMenuIem.Enabled);
     }
+
+    [Fact]
+    public void ToolbarButtonsHaveTheMenuShortcutsAndTheMenuSetsAShortcutByItemName()
+    {
+        using var c = new DebuggerController { Debugger = NewDebugger(2) };
+        var toolbar = new DebuggerControlToolbar { Controller = c };
+        var menu = new DebugMenu { Controller = c };
+        Assert.Equal(
+            new[] { menu.CompileMenuItem, menu.StartWithoutDebugMenuItem, menu.StepOutMenuIem, menu.EvaluateMenuItem, menu.RunToCursorMenuItem }.Select(i => i.ShortcutKeys),
+            new[] { toolbar.ButtonIdCompile, toolbar.ButtonIdStartNoDebug, toolbar.ButtonIdStepOut, toolbar.ButtonIdEvaluate, toolbar.ButtonIdRunToCursor }.Select(id => toolbar.GetTool(id)!.Shortcut));
+
+        menu.UpdateShortcut("miCompile", Keys.F7);
+        Assert.Equal(Keys.F7, menu.CompileMenuItem.ShortcutKeys);
+    }
 }

@@ -312,7 +312,7 @@ public class DebugMenu : MenuItem
     {
         foreach (MenuItem item in Items)
         {
-            if (string.Compare(item.Text, name) == 0)
+            if (string.Compare(item.Name, name) == 0)
                 return item;
         }
 

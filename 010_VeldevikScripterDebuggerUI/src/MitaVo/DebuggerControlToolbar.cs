@@ -261,7 +261,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             return AddButton(
                 StringConsts.DebuggerCompile,
                 "debug-compile.svg",
-                UIKeys.Control | UIKeys.F5,
+                UIKeys.F6,
                 () => Controller?.Compile(),
                 DebugMenu.StartButtonColor);
         }
@@ -338,7 +338,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             return AddButton(
                 StringConsts.DebuggerEvaluate,
                 "evaluate.svg",
-                UIKeys.Shift | UIKeys.F11,
+                UIKeys.Shift | UIKeys.F9,
                 () => Controller?.EvalExpression(),
                 LightDarkColors.Blue);
         }
@@ -351,7 +351,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             return AddButton(
                 StringConsts.RunToCursor,
                 string.Empty,
-                UIKeys.Shift | UIKeys.F11,
+                UIKeys.Control | UIKeys.F10,
                 () => Controller?.RunToCursor(),
                 LightDarkColors.Blue);
         }
