@@ -33,8 +33,10 @@ public class DebuggerControllerTests
         Assert.True(c.StartDebug());
         Assert.Equal(DebuggerState.NotStarted, d.State);
         Assert.Equal(3, d.Variables["y"]);
+        int preStartups = 0;
+        c.DebuggerPreStartup += (s, e) => preStartups++;
         Assert.True(c.StartWithoutDebug());
-        Assert.Equal(DebuggerState.NotStarted, d.State);
+        Assert.Equal((DebuggerState.NotStarted, 1), (d.State, preStartups));
         Assert.Equal([Kind.Compile, Kind.Start, Kind.StepOver, Kind.Start, Kind.StartWithoutDebug], commands);
     }
 

@@ -480,8 +480,6 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
 
             return DoInsideNotification(DebuggerControllerCommandKind.StartWithoutDebug, () =>
             {
-                InvokePreStartup();
-
                 // This compiles first if needed, so Run without debugging never starts stale or
                 // uncompiled code. A failed compile aborts the start.
                 if (!CompileIfRequired(true))
