@@ -75,4 +75,29 @@ public class DialogsTests
         Assert.Equal("x (System.Int32) = 5", tree.Items.Single().Text);
         dialog.Close();
     }
+
+    [Fact]
+    public async Task SetValueFromTheLocalsAndWatchesPanelsAssignsOrShowsTheError()
+    {
+        var (debugger, _, dialog) = OpenEvaluateDialog();
+        dialog.Close();
+        var panels = new DebuggerPanelsTabControl { Debugger = debugger, Parent = new Form() };
+        await panels.LocalsPanel.EvaluateVariables(["x"]);
+        panels.LocalsPanel.ResultsTreeView.SelectFirstItem();
+        panels.LocalsPanel.RunSetValueCommand();
+        var edit = Window.OpenWindows.OfType<EditValueDialog>().Single();
+        Find<TextBox>(edit, "1").Text = "x + 4";
+        Find<StdButton>(edit, "OK").PerformClick();
+        Assert.Equal(5, debugger.Variables["x"]);
+
+        await panels.WatchesPanel.AddWatch("x");
+        panels.WatchesPanel.ResultsTreeView.SelectFirstItem();
+        panels.WatchesPanel.RunSetValueCommand();
+        Find<TextBox>(edit, "5").Text = "zz";
+        Find<StdButton>(edit, "OK").PerformClick();
+        App.DoEvents();
+        var box = Window.OpenWindows.OfType<MessageBox>().Single();
+        Assert.Contains("Unknown name zz", box.Text);
+        box.Close(DialogResult.OK);
+    }
 }

@@ -72,7 +72,15 @@ public class TestDebugger : ScriptDebuggerBase, IExpressionEvaluator
 
     public Task<EvaluationResult> SetExpressionValueAsync(string leftSideExpression, string rightSideExpression)
     {
-        Variables[leftSideExpression] = Eval(rightSideExpression);
+        try
+        {
+            Variables[leftSideExpression] = Eval(rightSideExpression);
+        }
+        catch (KeyNotFoundException e)
+        {
+            return Task.FromResult<EvaluationResult>(new ErrorEvaluationResult { Expression = leftSideExpression, ErrorMessage = e.Message });
+        }
+
         return EvaluateExpressionAsync(leftSideExpression);
     }
 

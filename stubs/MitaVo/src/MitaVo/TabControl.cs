@@ -1,4 +1,4 @@
-// Stand-in for the MitaVo UI toolkit (headless): a tab control.
+// Stand-in for the MitaVo UI toolkit (headless): a tab control; its pages are its children.
 namespace MitaVo;
 
 public class TabControl : Control
@@ -7,6 +7,11 @@ public class TabControl : Control
 
     public TabControl() => Pages.CollectionChanged += (s, e) =>
     {
+        // The pages are the tab control's children: an added page has it as parent, a removed one loses it.
+        foreach (var page in Controls.OfType<TabPage>().Except(Pages).ToList())
+            Controls.Remove(page);
+        foreach (var page in Pages.Except(Controls.OfType<TabPage>()).ToList())
+            Controls.Add(page);
         if (SelectedPage is null || !Pages.Contains(SelectedPage))
             SelectedPage = Pages.FirstOrDefault();
     };
