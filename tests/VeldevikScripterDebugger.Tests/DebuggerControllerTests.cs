@@ -33,8 +33,10 @@ public class DebuggerControllerTests
         Assert.True(c.StartDebug());
         Assert.Equal(DebuggerState.NotStarted, d.State);
         Assert.Equal(3, d.Variables["y"]);
+        int preStartups = 0;
+        c.DebuggerPreStartup += (s, e) => preStartups++;
         Assert.True(c.StartWithoutDebug());
-        Assert.Equal(DebuggerState.NotStarted, d.State);
+        Assert.Equal((DebuggerState.NotStarted, 1), (d.State, preStartups));
         Assert.Equal([Kind.Compile, Kind.Start, Kind.StepOver, Kind.Start, Kind.StartWithoutDebug], commands);
     }
 
@@ -70,5 +72,19 @@ public class DebuggerControllerTests
         menu.StepIntoMenuItem.PerformClick();
         Assert.Equal((DebuggerState.BreakMode, 1), (d.State, d.Line));
         Assert.True(menu.StepOutMenuIem.Enabled);
+    }
+
+    [Fact]
+    public void ToolbarButtonsHaveTheMenuShortcutsAndTheMenuSetsAShortcutByItemName()
+    {
+        using var c = new DebuggerController { Debugger = NewDebugger(2) };
+        var toolbar = new DebuggerControlToolbar { Controller = c };
+        var menu = new DebugMenu { Controller = c };
+        Assert.Equal(
+            new[] { menu.CompileMenuItem, menu.StartWithoutDebugMenuItem, menu.StepOutMenuIem, menu.EvaluateMenuItem, menu.RunToCursorMenuItem }.Select(i => i.ShortcutKeys),
+            new[] { toolbar.ButtonIdCompile, toolbar.ButtonIdStartNoDebug, toolbar.ButtonIdStepOut, toolbar.ButtonIdEvaluate, toolbar.ButtonIdRunToCursor }.Select(id => toolbar.GetTool(id)!.Shortcut));
+
+        menu.UpdateShortcut("miCompile", Keys.F7);
+        Assert.Equal(Keys.F7, menu.CompileMenuItem.ShortcutKeys);
     }
 }

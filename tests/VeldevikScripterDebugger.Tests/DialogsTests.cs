@@ -33,6 +33,7 @@ public class DialogsTests
         });
         var view = panel.FindResultsView;
         Assert.Equal(2, view.Items.Count);
+        Assert.Equal("Ln: 1, a.s: y = x + 1", view.Items[0].Text);
 
         view.SelectLastItem();
         view.ListBox.PerformDoubleClick();
@@ -73,5 +74,30 @@ public class DialogsTests
         Assert.Equal(5, debugger.Variables["x"]);
         Assert.Equal("x (System.Int32) = 5", tree.Items.Single().Text);
         dialog.Close();
+    }
+
+    [Fact]
+    public async Task SetValueFromTheLocalsAndWatchesPanelsAssignsOrShowsTheError()
+    {
+        var (debugger, _, dialog) = OpenEvaluateDialog();
+        dialog.Close();
+        var panels = new DebuggerPanelsTabControl { Debugger = debugger, Parent = new Form() };
+        await panels.LocalsPanel.EvaluateVariables(["x"]);
+        panels.LocalsPanel.ResultsTreeView.SelectFirstItem();
+        panels.LocalsPanel.RunSetValueCommand();
+        var edit = Window.OpenWindows.OfType<EditValueDialog>().Single();
+        Find<TextBox>(edit, "1").Text = "x + 4";
+        Find<StdButton>(edit, "OK").PerformClick();
+        Assert.Equal(5, debugger.Variables["x"]);
+
+        await panels.WatchesPanel.AddWatch("x");
+        panels.WatchesPanel.ResultsTreeView.SelectFirstItem();
+        panels.WatchesPanel.RunSetValueCommand();
+        Find<TextBox>(edit, "5").Text = "zz";
+        Find<StdButton>(edit, "OK").PerformClick();
+        App.DoEvents();
+        var box = Window.OpenWindows.OfType<MessageBox>().Single();
+        Assert.Contains("Unknown name zz", box.Text);
+        box.Close(DialogResult.OK);
     }
 }
