@@ -122,6 +122,7 @@ public class DebugCodeEditContainer : IDebugEditContainer
         if (pagesByEditors.TryGetValue(editor, out var tabPage))
             tabControl.Pages.Remove(tabPage);
 
+        editor.ModifiedChanged -= OnEditorModifiedChanged;
         editor.Debugger = null;
 
         pagesByEditors.Remove(editor);

@@ -39,6 +39,7 @@ public class DebugEditorsTests
 
         container.CloseFile(d.File);
         Assert.Empty(container.Editors);
+        edit.Modified = true;
         Assert.Null(container.ActiveEditor);
     }
 
