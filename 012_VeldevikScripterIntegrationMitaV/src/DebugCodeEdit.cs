@@ -529,8 +529,8 @@ namespace Veldevik.Scripter.Integration.MitaVo
         /// <param name="breakpoint">Deleted breakpoint.</param>
         public virtual void BreakpointDeleted(Breakpoint breakpoint)
         {
-            // While breakpoints are being moved inside a BeginUpdate block, a removal is part of a
-            // relocation, not a real delete. The styles are left for the caller to rebuild.
+            // Inside a BeginUpdate block (a relocation or a batch removal) the styles are left for
+            // the caller to rebuild when the collection raises Changed.
             if (Debugger is not null && Debugger.Breakpoints.UpdateCount > 0)
                 return;
 
@@ -731,16 +731,16 @@ namespace Veldevik.Scripter.Integration.MitaVo
         /// <inheritdoc/>
         protected override void PositionChanged(UpdateReason reason, int deltaX, int deltaY)
         {
+            // The base moves the line styles first, so the markers that are redrawn from the moved
+            // breakpoints (on the collection's Changed) are not moved a second time.
+            base.PositionChanged(reason, deltaX, deltaY);
+
             // Only vertical shifts can move breakpoints to other lines. Horizontal-only edits skip
             // the breakpoint work.
             if (deltaY != 0)
             {
-                // This runs before the base call, which is presumably while Position still
-                // reflects the point where the edit happened.
                 BreakpointsChanged(deltaY);
             }
-
-            base.PositionChanged(reason, deltaX, deltaY);
         }
 
         /// <inheritdoc/>

@@ -38,6 +38,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
             {
                 oldValue.Breakpoints.BreakpointStateChanged -= OnBreakpointStateChanged;
                 oldValue.Breakpoints.BreakpointRemoved -= OnBreakpointRemoved;
+                oldValue.Breakpoints.Changed -= OnBreakpointsChanged;
                 oldValue.StackFrameSwitched -= OnDebuggerStackFrameSwitched;
                 oldValue.DebuggingStarted -= OnDebuggerDebuggingStarted;
                 oldValue.DebuggingStopped -= OnDebuggerDebuggingStopped;
@@ -58,6 +59,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
             {
                 newValue.Breakpoints.BreakpointStateChanged += OnBreakpointStateChanged;
                 newValue.Breakpoints.BreakpointRemoved += OnBreakpointRemoved;
+                newValue.Breakpoints.Changed += OnBreakpointsChanged;
                 newValue.StackFrameSwitched += OnDebuggerStackFrameSwitched;
                 newValue.DebuggingStarted += OnDebuggerDebuggingStarted;
                 newValue.DebuggingStopped += OnDebuggerDebuggingStopped;
@@ -491,6 +493,13 @@ namespace Veldevik.Scripter.Integration.MitaVo
             {
                 TryGetEditorByFileName(e.Breakpoint.FilePath)?.BreakpointDeleted(e.Breakpoint);
             });
+        }
+
+        protected virtual void OnBreakpointsChanged(
+            object? sender,
+            EventArgs e)
+        {
+            BaseObject.Invoke(UpdateBreakpoints);
         }
 
         protected virtual void OnBreakpointStateChanged(

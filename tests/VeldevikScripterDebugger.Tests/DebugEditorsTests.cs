@@ -70,6 +70,19 @@ public class DebugEditorsTests
     }
 
     [Fact]
+    public void MarkersFollowTheBreakpointsPanel()
+    {
+        var (d, container, _, panels) = Host("x = 1", "y = x + 1", "print y");
+        var edit = container.TryActivateEditor(d.File)!;
+        panels.BreakpointsPanel.Toggle(d.File, 2);
+        panels.BreakpointsPanel.Toggle(d.File, 3);
+        Assert.Equal([1, 2], edit.Source!.LineStyles.Where(s => s.Index == DebugCodeEdit.BreakpointStyleIndex).Select(s => s.Line));
+
+        panels.BreakpointsPanel.Clear();
+        Assert.Empty(edit.Source.LineStyles);
+    }
+
+    [Fact]
     public void ClosingAFileThatWasNeverShownForgetsItsEditor()
     {
         var (d, container, _, _) = Host("x = 1");
