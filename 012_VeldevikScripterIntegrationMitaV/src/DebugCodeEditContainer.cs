@@ -96,6 +96,8 @@ public class DebugCodeEditContainer : IDebugEditContainer
             // A new editor takes the current debugger before it is stored, so it matches the
             // others.
             editor.Debugger = debugger;
+            if (debugger?.IsStarted == true)
+                editor.ReadOnly = true;
 
             editor.GotoDefinition += OnEditorGotoDefinition;
             editor.FindAllReferences += OnEditorFindAllReferences;

@@ -57,6 +57,16 @@ public class DebuggerUIControllerTests
     }
 
     [Fact]
+    public void AnEditorThatTheStopOpensIsReadOnly()
+    {
+        var (d, container, _, _) = Host("x = 1", "print x");
+        container.CloseFile(d.File);
+        d.Breakpoints.AddBreakpoint(d.File, 2);
+        d.StartDebugging();
+        Assert.True(container.ActiveEditor!.ReadOnly);
+    }
+
+    [Fact]
     public void PanelClicksNavigateTheEditors()
     {
         var (d, container, _, panels) = Host("x = 1", "oops", "print x");
