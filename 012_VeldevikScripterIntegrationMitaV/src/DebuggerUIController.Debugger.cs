@@ -298,13 +298,8 @@ namespace Veldevik.Scripter.Integration.MitaVo
         {
             if (stackFrame is not null)
             {
-                // The frame highlight is cleared in the execution position's file, not in the
-                // frame's own file.
-                if (executionPosition is not null)
-                {
-                    TryGetEditorByFileName(executionPosition.File)
-                        ?.ClearStackFrame(stackFrame);
-                }
+                TryGetEditorByFileName(stackFrame.File)
+                    ?.ClearStackFrame(stackFrame);
 
                 stackFrame = null;
             }

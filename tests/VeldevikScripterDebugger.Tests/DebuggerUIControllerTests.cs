@@ -67,6 +67,22 @@ public class DebuggerUIControllerTests
     }
 
     [Fact]
+    public void StopClearsTheMarkerOfTheSwitchedToFrame()
+    {
+        var (d, container, _, panels) = Host("x = 1", "y = x + 1", "print y");
+        d.Breakpoints.AddBreakpoint(d.File, 3);
+        d.StartDebugging();
+        panels.CallStackPanel.SetFrames([new() { Name = "f()", File = d.File, Line = 1, Index = 1, IsMyCode = true, IsManaged = true }]);
+        panels.CallStackPanel.ResultsTreeView.SelectFirstItem();
+        panels.CallStackPanel.RunSwitchToFrameCommand();
+        var styles = container.ActiveEditor!.Source!.LineStyles;
+        Assert.NotNull(styles.GetLineStyle(0, DebugCodeEdit.StackStyleIndex));
+
+        d.StopDebuggingAsync();
+        Assert.Null(styles.GetLineStyle(0, DebugCodeEdit.StackStyleIndex));
+    }
+
+    [Fact]
     public void PanelClicksNavigateTheEditors()
     {
         var (d, container, _, panels) = Host("x = 1", "oops", "print x");
