@@ -46,7 +46,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
             this.editorContainer.CommandExecuted += OnEditorContainerCommandExecuted;
             // Panels are still null at this point, so these commands start with neither panels nor
             // a debugger; the Debugger and DebuggerPanels setters rebuild them.
-            defaultCommands = new DefaultDebuggerUIControllerCommands(debuggerPanels, null);
+            defaultCommands = new DefaultDebuggerUIControllerCommands(debuggerPanels, null, editorContainer);
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
                 // The commands capture the debugger at construction, so they are rebuilt on every
                 // change to keep them pointing at the current one.
                 defaultCommands = new DefaultDebuggerUIControllerCommands(
-                    debuggerPanels, debugger);
+                    debuggerPanels, debugger, editorContainer);
 
                 // Runs after the field is updated, because OnDebuggerChanged reads the new value
                 // through the Debugger property.
@@ -154,7 +154,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
                         debuggerPanels.Breakpoints.BreakpointClick += OnBreakpointClick;
                     // Commands are rebuilt only when panels are set; clearing the panels to null
                     // keeps the previous commands and their old panels.
-                    defaultCommands = new DefaultDebuggerUIControllerCommands(debuggerPanels, debugger);
+                    defaultCommands = new DefaultDebuggerUIControllerCommands(debuggerPanels, debugger, editorContainer);
                 }
             }
         }

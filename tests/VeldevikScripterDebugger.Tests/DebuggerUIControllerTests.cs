@@ -57,6 +57,25 @@ public class DebuggerUIControllerTests
     }
 
     [Fact]
+    public void RunToCursorFromTheMenuStopsAtTheCaretLineAndLeavesNoBreakpointOfItsOwn()
+    {
+        var (d, container, controller, _) = Host("x = 1", "y = x + 1", "print y", "z = y");
+        using var c = new DebuggerController { Debugger = d, CommandsListener = controller.DefaultCommands };
+        var menu = new DebugMenu { Controller = c };
+        var edit = container.TryActivateEditor(d.File)!;
+        edit.Position = new(0, 1);
+        menu.RunToCursorMenuItem.PerformClick();
+        Assert.Equal(2, d.Line);
+        Assert.Empty(d.Breakpoints.Breakpoints);
+
+        var own = d.Breakpoints.AddBreakpoint(d.File, 4);
+        edit.Position = new(0, 3);
+        menu.RunToCursorMenuItem.PerformClick();
+        Assert.Equal(4, d.Line);
+        Assert.Same(own, d.Breakpoints.Breakpoints.Single());
+    }
+
+    [Fact]
     public void AnEditorThatTheStopOpensIsReadOnly()
     {
         var (d, container, _, _) = Host("x = 1", "print x");
