@@ -38,6 +38,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
             {
                 oldValue.Breakpoints.BreakpointStateChanged -= OnBreakpointStateChanged;
                 oldValue.Breakpoints.BreakpointRemoved -= OnBreakpointRemoved;
+                oldValue.Breakpoints.Changed -= OnBreakpointsChanged;
                 oldValue.StackFrameSwitched -= OnDebuggerStackFrameSwitched;
                 oldValue.DebuggingStarted -= OnDebuggerDebuggingStarted;
                 oldValue.DebuggingStopped -= OnDebuggerDebuggingStopped;
@@ -58,6 +59,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
             {
                 newValue.Breakpoints.BreakpointStateChanged += OnBreakpointStateChanged;
                 newValue.Breakpoints.BreakpointRemoved += OnBreakpointRemoved;
+                newValue.Breakpoints.Changed += OnBreakpointsChanged;
                 newValue.StackFrameSwitched += OnDebuggerStackFrameSwitched;
                 newValue.DebuggingStarted += OnDebuggerDebuggingStarted;
                 newValue.DebuggingStopped += OnDebuggerDebuggingStopped;
@@ -296,13 +298,8 @@ namespace Veldevik.Scripter.Integration.MitaVo
         {
             if (stackFrame is not null)
             {
-                // The frame highlight is cleared in the execution position's file, not in the
-                // frame's own file.
-                if (executionPosition is not null)
-                {
-                    TryGetEditorByFileName(executionPosition.File)
-                        ?.ClearStackFrame(stackFrame);
-                }
+                TryGetEditorByFileName(stackFrame.File)
+                    ?.ClearStackFrame(stackFrame);
 
                 stackFrame = null;
             }
@@ -491,6 +488,13 @@ namespace Veldevik.Scripter.Integration.MitaVo
             {
                 TryGetEditorByFileName(e.Breakpoint.FilePath)?.BreakpointDeleted(e.Breakpoint);
             });
+        }
+
+        protected virtual void OnBreakpointsChanged(
+            object? sender,
+            EventArgs e)
+        {
+            BaseObject.Invoke(UpdateBreakpoints);
         }
 
         protected virtual void OnBreakpointStateChanged(

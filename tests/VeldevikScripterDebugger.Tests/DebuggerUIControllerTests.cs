@@ -57,6 +57,51 @@ public class DebuggerUIControllerTests
     }
 
     [Fact]
+    public void RunToCursorFromTheMenuStopsAtTheCaretLineAndLeavesNoBreakpointOfItsOwn()
+    {
+        var (d, container, controller, _) = Host("x = 1", "y = x + 1", "print y", "z = y");
+        using var c = new DebuggerController { Debugger = d, CommandsListener = controller.DefaultCommands };
+        var menu = new DebugMenu { Controller = c };
+        var edit = container.TryActivateEditor(d.File)!;
+        edit.Position = new(0, 1);
+        menu.RunToCursorMenuItem.PerformClick();
+        Assert.Equal(2, d.Line);
+        Assert.Empty(d.Breakpoints.Breakpoints);
+
+        var own = d.Breakpoints.AddBreakpoint(d.File, 4);
+        edit.Position = new(0, 3);
+        menu.RunToCursorMenuItem.PerformClick();
+        Assert.Equal(4, d.Line);
+        Assert.Same(own, d.Breakpoints.Breakpoints.Single());
+    }
+
+    [Fact]
+    public void AnEditorThatTheStopOpensIsReadOnly()
+    {
+        var (d, container, _, _) = Host("x = 1", "print x");
+        container.CloseFile(d.File);
+        d.Breakpoints.AddBreakpoint(d.File, 2);
+        d.StartDebugging();
+        Assert.True(container.ActiveEditor!.ReadOnly);
+    }
+
+    [Fact]
+    public void StopClearsTheMarkerOfTheSwitchedToFrame()
+    {
+        var (d, container, _, panels) = Host("x = 1", "y = x + 1", "print y");
+        d.Breakpoints.AddBreakpoint(d.File, 3);
+        d.StartDebugging();
+        panels.CallStackPanel.SetFrames([new() { Name = "f()", File = d.File, Line = 1, Index = 1, IsMyCode = true, IsManaged = true }]);
+        panels.CallStackPanel.ResultsTreeView.SelectFirstItem();
+        panels.CallStackPanel.RunSwitchToFrameCommand();
+        var styles = container.ActiveEditor!.Source!.LineStyles;
+        Assert.NotNull(styles.GetLineStyle(0, DebugCodeEdit.StackStyleIndex));
+
+        d.StopDebuggingAsync();
+        Assert.Null(styles.GetLineStyle(0, DebugCodeEdit.StackStyleIndex));
+    }
+
+    [Fact]
     public void PanelClicksNavigateTheEditors()
     {
         var (d, container, _, panels) = Host("x = 1", "oops", "print x");
