@@ -42,6 +42,7 @@ namespace Veldevik.Common.Python
             ModulesSearchPaths = modulesSearchPaths ?? Array.Empty<string>();
             Imports = imports ?? Array.Empty<string>();
             References = references ?? Array.Empty<string>();
+            ReferencedAssemblyPaths = new List<string>();
             Technology = technology;
         }
 
