@@ -103,13 +103,18 @@ namespace Veldevik.Common.TypeScript.Compiler
 
             if (Flags.HasFlag(LoadingFlags.LoadParserBundle))
             {
-                EngineExecuteInsideTryCatch(() =>
+                try
                 {
                     // The resource name is given as the document name so script errors point at
                     // ParserBundle.js.
                     var script = engine.Compile("ParserBundle.js", ParserBundle);
                     engine.Execute(script);
-                });
+                }
+                catch
+                {
+                    engine.Dispose();
+                    throw;
+                }
             }
 
             return engine;
