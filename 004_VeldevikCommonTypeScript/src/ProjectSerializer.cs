@@ -32,9 +32,9 @@ namespace Veldevik.Common.TypeScript
             if (string.IsNullOrEmpty(projectFileName) || !File.Exists(projectFileName))
                 return null;
 
-            // Reading uses default settings, without the simple dictionary format that Keep writes
+            // Reading uses the same settings, with the simple dictionary format that Keep writes
             // with.
-            var jsonSerializer = new DataContractJsonSerializer(typeof(ProjectData));
+            var jsonSerializer = new DataContractJsonSerializer(typeof(ProjectData), Settings);
             using (FileStream fileStream = File.OpenRead(projectFileName))
             {
                 return (ProjectData)jsonSerializer.ReadObject(fileStream);
@@ -63,8 +63,7 @@ namespace Veldevik.Common.TypeScript
         /// <param name="project">The project.</param>
         public static void Keep(string projectFileName, ProjectData project)
         {
-            // Every exception, including failure to open the file, is swallowed, so a save gives
-            // no signal of success.
+            // Every exception, including failure to open the file, is passed on to the caller.
             try
             {
                 // FileMode.Create truncates an existing file before writing, so a failure during
@@ -93,7 +92,7 @@ namespace Veldevik.Common.TypeScript
                         }
                     }
                     catch (Exception)
-                    { }
+                    { throw; }
                     finally
                     {
                         System.Threading.Thread.CurrentThread.CurrentCulture = oldCulture;
@@ -101,7 +100,7 @@ namespace Veldevik.Common.TypeScript
                 }
             }
             catch (Exception)
-            { }
+            { throw; }
         }
     }
 }

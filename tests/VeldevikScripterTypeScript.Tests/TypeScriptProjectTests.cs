@@ -37,6 +37,7 @@ public class TypeScriptProjectTests
         Assert.Equal(["a.ts", "b.ts"], loaded.Files);
         Assert.Equal(["defs"], loaded.TypeDefinitionsSearchPaths);
         Assert.Null(ProjectSerializer.LoadProject(file + ".missing"));
+        Assert.Throws<DirectoryNotFoundException>(() => ProjectSerializer.SaveProject(Path.Combine(file + ".missing", "p.json"), loaded));
     }
 
     [Fact]
