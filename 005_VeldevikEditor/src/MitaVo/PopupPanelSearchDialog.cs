@@ -207,6 +207,9 @@ namespace Veldevik.Editor.MitaVo
                 searchDlg = CreateSearchDlg();
                 searchDlg.HelpRequested += DoHelpEvent;
 
+                if (painter is not null)
+                    searchDlg.Painter = painter;
+
                 // Copy the saved settings.
                 searchOptions = searchSettings.SearchOptions;
                 searchDlg.ClearBookmarks = searchSettings.ClearBookmarks;
