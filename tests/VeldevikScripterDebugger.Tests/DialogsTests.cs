@@ -73,6 +73,12 @@ public class DialogsTests
         Find<StdButton>(edit, "OK").PerformClick();
         Assert.Equal(5, debugger.Variables["x"]);
         Assert.Equal("x (System.Int32) = 5", tree.Items.Single().Text);
+
+        // Enter closes the dialog with its EnterModalResult, without the OK button's handler.
+        tree.ContextMenuStrip.Items.Single().PerformClick();
+        Find<TextBox>(edit, "5").Text = "x + 1";
+        edit.ModalResult = edit.EnterModalResult;
+        Assert.Equal(6, debugger.Variables["x"]);
         dialog.Close();
     }
 

@@ -151,6 +151,10 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
         {
             get
             {
+                // Text edited and confirmed with Enter has not passed through the OK handler yet,
+                // so it is converted here.
+                if (RightSideExpressionTextBox.Text != (DebuggerEvaluationUtilities.EvalResultToUserString(rightSideExpression) ?? string.Empty))
+                    return DebuggerEvaluationUtilities.UserStringToEvalResult(RightSideExpressionTextBox.Text) ?? string.Empty;
                 return rightSideExpression;
             }
 
