@@ -60,6 +60,8 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
 
             if (hasChildren)
                 MakeNodeToBeEvaluatedOnExpand(node);
+            else
+                node.Clear();
         }
 
         public static void MakeNodeToBeEvaluatedOnExpand(TreeViewItem node)
