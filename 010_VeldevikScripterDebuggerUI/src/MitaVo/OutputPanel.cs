@@ -290,13 +290,17 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
         }
 
         /// <summary>
-        /// Unsubscribing from the static trace events keeps this disposed panel from being held
-        /// alive and written to; Console output stays redirected.
+        /// Unsubscribing from the static trace events, the console writer and the debugger keeps
+        /// this disposed panel from being held alive and written to; Console output stays
+        /// redirected to the writer, which then drops it.
         /// </summary>
         protected override void DisposeManaged()
         {
             DebugUtilities.TraceWrite -= OnTraceWrite;
             DebugUtilities.TraceWriteLine -= OnTraceWriteLine;
+            consoleOut.WriteEvent -= OnDebuggerConsoleMessageReceived;
+            if (debugger != null)
+                debugger.LogMessageReceived -= OnDebuggerLogMessageReceived;
             base.DisposeManaged();
         }
 
