@@ -301,7 +301,11 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
         /// </summary>
         protected virtual void OnDebuggerExecutionResumed(object? sender, ExecutionResumedEventArgs e)
         {
-            ClearThreadsList();
+            Invoke(() =>
+            {
+                if (this.IsHandleCreated)
+                    ClearThreadsList();
+            });
         }
 
         /// <summary>
