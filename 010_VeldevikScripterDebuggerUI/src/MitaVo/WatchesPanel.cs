@@ -312,10 +312,10 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             return true;
         }
 
-        private void OnWatchesTreeViewKeyDown(object? sender, KeyEventArgs e)
+        private async void OnWatchesTreeViewKeyDown(object? sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Delete)
-                DeleteSelectedWatch().Wait();
+                await DeleteSelectedWatch();
         }
     }
 }
