@@ -75,10 +75,11 @@ namespace Veldevik.Scripter.TypeScript
             process.StartInfo.RedirectStandardError = true;
             process.Start();
 
-            // Standard output is drained fully before standard error, so a child that fills the
-            // error pipe first can block while this read waits.
+            // Standard error is drained in the background while standard output is read, so a
+            // child that fills the error pipe first does not block.
+            var errorTask = process.StandardError.ReadToEndAsync();
             System.Console.WriteLine(process.StandardOutput.ReadToEnd());
-            System.Console.WriteLine(process.StandardError.ReadToEnd());
+            System.Console.WriteLine(errorTask.Result);
             // WaitForExit follows the reads so the streams are already at end when the process is
             // reaped.
             process.WaitForExit();
