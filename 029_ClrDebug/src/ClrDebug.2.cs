@@ -126,9 +126,9 @@ internal interface IProfilerInfoStub :
 
     unsafe ClrDebug.HRESULT ClrDebug.ICorProfilerInfo2.GetRVAStaticAddress(ClrDebug.ClassID classId, ClrDebug.mdFieldDef fieldToken, out nint ppAddress) => throw new UnreachableException(); // not actually a partial method, but the stub goes here because you can't implement downcasted interface methods in C#
 
-    unsafe ClrDebug.HRESULT ClrDebug.ICorProfilerInfo2.GetAppDomainStaticAddress(ClrDebug.ClassID classId, ClrDebug.mdFieldDef fieldToken, ClrDebug.ThreadID appDomainId, out nint ppAddress) => throw new UnreachableException(); // not actually a partial method, but the stub goes here because you can't implement downcasted interface methods in C#
+    unsafe ClrDebug.HRESULT ClrDebug.ICorProfilerInfo2.GetAppDomainStaticAddress(ClrDebug.ClassID classId, ClrDebug.mdFieldDef fieldToken, ClrDebug.AppDomainID appDomainId, out nint ppAddress) => throw new UnreachableException(); // not actually a partial method, but the stub goes here because you can't implement downcasted interface methods in C#
 
-    unsafe ClrDebug.HRESULT ClrDebug.ICorProfilerInfo2.GetThreadStaticAddress(ClrDebug.ClassID classId, ClrDebug.mdFieldDef fieldToken, ClrDebug.ContextID threadId, out nint ppAddress) => throw new UnreachableException(); // not actually a partial method, but the stub goes here because you can't implement downcasted interface methods in C#
+    unsafe ClrDebug.HRESULT ClrDebug.ICorProfilerInfo2.GetThreadStaticAddress(ClrDebug.ClassID classId, ClrDebug.mdFieldDef fieldToken, ClrDebug.ThreadID threadId, out nint ppAddress) => throw new UnreachableException(); // not actually a partial method, but the stub goes here because you can't implement downcasted interface methods in C#
 
     unsafe ClrDebug.HRESULT ClrDebug.ICorProfilerInfo2.GetContextStaticAddress(ClrDebug.ClassID classId, ClrDebug.mdFieldDef fieldToken, ClrDebug.ContextID contextId, out nint ppAddress) => throw new UnreachableException(); // not actually a partial method, but the stub goes here because you can't implement downcasted interface methods in C#
 
