@@ -382,7 +382,7 @@ internal class SvcMemoryEnumeratorMarshaller : Marshalling.IIUnknownInterfaceTyp
 	private static unsafe void** _vtable;
 	public static unsafe void** ManagedVirtualMethodTable
 	{
-		get => _vtable != default ? _vtable : (_vtable = IBreakpointNativeExports.CreateManagedVirtualFunctionTable());
+		get => _vtable != default ? _vtable : (_vtable = ISvcMemoryEnumeratorNative.CreateManagedVirtualFunctionTable());
 	}
 	public static Guid Iid { get; } = new Guid(new byte[] { 139, 2, 46, 134, 26, 163, 170, 74, 150, 97, 100, 112, 243, 213, 11, 37 });
 }
