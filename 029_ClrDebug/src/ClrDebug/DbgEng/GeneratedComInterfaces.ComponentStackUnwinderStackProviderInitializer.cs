@@ -45,7 +45,7 @@ internal unsafe partial interface IStackUnwinderInitializerExports
 internal unsafe class StackUnwinderInitializerMarshaller : IIUnknownInterfaceType
 {
     private static void** _vtable;
-    public static void** ManagedVirtualMethodTable => _vtable is null ? (_vtable = IComponentViewSourceInitializerExports.CreateManagedVirtualFunctionTable()) : _vtable;
+    public static void** ManagedVirtualMethodTable => _vtable is null ? (_vtable = IStackUnwinderInitializerExports.CreateManagedVirtualFunctionTable()) : _vtable;
     /// <summary>
     /// Guid(byte[]) reads the first three fields little-endian, so these bytes are not in the IID's
     /// text order.
