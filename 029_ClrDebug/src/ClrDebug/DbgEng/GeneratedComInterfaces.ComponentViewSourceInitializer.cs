@@ -45,7 +45,7 @@ internal unsafe partial interface IComponentViewSourceInitializerExports
 internal unsafe class ComponentViewSourceInitializerMarshaller : IIUnknownInterfaceType
 {
     private static void** _vtable;
-    public static void** ManagedVirtualMethodTable => _vtable is null ? (_vtable = IVirtualMemoryFromFileInitializerExports.CreateManagedVirtualFunctionTable()) : _vtable;
+    public static void** ManagedVirtualMethodTable => _vtable is null ? (_vtable = IComponentViewSourceInitializerExports.CreateManagedVirtualFunctionTable()) : _vtable;
     /// <summary>
     /// Guid(byte[]) needs exactly 16 bytes; the first three fields are read little-endian.
     /// </summary>
