@@ -40,6 +40,6 @@ internal unsafe partial interface IVirtualMemoryFromFileInitializerExports
 internal unsafe class VirtualMemoryFromFileInitializerMarshaller : IIUnknownInterfaceType
 {
     private static void** _vtable;
-    public static void** ManagedVirtualMethodTable => _vtable is null ? (_vtable = IDebugServiceAggregateExports.CreateManagedVirtualFunctionTable()) : _vtable;
+    public static void** ManagedVirtualMethodTable => _vtable is null ? (_vtable = IVirtualMemoryFromFileInitializerExports.CreateManagedVirtualFunctionTable()) : _vtable;
     public static Guid Iid { get; } = new(new byte[] { 0xc4, 0xdb, 0x41, 0x60, 0xda, 0x5b, 0x81, 0x45, 0x9b, 0xf4, 0x0a, 0x6f, 0x74, 0xa6, 0x43, 0xd4 });
 }
