@@ -72,6 +72,6 @@ internal unsafe partial interface IDebugServiceAggregateExports
 internal unsafe class DebugServiceAggregateMarshaller : IIUnknownInterfaceType
 {
     private static void** _vtable;
-    public static void** ManagedVirtualMethodTable => _vtable is null ? (_vtable = IDebugServiceCapabilitiesExports.CreateManagedVirtualFunctionTable()) : _vtable;
+    public static void** ManagedVirtualMethodTable => _vtable is null ? (_vtable = IDebugServiceAggregateExports.CreateManagedVirtualFunctionTable()) : _vtable;
     public static Guid Iid { get; } = new(new byte[] { 0x7b, 0xf1, 0x9c, 0x72, 0x2f, 0xe8, 0xf8, 0x4f, 0xb2, 0x7c, 0xf1, 0x36, 0x93, 0x97, 0x1f, 0xe3 });
 }
