@@ -45,6 +45,6 @@ internal unsafe partial interface IDebugServiceCapabilitiesExports
 internal unsafe class DebugServiceCapabilitiesMarshaller : IIUnknownInterfaceType
 {
     private static void** _vtable;
-    public static void** ManagedVirtualMethodTable => _vtable is null ? (_vtable = IDebugServiceEnumeratorExports.CreateManagedVirtualFunctionTable()) : _vtable;
+    public static void** ManagedVirtualMethodTable => _vtable is null ? (_vtable = IDebugServiceCapabilitiesExports.CreateManagedVirtualFunctionTable()) : _vtable;
     public static Guid Iid { get; } = new(new byte[] { 0x83, 0x9d, 0xbe, 0x71, 0x9f, 0x96, 0x8b, 0x42, 0xa2, 0x8d, 0x3a, 0x43, 0x9d, 0x61, 0xfd, 0xe9 });
 }
