@@ -40,6 +40,6 @@ internal unsafe partial interface IDebugServiceEnumeratorExports
 internal unsafe class DebugServiceEnumeratorMarshaller : IIUnknownInterfaceType
 {
     private static void** _vtable;
-    public static void** ManagedVirtualMethodTable => _vtable is null ? (_vtable = IDebugServiceLayerExports.CreateManagedVirtualFunctionTable()) : _vtable;
+    public static void** ManagedVirtualMethodTable => _vtable is null ? (_vtable = IDebugServiceEnumeratorExports.CreateManagedVirtualFunctionTable()) : _vtable;
     public static Guid Iid { get; } = new(new byte[] { 0x43, 0x20, 0xf3, 0x6b, 0xa9, 0xe2, 0x2d, 0x46, 0x99, 0xb1, 0xb2, 0xe6, 0xc1, 0x52, 0x52, 0xa2 });
 }
