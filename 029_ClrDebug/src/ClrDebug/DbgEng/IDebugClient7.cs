@@ -8,7 +8,7 @@ namespace ClrDebug.DbgEng
     [Guid("13586be3-542e-481e-b1f2-8497ba74f9a9")]
     [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
     [GeneratedComInterface]
-    public unsafe partial interface IDebugClient7 : IDebugClient6, IDebugClient5, IDebugClient4, IDebugClient3, IDebugClient2, IDebugClient
+    public unsafe partial interface IDebugClient7 : IDebugClient6
     {
         /// <summary>
         /// PreserveSig returns the native HRESULT to the caller rather than throwing, so callers
