@@ -10,7 +10,7 @@ namespace ClrDebug.DbgEng
 {
 	[Guid("BE0A0FB1-C9FA-4A16-A243-BB158BBE88DB")]
 	[GeneratedComInterface(StringMarshalling = StringMarshalling.Utf16)]
-	internal partial interface IDebugHostModule : IDebugHostSymbol
+	public partial interface IDebugHostModule : IDebugHostSymbol
 	{
 		/// <summary>
 		/// allowPath crosses as a 4-byte Win32 BOOL, not a one-byte bool; the marshaller converts
