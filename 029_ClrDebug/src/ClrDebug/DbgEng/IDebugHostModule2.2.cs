@@ -10,7 +10,7 @@ namespace ClrDebug.DbgEng
 {
 	[Guid("1F91180F-DE87-4E96-8277-E05CD441FB22")]
 	[GeneratedComInterface(StringMarshalling = StringMarshalling.Utf16)]
-	internal partial interface IDebugHostModule2 : IDebugHostModule
+	public partial interface IDebugHostModule2 : IDebugHostModule
 	{
 		/// <summary>
 		/// PreserveSig hands failure HRESULTs back instead of throwing; check the result before
