@@ -349,6 +349,6 @@ internal class DebugSymbols3Marshaller : IIUnknownInterfaceType
         ? _vtable
         : _vtable = IDebugSymbolsDynamic.CreateManagedVirtualFunctionTable();
 
-    public static Guid Iid { get; } = new(new byte[] { 216, 187, 145, 227, 140, 157, 24, 68, 132, 11, 192, 6, 89, 42, 23, 82 });
+    public static Guid Iid { get; } = new(new byte[] { 204, 190, 47, 240, 172, 80, 54, 79, 154, 217, 201, 117, 232, 243, 47, 248 });
 }
 #endif
