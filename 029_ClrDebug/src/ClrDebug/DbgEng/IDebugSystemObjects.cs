@@ -80,6 +80,6 @@ namespace ClrDebug.DbgEng
         /// The name comes back as raw bytes, not a string. BufferSize should match the array
         /// length, and ExeSize receives the size the engine reports.
         /// </summary>
-        HRESULT GetCurrentProcessExecutableName([Out] byte[] Buffer, int BufferSize, out int ExeSize);
+        HRESULT GetCurrentProcessExecutableName([MarshalUsing(CountElementName = "BufferSize"), Out] byte[] Buffer, int BufferSize, out int ExeSize);
     }
 }
