@@ -10,7 +10,7 @@ namespace ClrDebug
 {
 	[GeneratedComInterface(Options = ComInterfaceOptions.ManagedObjectWrapper)]
 	[Guid(ICorProfilerCallback5.IID)]
-	internal partial interface ICorProfilerCallback5 : ICorProfilerCallback4
+	public partial interface ICorProfilerCallback5 : ICorProfilerCallback4
 	{
 		/// <summary>
 		/// Redeclared with new because the base interface has its own IID constant; the Guid
