@@ -9,7 +9,7 @@ namespace ClrDebug {
 [Guid("F76A2DBA-1D52-4539-866C-2AA518F9EFC3")]
 [GeneratedComInterface]
 [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-public unsafe partial interface ICorProfilerCallback7 : ICorProfilerCallback6, ICorProfilerCallback5, ICorProfilerCallback4, ICorProfilerCallback3, ICorProfilerCallback2, ICorProfilerCallback {
+public unsafe partial interface ICorProfilerCallback7 : ICorProfilerCallback6 {
     /// <summary>
     /// PreserveSig makes the generated stub return the HRESULT as-is instead of turning failure
     /// codes into exceptions, so the runtime sees it directly.
