@@ -51,7 +51,7 @@ namespace ClrDebug
             {
                 // Turns the exception into an HRESULT for the native caller, so a failing handler
                 // shows up as an error code and not as a crash in native code.
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             // Whatever the handler returns is passed back to the native caller unchanged,
             // including failure codes it returns without throwing.
@@ -82,7 +82,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -106,7 +106,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -131,7 +131,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -158,7 +158,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -185,7 +185,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -208,7 +208,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -230,7 +230,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -255,7 +255,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -279,7 +279,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -303,7 +303,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -327,7 +327,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -352,7 +352,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -376,7 +376,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -400,7 +400,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -432,7 +432,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -463,7 +463,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -488,7 +488,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -513,7 +513,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -537,7 +537,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -561,7 +561,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -583,7 +583,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -607,7 +607,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -634,7 +634,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -665,7 +665,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
@@ -692,7 +692,7 @@ namespace ClrDebug
             }
             catch (Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)__exception.HResult;
             }
             return __retVal;
         }
