@@ -409,9 +409,9 @@ internal unsafe interface IProfilerCallbacks : ICorProfilerCallback6, ICorProfil
         catch (Exception e)
         {
             // An exception must not cross the unmanaged boundary from an UnmanagedCallersOnly
-            // method, so every exception is mapped to the default HRESULT for that exception and
+            // method, so every exception is mapped to the HRESULT carried by that exception and
             // returned as the result.
-            hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            hr = (HRESULT)e.HResult;
         }
 
         return hr;
