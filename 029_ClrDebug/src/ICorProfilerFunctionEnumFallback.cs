@@ -24,7 +24,7 @@ interface ICorProfilerFunctionEnumFallback : ICorProfilerFunctionEnum
         {
             // Any exception is turned into an HRESULT, because unwinding into native code is not
             // allowed from an UnmanagedCallersOnly method.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)__exception.HResult;
         }
 
         return __retVal;
@@ -41,7 +41,7 @@ interface ICorProfilerFunctionEnumFallback : ICorProfilerFunctionEnum
         }
         catch (System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)__exception.HResult;
         }
 
         return __retVal;
