@@ -62,7 +62,7 @@ unsafe internal interface IBridgeReparseCompletionComCallable : global::ClrDebug
         {
             // Any exception, including a failed conversion of the manager pointer, becomes a
             // failure HRESULT instead of unwinding into native code.
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
         }
         return __retVal;
     }
