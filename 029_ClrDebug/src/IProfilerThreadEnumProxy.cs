@@ -28,7 +28,7 @@ internal interface IProfilerThreadEnumProxy : ICorProfilerThreadEnum
         catch (Exception __exception)
         {
             // Exceptions map to the default failure HRESULT for their type.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)__exception.HResult;
         }
         return __retVal;
     }
@@ -47,7 +47,7 @@ internal interface IProfilerThreadEnumProxy : ICorProfilerThreadEnum
         }
         catch (Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)__exception.HResult;
         }
         return __retVal;
     }
