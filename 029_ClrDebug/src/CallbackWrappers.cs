@@ -241,7 +241,7 @@ interface IProfilerCallbackAdapter : ICorProfilerCallback9
         {
             // An exception that crossed into the native runtime would abort the process, so every
             // exception is mapped to the default failure HRESULT for that exception instead.
-            hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            hr = (HRESULT)e.HResult;
         }
         return hr;
     }

@@ -47,7 +47,7 @@ interface IActionEnumeratorExports : IActionEnumerator
         catch (Exception __exception_native)
         {
             // Turns the exception into the failure HRESULT the default marshaller derives from it.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+            __retVal = (HRESULT)__exception_native.HResult;
         }
     
         return __retVal;

@@ -103,7 +103,7 @@ internal interface IDebugClientCallableShim : IDebugClient4
         {
             // Any exception is turned into a failure HRESULT rather than allowed to unwind into
             // the native caller, which an UnmanagedCallersOnly method must never let happen.
-            __local_return = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __local_return = (HRESULT)__exception_local.HResult;
         }
 
         return __local_return;
@@ -130,7 +130,7 @@ internal interface IDebugClientCallableShim : IDebugClient4
         }
         catch (global::System.Exception __exception_local)
         {
-            __local_return = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __local_return = (HRESULT)__exception_local.HResult;
         }
 
         return __local_return;
@@ -155,7 +155,7 @@ internal interface IDebugClientCallableShim : IDebugClient4
         }
         catch (global::System.Exception __exception_local)
         {
-            __local_return = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __local_return = (HRESULT)__exception_local.HResult;
         }
 
         return __local_return;

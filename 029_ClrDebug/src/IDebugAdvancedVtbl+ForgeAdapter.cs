@@ -45,7 +45,7 @@ unsafe internal interface IAdvancedComCallable : global::ClrDebug.DbgEng.IDebugA
         catch (Exception __exception__)
         {
             // Exceptions become failure HRESULTs and are never thrown into native code.
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }
@@ -67,7 +67,7 @@ unsafe internal interface IAdvancedComCallable : global::ClrDebug.DbgEng.IDebugA
         }
         catch (Exception __exception__)
         {
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }

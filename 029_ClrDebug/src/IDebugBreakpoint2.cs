@@ -89,7 +89,7 @@ internal interface IDebugBreakpoint2Dispatch : global::ClrDebug.DbgEng.IDebugBre
         {
             // Any managed exception is turned into the default failure HRESULT for the native
             // caller; nothing is rethrown.
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (global::ClrDebug.HRESULT)__exception.HResult;
         }
         // On the success path this is the managed method's result, so the S_OK set at the start is
         // only a placeholder.
@@ -115,7 +115,7 @@ internal interface IDebugBreakpoint2Dispatch : global::ClrDebug.DbgEng.IDebugBre
         catch (global::System.Exception __exception)
         {
             // Exceptions become an HRESULT here; native callers only ever see a return code.
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (global::ClrDebug.HRESULT)__exception.HResult;
         }
         return __retVal;
     }

@@ -45,7 +45,7 @@ unsafe internal interface IBreakpointComCallable : global::ClrDebug.DbgEng.IDebu
         {
             // Exceptions from a breakpoint implementation surface to native callers only as
             // failure HRESULTs; the exception object itself is lost.
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }
@@ -62,7 +62,7 @@ unsafe internal interface IBreakpointComCallable : global::ClrDebug.DbgEng.IDebu
         }
         catch (Exception __exception__)
         {
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }
@@ -79,7 +79,7 @@ unsafe internal interface IBreakpointComCallable : global::ClrDebug.DbgEng.IDebu
         }
         catch (Exception __exception__)
         {
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }
@@ -96,7 +96,7 @@ unsafe internal interface IBreakpointComCallable : global::ClrDebug.DbgEng.IDebu
         }
         catch (Exception __exception__)
         {
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }
@@ -118,7 +118,7 @@ unsafe internal interface IBreakpointComCallable : global::ClrDebug.DbgEng.IDebu
         }
         catch (Exception __exception__)
         {
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }
@@ -135,7 +135,7 @@ unsafe internal interface IBreakpointComCallable : global::ClrDebug.DbgEng.IDebu
         }
         catch (Exception __exception__)
         {
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }
@@ -155,7 +155,7 @@ unsafe internal interface IBreakpointComCallable : global::ClrDebug.DbgEng.IDebu
         }
         catch (Exception __exception__)
         {
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }
@@ -179,7 +179,7 @@ unsafe internal interface IBreakpointComCallable : global::ClrDebug.DbgEng.IDebu
         }
         catch (Exception __exception__)
         {
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }
@@ -200,7 +200,7 @@ unsafe internal interface IBreakpointComCallable : global::ClrDebug.DbgEng.IDebu
         }
         catch (Exception __exception__)
         {
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }

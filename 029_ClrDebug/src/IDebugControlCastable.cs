@@ -250,7 +250,7 @@ unsafe interface IDebugControlCastable : IDebugControl3
         {
             // Maps the exception to its default HRESULT, so the engine sees an error code rather
             // than a crash.
-            result = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            result = (HRESULT)__exception_local.HResult;
         }
 
         return result;
@@ -270,7 +270,7 @@ unsafe interface IDebugControlCastable : IDebugControl3
         }
         catch (Exception __exception_local)
         {
-            result = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            result = (HRESULT)__exception_local.HResult;
         }
 
         return result;
@@ -291,7 +291,7 @@ unsafe interface IDebugControlCastable : IDebugControl3
         }
         catch (Exception __exception_local)
         {
-            result = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            result = (HRESULT)__exception_local.HResult;
         }
 
         return result;
@@ -312,7 +312,7 @@ unsafe interface IDebugControlCastable : IDebugControl3
         }
         catch (Exception __exception_local)
         {
-            result = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            result = (HRESULT)__exception_local.HResult;
         }
 
         return result;
@@ -337,7 +337,7 @@ unsafe interface IDebugControlCastable : IDebugControl3
         }
         catch (Exception __exception_local)
         {
-            result = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            result = (HRESULT)__exception_local.HResult;
         }
 
         return result;

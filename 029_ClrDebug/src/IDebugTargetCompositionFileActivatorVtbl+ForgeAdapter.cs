@@ -50,7 +50,7 @@ unsafe internal interface IFileActivatorComCallable : global::ClrDebug.DbgEng.ID
         {
             // Exceptions are reported as failure codes, because throwing across the native
             // boundary is not allowed from an UnmanagedCallersOnly method.
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }

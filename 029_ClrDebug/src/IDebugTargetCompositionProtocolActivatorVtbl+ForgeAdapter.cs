@@ -53,7 +53,7 @@ unsafe internal interface IProtocolActivatorComCallable : global::ClrDebug.DbgEn
         }
         catch (Exception __exception__)
         {
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+            __retVal = (global::ClrDebug.HRESULT)__exception__.HResult;
         }
         return __retVal;
     }

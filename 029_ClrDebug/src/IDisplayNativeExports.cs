@@ -41,7 +41,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
             // Every exception, including one thrown while converting arguments, becomes a failing
             // HRESULT here, so the native caller always receives a status code rather than an
             // unwound stack.
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -57,7 +57,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -82,7 +82,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -100,7 +100,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -116,7 +116,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -136,7 +136,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -156,7 +156,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -174,7 +174,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -193,7 +193,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -211,7 +211,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -229,7 +229,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -248,7 +248,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -266,7 +266,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -283,7 +283,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -302,7 +302,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -319,7 +319,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -337,7 +337,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -355,7 +355,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -378,7 +378,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -396,7 +396,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -418,7 +418,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -438,7 +438,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -460,7 +460,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -481,7 +481,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -499,7 +499,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -517,7 +517,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -537,7 +537,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -555,7 +555,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -573,7 +573,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -593,7 +593,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -611,7 +611,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -629,7 +629,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -647,7 +647,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -667,7 +667,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -687,7 +687,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -707,7 +707,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -725,7 +725,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -743,7 +743,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -761,7 +761,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -779,7 +779,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -799,7 +799,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -817,7 +817,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -835,7 +835,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -855,7 +855,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -873,7 +873,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -891,7 +891,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -909,7 +909,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -927,7 +927,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;
@@ -946,7 +946,7 @@ unsafe interface IDisplayNativeExports : IXCLRDataDisplay
         }
         catch (Exception e)
         {
-            ____hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            ____hr = (HRESULT)e.HResult;
         }
 
         return ____hr;

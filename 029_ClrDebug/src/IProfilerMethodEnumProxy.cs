@@ -30,7 +30,7 @@ internal interface IProfilerMethodEnumProxy : ICorProfilerMethodEnum
         {
             // Turns any thrown exception, including one from resolving the instance, into a
             // failure HRESULT for the native caller.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)__exception.HResult;
         }
         return __retVal;
     }
@@ -49,7 +49,7 @@ internal interface IProfilerMethodEnumProxy : ICorProfilerMethodEnum
         }
         catch (Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)__exception.HResult;
         }
         return __retVal;
     }

@@ -29,7 +29,7 @@ internal interface IProfilerModuleEnumProxy : ICorProfilerModuleEnum
         }
         catch (Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)__exception.HResult;
         }
         return __retVal;
     }
@@ -49,7 +49,7 @@ internal interface IProfilerModuleEnumProxy : ICorProfilerModuleEnum
         }
         catch (Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)__exception.HResult;
         }
         return __retVal;
     }

@@ -170,7 +170,7 @@ namespace ClrDebug
                 // Any exception is turned into a failure HRESULT for the runtime instead of
                 // unwinding across the native boundary, which an UnmanagedCallersOnly method
                 // cannot allow.
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+                __retVal = (HRESULT)e.HResult;
             }
             return __retVal;
         }
@@ -189,7 +189,7 @@ namespace ClrDebug
             }
             catch (Exception e)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+                __retVal = (HRESULT)e.HResult;
             }
             return __retVal;
         }
@@ -208,7 +208,7 @@ namespace ClrDebug
             }
             catch (Exception e)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+                __retVal = (HRESULT)e.HResult;
             }
             return __retVal;
         }
