@@ -16,7 +16,7 @@ namespace ClrDebug
 		/// Redeclared with new because the base interface has its own IID constant; the Guid
 		/// attribute above reads this one.
 		/// </summary>
-		new const string IID = "FC13DF4B-4448-4F4F-950C-BA8D19D00C36";
+		new const string IID = "8DFBA405-8C9F-45F8-BFFA-83B14CEF78B5";
 
 		/// <summary>
 		/// PreserveSig returns the HRESULT to the runtime instead of throwing; all three arrays
