@@ -123,6 +123,21 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             }
         }
 
+        /// <summary>
+        /// Unsubscribing keeps a debugger that outlives this disposed panel from holding it alive
+        /// and clearing it.
+        /// </summary>
+        protected override void DisposeManaged()
+        {
+            if (debugger != null)
+            {
+                debugger.ExecutionResumed -= OnDebuggerExecutionResumed;
+                debugger.DebuggingStopped -= OnDebuggerDebuggingStopped;
+            }
+
+            base.DisposeManaged();
+        }
+
         [Browsable(false)]
         public ThreadInfo? SelectedThread
         {
