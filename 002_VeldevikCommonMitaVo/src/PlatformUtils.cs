@@ -320,8 +320,7 @@ namespace Veldevik.Common.MitaVo
             // throws a plain Exception instead of returning null.
             var ms = type.Module.Assembly.GetManifestResourceStream(type, resource)
                 ?? throw new Exception();
-            MitaVo.Cursor cursor = new(ms, BitmapType.Any);
-            return cursor;
+            return new MitaVo.Cursor(ms, BitmapType.Any);
         }
 
         /// <summary>

@@ -398,7 +398,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
         {
             // Execution positions are one-based. A negative start line means there is no location
             // to show.
-            if (executionPos == (ExecutionPosition)null || executionPos.StartLine < 0)
+            if (executionPos == null || executionPos.StartLine < 0)
                 return;
 
             // A single line with both columns at 0 has no column information, so the whole line is
@@ -438,7 +438,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
         /// <param name="executionPos">Current execution position.</param>
         public virtual void SwitchStackFrame(StackFrame stackFrame, ExecutionPosition executionPos)
         {
-            if (executionPos == (ExecutionPosition)null)
+            if (executionPos == null)
                 return;
 
             // A missing frame or a frame without a line is mapped to -1. It is then rejected
@@ -501,7 +501,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
             if (debugger is null || DisposingOrDisposed)
                 return;
 
-            if(executionPos == (ExecutionPosition)null || executionPos.StartLine < 0)
+            if(executionPos == null || executionPos.StartLine < 0)
                 return;
 
             Source?.LineStyles.RemoveLineStyle(executionPos.StartLine - 1, TraceStyleIndex);

@@ -716,8 +716,7 @@ namespace Veldevik.Scripter.Python
 
             using (Py.GIL())
             {
-                bool? result = method.Invoke(null, null) as bool?;
-                return result;
+                return method.Invoke(null, null) as bool?;
             }
         }
 

@@ -800,8 +800,7 @@ namespace Veldevik.Editor.MitaVo
 
         private ILexStyle GetStyleByName(ILexStyles styles, string name)
         {
-            ILexStyle result = styles.FindLexStyle(name);
-            return result;
+            return styles.FindLexStyle(name);
         }
 
         private int GetLineStyleByName(IEditLineStyles styles, string name)

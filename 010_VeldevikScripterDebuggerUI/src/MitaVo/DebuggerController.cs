@@ -255,8 +255,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             {
                 if (RunningWithoutDebug)
                     return false;
-                var state = SafeState;
-                return state == DebuggerState.BreakMode;
+                return SafeState == DebuggerState.BreakMode;
             }
         }
 
@@ -270,8 +269,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             {
                 if (RunningWithoutDebug)
                     return false;
-                var state = SafeState;
-                return state == DebuggerState.BreakMode;
+                return SafeState == DebuggerState.BreakMode;
             }
         }
 
