@@ -275,10 +275,10 @@ namespace Veldevik.Scripter.Integration.MitaVo
                         {
                             App.AddBackgroundAction(() =>
                             {
-                                var thr = Debugger.GetThreadsAsync().Result;
+                                var threadsResult = Debugger.GetThreadsAsync().Result;
                                 BaseObject.Invoke(() =>
                                 {
-                                    debuggerPanels?.Threads?.SetThreads(thr.Threads);
+                                    debuggerPanels?.Threads?.SetThreads(threadsResult.Threads);
                                 });
                             });
                         }

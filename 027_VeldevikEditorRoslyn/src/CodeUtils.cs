@@ -349,16 +349,16 @@ namespace Veldevik.Editor.Roslyn
 
                 // The icon cell is at most ImageSize wide. The text starts one pixel to its right.
                 // Example: bounds Left 0, Width 200, ImageSize 16 gives text X 17, width 183.
-                Rectangle rect1 = new Rectangle(
+                Rectangle imageRect = new Rectangle(
                         e.Bounds.Left,
                         e.Bounds.Top,
                         Math.Min(e.Bounds.Width, ImageSize),
                         e.Bounds.Height);
 
-                Rectangle rect2 = new Rectangle(
-                        rect1.Right + 1,
+                Rectangle textRect = new Rectangle(
+                        imageRect.Right + 1,
                         e.Bounds.Top,
-                        e.Bounds.Width - rect1.Right - 1,
+                        e.Bounds.Width - imageRect.Right - 1,
                         e.Bounds.Height);
 
                 if (e.State == DrawItemState.HotLight)
@@ -380,7 +380,7 @@ namespace Veldevik.Editor.Roslyn
 
                 if (index >= 0 && index < images.Images.Count)
                 {
-                    e.Graphics.DrawImage(images.Images[index], rect1);
+                    e.Graphics.DrawImage(images.Images[index], imageRect);
                 }
 
                 Brush brush = new SolidBrush(comboBox.ForeColor);
@@ -394,7 +394,7 @@ namespace Veldevik.Editor.Roslyn
                     brush = SystemBrushes.HighlightText;
                 }
 
-                e.Graphics.DrawString(text, comboBox.Font, brush, rect2);
+                e.Graphics.DrawString(text, comboBox.Font, brush, textRect);
             }
         }
 

@@ -1123,10 +1123,10 @@ namespace Veldevik.Editor.MitaVo
                 var oy = owner.Scrolling.WindowOriginY;
                 var window = owner.Scrolling.ScrollByPixels ? owner.GetLinesInHeight(oy) : (int)oy;
 
-                int fdl = GetFirstDisplayLine();
+                int firstDisplayLine = GetFirstDisplayLine();
                 // This is the editor's top line relative to the minimap's first line, converted to
                 // strip pixels. For example, (320 - 300) * 16 * 0.1 = 32.
-                float yTop = bounds.Top + (int)Math.Round((window - fdl) * owner.Painter.LineHeight * scale);
+                float yTop = bounds.Top + (int)Math.Round((window - firstDisplayLine) * owner.Painter.LineHeight * scale);
 
                 // The frame is the editor viewport shrunk by scale: a 600-pixel strip at 0.1 gives
                 // a 60-pixel frame.

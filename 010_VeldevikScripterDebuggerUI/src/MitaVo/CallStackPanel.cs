@@ -662,7 +662,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
         /// <returns>String representation of the specified <see cref="StackFrame"/>.</returns>
         protected virtual string GetCallStackString(StackFrame frame)
         {
-            string outStr = frame.Name;
+            string name = frame.Name;
 
             // The parameter list is only stripped when "(" comes before ")". For example, "Foo
             // (int x)" and "Foo(int x)" both give "Foo". A name without parentheses is shown
@@ -673,12 +673,12 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             if (a >= 0 && a < b)
             {
                 // Trim drops a space before "(".
-                outStr = frame.Name.Substring(0, a).Trim();
+                name = frame.Name.Substring(0, a).Trim();
             }
 
             string lineNo = frame.Line != null ? frame.Line.ToString()! : string.Empty;
 
-            var resultStr = outStr;
+            var resultStr = name;
 
             // Line numbers and parameters are only added when the frame has both a file and a
             // line. Other frames show the bare name.
@@ -686,27 +686,27 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             {
                 if (frame.Line != null)
                 {
-                    var arr = new List<string>();
+                    var parameters = new List<string>();
                     // Parameters are rebuilt from the source file, not from the frame name. The
                     // service takes a zero-based row, so frame line 12 becomes row 11. If the
                     // debugger or its service is null, the list stays empty and no parentheses are
                     // added.
                     debugger?.ScopeResolutionService?.GetMethodName(frame.File,
-                        new System.Drawing.Point(0, (int)frame.Line! - 1), arr,
+                        new System.Drawing.Point(0, (int)frame.Line! - 1), parameters,
                         options.HasFlag(CallStackOptions.ParameterNames),
                         options.HasFlag(CallStackOptions.ParameterTypes));
 
-                    string outStr1 = string.Empty;
+                    string parameterList = string.Empty;
 
                     // The collected pieces are joined with ", ". For example, ["int x", "string
                     // s"] becomes "int x, string s".
-                    foreach (var a2 in arr)
-                        outStr1 += outStr1 != string.Empty ? string.Format(", {0}", a2) : a2;
+                    foreach (var parameter in parameters)
+                        parameterList += parameterList != string.Empty ? string.Format(", {0}", parameter) : parameter;
 
                     // Empty parentheses are never appended, so a method that resolves to no
                     // parameters shows just its name.
-                    if (outStr1 != string.Empty)
-                        resultStr += string.Format("({0})", outStr1);
+                    if (parameterList != string.Empty)
+                        resultStr += string.Format("({0})", parameterList);
                     if (this.options.HasFlag(CallStackOptions.LineNumbers) && lineNo != string.Empty)
                         resultStr += string.Format(StringConsts.CallStackCode, lineNo);
                 }

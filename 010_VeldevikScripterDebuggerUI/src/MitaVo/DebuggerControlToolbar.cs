@@ -442,8 +442,8 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
                 SetToolVisible(ButtonIdStopDebugging, stop);
 
                 // Controls the visibility of the Break All button.
-                bool strl = (AllowedDebuggerCommands & AllowedDebuggerCommands.Break) != 0;
-                SetToolVisible(ButtonIdBreakAll, strl);
+                bool breakAll = (AllowedDebuggerCommands & AllowedDebuggerCommands.Break) != 0;
+                SetToolVisible(ButtonIdBreakAll, breakAll);
 
                 bool evaluate = (AllowedDebuggerCommands & AllowedDebuggerCommands.Evaluate) != 0;
                 SetToolVisible(ButtonIdEvaluate, evaluate);

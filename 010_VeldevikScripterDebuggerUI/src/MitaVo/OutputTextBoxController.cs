@@ -96,7 +96,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
 
         private void OnTextReceived()
         {
-            void Internal(StringBuilder builder, BaseBlockingCollection<string> collection, bool show)
+            void AddLines(StringBuilder builder, BaseBlockingCollection<string> collection, bool show)
             {
                 // All queued text of one kind is joined before splitting, so a line written in
                 // several Write calls becomes one entry when its pieces are flushed together.
@@ -128,20 +128,20 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
                 return;
             }
 
-            StringBuilder string1 = new StringBuilder();
-            StringBuilder string2 = new StringBuilder();
+            StringBuilder debugText = new StringBuilder();
+            StringBuilder generalText = new StringBuilder();
             while (receivedText.TryDequeue(out ReceivedTextItem? item))
             {
                 if (item.IsDebug)
-                    string1.Append(item.Text);
+                    debugText.Append(item.Text);
                 else
-                    string2.Append(item.Text);
+                    generalText.Append(item.Text);
             }
 
             // Debug lines are always appended before general lines within one flush, so the order
             // between kinds matches ReloadText and not the order of arrival.
-            Internal(string1, debugMessages, showDebug);
-            Internal(string2, generalMessages, showGeneral);
+            AddLines(debugText, debugMessages, showDebug);
+            AddLines(generalText, generalMessages, showGeneral);
         }
 
         private void WriteInternal(string text, OutputMessageKind kind, bool wait)

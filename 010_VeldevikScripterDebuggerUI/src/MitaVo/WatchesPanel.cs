@@ -236,7 +236,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
             if (expression == null && !addWatch)
                 return;
 
-            var vfu = new TextFromUserParams
+            var dialogParams = new TextFromUserParams
             {
                 Title = Common.StringConsts.WatchDlgCaption,
                 Message = Common.StringConsts.ExpressionCaptionWatchDlg,
@@ -265,7 +265,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
                 },
             };
 
-            DialogFactory.GetTextFromUserAsync(vfu);
+            DialogFactory.GetTextFromUserAsync(dialogParams);
         }
 
         /// <summary>

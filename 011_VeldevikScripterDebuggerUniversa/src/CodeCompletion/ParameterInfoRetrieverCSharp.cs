@@ -185,15 +185,15 @@ namespace Veldevik.Scripter.Debugger.Universal.ExpressionEvaluation.CodeCompleti
             {
                 if (sym is IMethodSymbol methodSymbol)
                 {
-                    var sim = new FilterSymbolInfo(methodSymbol.Parameters.Length, name);
+                    var symbolInfo = new FilterSymbolInfo(methodSymbol.Parameters.Length, name);
 
                     for (int i = 0; i < methodSymbol.Parameters.Length; i++)
-                        sim.ArgumentsType[i] = methodSymbol.Parameters[i].Type.ToDisplayString();
+                        symbolInfo.ArgumentsType[i] = methodSymbol.Parameters[i].Type.ToDisplayString();
 
                     // Overloads with the same parameter type list are kept only once. The first
                     // one seen wins, and the name is not part of the comparison.
-                    if (!symbols.ContainsKey(sim))
-                        symbols.Add(sim, sym);
+                    if (!symbols.ContainsKey(symbolInfo))
+                        symbols.Add(symbolInfo, sym);
                 }
             }
 
