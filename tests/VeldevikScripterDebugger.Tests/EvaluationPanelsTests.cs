@@ -79,6 +79,10 @@ public class EvaluationPanelsTests
         DialogFactory.Answer = p => "y";
         panel.RunAddWatchCommand();
         Assert.Equal(["x + 1 (System.Int32) = 2", "y = Error: Unknown name y"], Texts(panel.ResultsTreeView));
+        await panel.AddWatch("x + 1", true, true);
+        Assert.Equal("x + 1", panel.SelectedWatch);
+        await panel.AddWatch("x", true, true);
+        Assert.Equal("x", panel.SelectedWatch);
 
         debugger.StepOver();
         await panel.EvaluateWatchExpressions();

@@ -89,10 +89,13 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
 
         /// <summary>
         /// With checkIfExists set, an expression already in the list is neither added again nor
-        /// re-evaluated, but can still be marked for selection.
+        /// re-evaluated, but can still be selected.
         /// </summary>
         public virtual async Task AddWatch(string expression, bool checkIfExists, bool selectAdded)
         {
+            if (selectAdded)
+                currentExpression = expression;
+
             if (!checkIfExists || !watches.Contains(expression))
             {
                 watches.Add(expression);
@@ -100,10 +103,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
                 await EvaluateWatchExpressions();
             }
 
-            // Set after the evaluation, so it is used by the next evaluation's SelectCurrent and
-            // not this one.
-            if (selectAdded)
-                currentExpression = expression;
+            SelectCurrent();
         }
 
         public virtual Command CreateClearAllCommand()
