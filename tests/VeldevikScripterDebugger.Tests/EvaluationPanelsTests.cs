@@ -87,5 +87,14 @@ public class EvaluationPanelsTests
         debugger.StepOver();
         await panel.EvaluateWatchExpressions();
         Assert.Equal("y (System.Int32) = 2", Texts(panel.ResultsTreeView)[1]);
+
+        // Deleting the last watch empties the tree.
+        for (int i = 0; i < 3; i++)
+        {
+            panel.ResultsTreeView.SelectFirstItem();
+            await panel.DeleteSelectedWatch();
+        }
+
+        Assert.Empty(panel.ResultsTreeView.Items);
     }
 }

@@ -365,7 +365,7 @@ public abstract class BaseEvaluationPanel : Panel, IDebuggerBaseEvaluationPanel
     /// </summary>
     /// <param name="variableNames">
     /// An enumerable of expression strings to be evaluated. If empty,
-    /// nothing is evaluated.
+    /// the tree is cleared.
     /// </param>
     /// <returns>
     /// A task representing the asynchronous operation.
@@ -377,9 +377,6 @@ public abstract class BaseEvaluationPanel : Panel, IDebuggerBaseEvaluationPanel
             return;
 
         string[] variables = System.Linq.Enumerable.ToArray(variableNames);
-        if (variables.Length == 0)
-            return;
-
         this.SuspendDrawing();
         try
         {
