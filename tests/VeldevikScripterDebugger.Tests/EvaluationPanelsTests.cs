@@ -11,7 +11,7 @@ public class EvaluationPanelsTests
     public EvaluationPanelsTests()
     {
         var file = Path.GetTempFileName();
-        debugger = new TestDebugger(file, "x = 1", "y = x + 1", "print y");
+        debugger = new ScopedDebugger(file, "x = 1", "y = x + 1", "print y");
         debugger.Breakpoints.AddBreakpoint(file, 2);
         panels = new DebuggerPanelsTabControl { Debugger = debugger };
         debugger.StartDebugging();
@@ -44,6 +44,7 @@ public class EvaluationPanelsTests
         var threads = debugger.GetThreadsAsync().Result.Threads;
         panel.SetThreads(threads);
         Assert.Equal(2, panel.ThreadsView.Count);
+        Assert.Equal("main.s [1] => row1", panel.ThreadsView.Items[0].Text);
 
         panel.ActivateThread(threads[1]);
         Assert.Equal(0, debugger.ActiveThreadId);
@@ -96,5 +97,16 @@ public class EvaluationPanelsTests
         }
 
         Assert.Empty(panel.ResultsTreeView.Items);
+    }
+
+    /// <summary>The test debugger with a scope service that names a method by the 0-based row it is given.</summary>
+    private class ScopedDebugger(string file, params string[] lines) : TestDebugger(file, lines), IScopeResolutionService
+    {
+        public override IScopeResolutionService ScopeResolutionService => this;
+
+        public string GetRelativeFilePath(string path) => "main.s";
+
+        public string GetMethodName(string file, System.Drawing.Point position, List<string> parameters, bool includeNames, bool includeTypes)
+            => "row" + position.Y;
     }
 }

@@ -336,9 +336,9 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
                 {
                     List<string> list = new List<string>();
                     IScopeResolutionService? resolution = debugger?.ScopeResolutionService;
-                    // Only the line is passed, as the Y value; the column is always 0.
+                    // Only the line is passed, as the zero-based Y value; the column is always 0.
                     methodName = resolution != null ? resolution.GetMethodName(
-                        thread.File, new System.Drawing.Point(0, thread.Line.Value), list,
+                        thread.File, new System.Drawing.Point(0, thread.Line.Value - 1), list,
                         true, true) : string.Empty;
 
                     string argTypes = string.Empty;
