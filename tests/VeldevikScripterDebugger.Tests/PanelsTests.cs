@@ -24,11 +24,11 @@ public class PanelsTests
     [Fact]
     public void OutputShowsTheDebuggerLog()
     {
-        var d = new TestDebugger("a.s", "x = 40", "print x + 2");
+        var d = new TestDebugger("a.s", "x = 40", "print x + 2", "print x + 3");
         var panels = new DebuggerPanelsTabControl { Debugger = d };
         d.StartDebugging();
         App.DoEvents();
-        Assert.Contains("42", ((Control)panels.OutputPanel.OutputTextBox).Text);
+        Assert.Contains("42" + Environment.NewLine + "43", ((Control)panels.OutputPanel.OutputTextBox).Text);
     }
 
     [Fact]

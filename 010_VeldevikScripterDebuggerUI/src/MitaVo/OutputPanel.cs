@@ -305,14 +305,14 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
         }
 
         /// <summary>
-        /// Debugger log text is written without a newline; the controller splits on line breaks and
-        /// drops empty pieces, so messages are still shown line by line.
+        /// Each debugger log message is written as a line; the controller drops empty pieces, so a
+        /// message that already ends with a line break adds no blank line.
         /// </summary>
         protected virtual void OnDebuggerLogMessageReceived(object? sender, LogMessageReceivedEventArgs e)
         {
             Invoke(() =>
             {
-                controller.Write(e.Message, OutputMessageKind.Debug);
+                controller.WriteLine(e.Message, OutputMessageKind.Debug);
             });
         }
 
