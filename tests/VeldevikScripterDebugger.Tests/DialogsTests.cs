@@ -79,6 +79,14 @@ public class DialogsTests
         Find<TextBox>(edit, "5").Text = "x + 1";
         edit.ModalResult = edit.EnterModalResult;
         Assert.Equal(6, debugger.Variables["x"]);
+
+        // A cancelled edit is not shown when the dialog opens again.
+        tree.ContextMenuStrip.Items.Single().PerformClick();
+        Find<TextBox>(edit, "6").Text = "99";
+        Find<StdButton>(edit, "Cancel").PerformClick();
+        tree.ContextMenuStrip.Items.Single().PerformClick();
+        Find<StdButton>(edit, "OK").PerformClick();
+        Assert.Equal(6, debugger.Variables["x"]);
         dialog.Close();
     }
 

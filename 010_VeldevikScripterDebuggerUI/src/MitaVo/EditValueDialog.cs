@@ -160,10 +160,6 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
 
             set
             {
-                // Skipping equal values keeps a repeated assignment from overwriting text the user
-                // has already edited.
-                if (rightSideExpression == value)
-                    return;
                 rightSideExpression = value;
 
                 // A null conversion result becomes an empty box, which then disables OK.
