@@ -112,6 +112,7 @@ public class DialogsTests
         App.DoEvents();
         var box = Window.OpenWindows.OfType<MessageBox>().Single();
         Assert.Contains("Unknown name zz", box.Text);
+        Assert.Equal(EvaluationResultsTreeImages.GetErrorImageIndex(), panels.WatchesPanel.ResultsTreeView.SelectedItem!.ImageIndex);
         box.Close(DialogResult.OK);
     }
 }

@@ -57,6 +57,7 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
 
             node.Text = uiElementText ?? string.Empty;
             node.Tag = result;
+            node.ImageIndex = imageIndex;
 
             if (hasChildren)
                 MakeNodeToBeEvaluatedOnExpand(node);
