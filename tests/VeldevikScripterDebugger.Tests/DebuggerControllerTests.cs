@@ -37,6 +37,8 @@ public class DebuggerControllerTests
         c.DebuggerPreStartup += (s, e) => preStartups++;
         Assert.True(c.StartWithoutDebug());
         Assert.Equal((DebuggerState.NotStarted, 1), (d.State, preStartups));
+        c.RunToCursor();
+        Assert.Equal(2, preStartups);
         Assert.Equal([Kind.Compile, Kind.Start, Kind.StepOver, Kind.Start, Kind.StartWithoutDebug], commands);
     }
 

@@ -720,6 +720,8 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
 
             // Unlike the other commands, Run to Cursor is not wrapped in DoInsideNotification.
             // BeforeCommand and AfterCommand are not raised for it.
+            if (SafeState == DebuggerState.NotStarted)
+                InvokePreStartup();
             if (CommandsListener is not null)
                 return CommandsListener.RunToCursor();
             else
