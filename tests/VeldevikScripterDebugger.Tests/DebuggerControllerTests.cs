@@ -40,6 +40,13 @@ public class DebuggerControllerTests
         c.RunToCursor();
         Assert.Equal(2, preStartups);
         Assert.Equal([Kind.Compile, Kind.Start, Kind.StepOver, Kind.Start, Kind.StartWithoutDebug], commands);
+
+        // A disposed controller no longer hears the debugger.
+        var states = 0;
+        c.Dispose();
+        c.DebuggerStateChanged += (s, e) => states++;
+        d.StartDebugging();
+        Assert.Equal(0, states);
     }
 
     [Fact]

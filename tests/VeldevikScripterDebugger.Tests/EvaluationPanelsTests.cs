@@ -59,10 +59,14 @@ public class EvaluationPanelsTests
     public async Task LocalsShowVariablesAddToWatchAndClearOnStop()
     {
         var panel = panels.LocalsPanel;
+        var disposed = new LocalsPanel { Debugger = debugger };
         string? added = null;
         panel.AddToWatchClick += (s, e) => added = e.Expression;
         await panel.EvaluateVariables(debugger.GetVariablesInScopeAsync().Result.VariableNames);
         Assert.Equal(["x (System.Int32) = 1"], Texts(panel.ResultsTreeView));
+        await disposed.EvaluateVariables(["x"]);
+        disposed.Dispose();
+        Assert.Null(disposed.TreeController);
 
         panel.ResultsTreeView.SelectFirstItem();
         panel.RunAddToWatchCommand();
@@ -70,6 +74,7 @@ public class EvaluationPanelsTests
 
         debugger.StopDebuggingAsync();
         Assert.Empty(panel.ResultsTreeView.Items);
+        Assert.Single(disposed.ResultsTreeView.Items);
     }
 
     [Fact]

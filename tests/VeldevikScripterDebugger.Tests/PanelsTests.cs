@@ -44,6 +44,12 @@ public class PanelsTests
         panels.ErrorsPanel.SelectFirstError();
         panels.ErrorsPanel.NextError();
         Assert.Equal([1, 3], clicked.Select(e => e.Line));
+
+        // A disposed panel is no longer refilled.
+        panels.ErrorsPanel.Reset();
+        panels.ErrorsPanel.Dispose();
+        Assert.False(d.StartDebugging());
+        Assert.Empty(panels.ErrorsPanel.ErrorsView.Items);
     }
 
     [Fact]
@@ -67,6 +73,9 @@ public class PanelsTests
         list.SelectedIndex = 0;
         menu[0].PerformClick();
         Assert.Empty(d.Breakpoints.Breakpoints);
+        Assert.Equal(0, list.Count);
+        panel.Dispose();
+        d.Breakpoints.AddBreakpoint("a.s", 1);
         Assert.Equal(0, list.Count);
     }
 }

@@ -235,6 +235,19 @@ public abstract class BaseEvaluationPanel : Panel, IDebuggerBaseEvaluationPanel
     }
 
     /// <summary>
+    /// Unsubscribing keeps a debugger that outlives this disposed panel from holding it alive
+    /// and clearing it; the tree controller is disposed with the panel.
+    /// </summary>
+    protected override void DisposeManaged()
+    {
+        if (debugger is not null)
+            debugger.DebuggingStopped -= OnDebuggingStopped;
+        BaseObject.SafeDispose(ref treeController);
+
+        base.DisposeManaged();
+    }
+
+    /// <summary>
     /// Sets an object that shows debugging results.
     /// </summary>
     /// <param name="debugger">The debugger.</param>

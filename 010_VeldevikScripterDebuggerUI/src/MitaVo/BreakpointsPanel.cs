@@ -181,6 +181,18 @@ public class BreakpointsPanel : Panel, IDebuggerBreakpointsPanel
     }
 
     /// <summary>
+    /// Unsubscribing keeps a debugger that outlives this disposed panel from holding it alive
+    /// and updating it.
+    /// </summary>
+    protected override void DisposeManaged()
+    {
+        if (debugger is not null)
+            debugger.Breakpoints.Changed -= OnBreakpointsChanged;
+
+        base.DisposeManaged();
+    }
+
+    /// <summary>
     /// Gets selected breakpoint.
     /// </summary>
     [Browsable(false)]

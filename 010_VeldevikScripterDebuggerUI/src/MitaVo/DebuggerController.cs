@@ -794,10 +794,16 @@ namespace Veldevik.Scripter.Debugger.UI.MitaVo
         /// <inheritdoc/>
         protected override void DisposeManaged()
         {
-            // Unbinds before base disposal so no more process notifications reach this disposed
-            // controller.
+            // Unbinds and unsubscribes before base disposal so no more process or debugger
+            // notifications reach this disposed controller.
             ProcessRunnerWithNotification
                 .Unbind(this);
+            if (debugger != null)
+            {
+                debugger.StateChanged -= OnDebuggerStateChanged;
+                debugger.DebuggerErrorOccurred -= OnDebuggerErrorOccurred;
+            }
+
             base.DisposeManaged();
         }
 

@@ -476,6 +476,21 @@ public class ErrorsPanel : Panel, IDebuggerErrorsPanel, IDebuggerPanel
     }
 
     /// <summary>
+    /// Unsubscribing keeps a debugger that outlives this disposed panel from holding it alive
+    /// and refilling it.
+    /// </summary>
+    protected override void DisposeManaged()
+    {
+        if (debugger is not null && debugger.ScriptRun is not null)
+        {
+            debugger.ScriptRun.ScriptError -= OnScriptRunScriptError;
+            debugger.ScriptRun.ScriptCompiled -= OnScriptRunScriptCompiled;
+        }
+
+        base.DisposeManaged();
+    }
+
+    /// <summary>
     /// Gets the selected compilation error or
     /// <see cref="ScriptCompilationDiagnostic.Zero"/> if no error is selected.
     /// </summary>
