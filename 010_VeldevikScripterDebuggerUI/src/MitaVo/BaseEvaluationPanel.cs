@@ -235,6 +235,19 @@ public abstract class BaseEvaluationPanel : Panel, IDebuggerBaseEvaluationPanel
     }
 
     /// <summary>
+    /// Unsubscribing keeps a debugger that outlives this disposed panel from holding it alive
+    /// and clearing it; the tree controller is disposed with the panel.
+    /// </summary>
+    protected override void DisposeManaged()
+    {
+        if (debugger is not null)
+            debugger.DebuggingStopped -= OnDebuggingStopped;
+        BaseObject.SafeDispose(ref treeController);
+
+        base.DisposeManaged();
+    }
+
+    /// <summary>
     /// Sets an object that shows debugging results.
     /// </summary>
     /// <param name="debugger">The debugger.</param>
@@ -365,7 +378,7 @@ public abstract class BaseEvaluationPanel : Panel, IDebuggerBaseEvaluationPanel
     /// </summary>
     /// <param name="variableNames">
     /// An enumerable of expression strings to be evaluated. If empty,
-    /// nothing is evaluated.
+    /// the tree is cleared.
     /// </param>
     /// <returns>
     /// A task representing the asynchronous operation.
@@ -377,9 +390,6 @@ public abstract class BaseEvaluationPanel : Panel, IDebuggerBaseEvaluationPanel
             return;
 
         string[] variables = System.Linq.Enumerable.ToArray(variableNames);
-        if (variables.Length == 0)
-            return;
-
         this.SuspendDrawing();
         try
         {
