@@ -682,7 +682,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
                     if (Range.UpdatePos(Position.X, Position.Y, 0, deltaY, ref pos, false))
                     {
                         Debugger.Breakpoints.RemoveBreakpoint(item);
-                        Debugger.Breakpoints.AddBreakpoint(item.FilePath, pos.Y + 1);
+                        Debugger.Breakpoints.AddBreakpoint(item.FilePath, pos.Y + 1).Enabled = item.Enabled;
                     }
                 }
             }

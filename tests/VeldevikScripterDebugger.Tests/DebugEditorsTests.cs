@@ -62,10 +62,11 @@ public class DebugEditorsTests
         var edit = container.TryActivateEditor(d.File)!;
         edit.Position = new(0, 1);
         edit.PerformKeyDown(Keys.F9);
+        d.Breakpoints.Breakpoints.Single().Enabled = false;
         edit.Position = new(0, 0);
         edit.PressChar('\n');
-        Assert.Equal(3, d.Breakpoints.Breakpoints.Single().LineNumber);
-        Assert.NotNull(edit.Source!.LineStyles.GetLineStyle(2, DebugCodeEdit.BreakpointStyleIndex));
+        Assert.Equal((3, false), (d.Breakpoints.Breakpoints.Single().LineNumber, d.Breakpoints.Breakpoints.Single().Enabled));
+        Assert.NotNull(edit.Source!.LineStyles.GetLineStyle(2, DebugCodeEdit.BreakpointDisabledStyleIndex));
 
         edit.Selection.SetSelection(new(0, 1), new(0, 3));
         edit.PressChar('\b');
