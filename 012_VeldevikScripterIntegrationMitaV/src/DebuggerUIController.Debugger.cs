@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -203,10 +202,8 @@ namespace Veldevik.Scripter.Integration.MitaVo
             var loc = await editor.FindDeclarationAsync();
             if (loc is null || string.IsNullOrEmpty(loc.FileName))
                 return;
-            // Unlike NavigateToFile, this only scrolls to the declaration and does not move the
-            // caret or focus.
-            editorContainer.TryActivateEditor(
-                loc.FileName)?.MakeVisible(new Point(loc.Column, loc.Line), true);
+            // SymbolLocation is 0-based, while NavigateToFile takes 1-based line and column.
+            NavigateToFile(loc.FileName, loc.Line + 1, loc.Column + 1);
         }
 
         private void UpdateDebugPanels()

@@ -31,6 +31,8 @@ public class DebugEditorsTests
         controller.NavigateToFile(d.File, 2, 3);
         var edit = container.ActiveEditor!;
         Assert.Equal((d.File, "x = 1\nprint x", new Point(2, 1)), (edit.FileName, edit.Text, edit.Position));
+        edit.JumpToDeclaration();
+        Assert.Equal(new Point(0, 1), edit.Position);
         Assert.Same(edit, container.TryGetEditorByFileName(d.File.ToUpperInvariant()));
         edit.PressChar('a');
         Assert.Equal(Path.GetFileName(d.File) + "*", edit.Parent!.Text);
