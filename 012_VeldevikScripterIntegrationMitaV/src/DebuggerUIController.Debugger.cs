@@ -552,6 +552,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
             BaseObject.Invoke(() =>
             {
                 ClearExecutionPosition();
+                ClearStackFrame();
                 OnDebuggerExecutionResumed(e);
             });
         }

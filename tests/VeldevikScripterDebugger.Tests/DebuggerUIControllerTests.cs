@@ -1,6 +1,7 @@
 using System.Drawing;
 using MitaVo;
 using Veldevik.Common;
+using Veldevik.Scripter.Debugger;
 using Veldevik.Scripter.Debugger.UI.MitaVo;
 using Veldevik.Scripter.Integration.MitaVo;
 
@@ -89,14 +90,18 @@ public class DebuggerUIControllerTests
     public void StopClearsTheMarkerOfTheSwitchedToFrame()
     {
         var (d, container, _, panels) = Host("x = 1", "y = x + 1", "print y");
-        d.Breakpoints.AddBreakpoint(d.File, 3);
+        d.Breakpoints.AddBreakpoint(d.File, 2);
         d.StartDebugging();
-        panels.CallStackPanel.SetFrames([new() { Name = "f()", File = d.File, Line = 1, Index = 1, IsMyCode = true, IsManaged = true }]);
+        StackFrame frame = new() { Name = "f()", File = d.File, Line = 1, Index = 1, IsMyCode = true, IsManaged = true };
+        panels.CallStackPanel.SetFrames([frame]);
         panels.CallStackPanel.ResultsTreeView.SelectFirstItem();
         panels.CallStackPanel.RunSwitchToFrameCommand();
         var styles = container.ActiveEditor!.Source!.LineStyles;
         Assert.NotNull(styles.GetLineStyle(0, DebugCodeEdit.StackStyleIndex));
 
+        d.StepOver();
+        Assert.Null(styles.GetLineStyle(0, DebugCodeEdit.StackStyleIndex));
+        d.SwitchToStackFrame(frame);
         d.StopDebuggingAsync();
         Assert.Null(styles.GetLineStyle(0, DebugCodeEdit.StackStyleIndex));
     }
