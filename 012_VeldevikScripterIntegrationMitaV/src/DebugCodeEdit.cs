@@ -1064,7 +1064,8 @@ namespace Veldevik.Scripter.Integration.MitaVo
                     text = string.Empty;
 
                 // The same expression is not evaluated again while its result is pending or still
-                // shown. quickInfoExpression is reset once the tip is displayed.
+                // shown. quickInfoExpression is reset once the tip is displayed or the evaluation
+                // gives no value.
                 if (!string.IsNullOrEmpty(text) && quickInfoExpression != text &&
                     debugger.IsStarted)
                 {
@@ -1115,7 +1116,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
 
         /// <summary>
         /// This is async void, so every failure is caught inside. A failed or non-value evaluation
-        /// shows no tip.
+        /// shows no tip and no longer holds its expression as pending.
         /// </summary>
         async void Evaluate(string text)
         {
@@ -1132,7 +1133,11 @@ namespace Veldevik.Scripter.Integration.MitaVo
                     as ValueEvaluationResult;
 
                 if (evaluateResult is null)
+                {
+                    if (quickInfoExpression == text)
+                        quickInfoExpression = string.Empty;
                     return;
+                }
 
                 result = new ExpressionEvaluationResult()
                 {
@@ -1148,6 +1153,8 @@ namespace Veldevik.Scripter.Integration.MitaVo
             }
             catch(Exception)
             {
+                if (quickInfoExpression == text)
+                    quickInfoExpression = string.Empty;
                 return;
             }
 

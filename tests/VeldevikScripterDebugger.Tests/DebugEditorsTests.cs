@@ -1,7 +1,10 @@
 using System.Drawing;
 using MitaVo;
+using Veldevik.Editor.MitaVo;
 using Veldevik.Scripter.Debugger.UI.MitaVo;
 using Veldevik.Scripter.Integration.MitaVo;
+using Veldevik.Syntax;
+using Veldevik.Syntax.CodeCompletion;
 using static DebuggerUIControllerTests;
 
 /// <summary>012's editors: DebugCodeEdit, the tabbed DebugCodeEditContainer and OutputSyntaxEdit.</summary>
@@ -22,6 +25,26 @@ public class DebugEditorsTests
         edit.DefaultMenu.Items.Single(i => i.Text == "Toggle Breakpoint").PerformClick();
         Assert.Empty(d.Breakpoints.Breakpoints);
         Assert.Null(edit.Source.LineStyles.GetLineStyle(1, DebugCodeEdit.BreakpointStyleIndex));
+    }
+
+    [Fact]
+    public void AQuickInfoInBreakModeShowsADataTip()
+    {
+        var (d, container, _, _) = Host("x = 1", "y = x + 1", "print y");
+        var edit = container.TryActivateEditor(d.File)!;
+        var box = (AuiCodeCompletionBox)edit.CodeCompletionBox;
+        string? Tip(string symbol)
+        {
+            box.Close(false);
+            edit.ExecuteCodeCompletion(new() { CompletionType = CodeCompletionType.QuickInfo, Provider = new QuickInfo(symbol), Notify = true });
+            return box.Visible ? box.Provider!.Single().Name : null;
+        }
+
+        d.Breakpoints.AddBreakpoint(d.File, 2);
+        d.StartDebugging();
+        Assert.Null(Tip("y"));
+        d.StepOver();
+        Assert.Equal("y = 2", Tip("y"));
     }
 
     [Fact]
