@@ -1049,10 +1049,10 @@ namespace Veldevik.Scripter.Integration.MitaVo
         /// <inheritdoc/>
         protected override bool OnNeedCompletion(CodeCompletionArgs e)
         {
-            // Data tips during a break replace normal quick info. This branch always reports the
-            // request as handled, even when nothing is evaluated.
+            // Data tips, when enabled, replace normal quick info during a break. This branch always
+            // reports the request as handled, even when nothing is evaluated.
             if(e.CompletionType == CodeCompletionType.QuickInfo && debugger is not null &&
-                debugger.State == DebuggerState.Break)
+                debugger.State == DebuggerState.Break && DataTipsEnabled)
             {
                 string text;
 

@@ -28,7 +28,7 @@ public class DebugEditorsTests
     }
 
     [Fact]
-    public void AQuickInfoInBreakModeShowsADataTip()
+    public void AQuickInfoInBreakModeShowsADataTipUnlessDataTipsAreOff()
     {
         var (d, container, _, _) = Host("x = 1", "y = x + 1", "print y");
         var edit = container.TryActivateEditor(d.File)!;
@@ -45,6 +45,8 @@ public class DebugEditorsTests
         Assert.Null(Tip("y"));
         d.StepOver();
         Assert.Equal("y = 2", Tip("y"));
+        edit.DataTipsEnabled = false;
+        Assert.Null(Tip("x"));
     }
 
     [Fact]
