@@ -682,7 +682,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
                     if (Range.UpdatePos(Position.X, Position.Y, 0, deltaY, ref pos, false))
                     {
                         Debugger.Breakpoints.RemoveBreakpoint(item);
-                        Debugger.Breakpoints.AddBreakpoint(item.FilePath, pos.Y + 1);
+                        Debugger.Breakpoints.AddBreakpoint(item.FilePath, pos.Y + 1).Enabled = item.Enabled;
                     }
                 }
             }
@@ -1049,10 +1049,10 @@ namespace Veldevik.Scripter.Integration.MitaVo
         /// <inheritdoc/>
         protected override bool OnNeedCompletion(CodeCompletionArgs e)
         {
-            // Data tips during a break replace normal quick info. This branch always reports the
-            // request as handled, even when nothing is evaluated.
+            // Data tips, when enabled, replace normal quick info during a break. This branch always
+            // reports the request as handled, even when nothing is evaluated.
             if(e.CompletionType == CodeCompletionType.QuickInfo && debugger is not null &&
-                debugger.State == DebuggerState.Break)
+                debugger.State == DebuggerState.Break && DataTipsEnabled)
             {
                 string text;
 
@@ -1064,7 +1064,8 @@ namespace Veldevik.Scripter.Integration.MitaVo
                     text = string.Empty;
 
                 // The same expression is not evaluated again while its result is pending or still
-                // shown. quickInfoExpression is reset once the tip is displayed.
+                // shown. quickInfoExpression is reset once the tip is displayed or the evaluation
+                // gives no value.
                 if (!string.IsNullOrEmpty(text) && quickInfoExpression != text &&
                     debugger.IsStarted)
                 {
@@ -1115,7 +1116,7 @@ namespace Veldevik.Scripter.Integration.MitaVo
 
         /// <summary>
         /// This is async void, so every failure is caught inside. A failed or non-value evaluation
-        /// shows no tip.
+        /// shows no tip and no longer holds its expression as pending.
         /// </summary>
         async void Evaluate(string text)
         {
@@ -1132,7 +1133,11 @@ namespace Veldevik.Scripter.Integration.MitaVo
                     as ValueEvaluationResult;
 
                 if (evaluateResult is null)
+                {
+                    if (quickInfoExpression == text)
+                        quickInfoExpression = string.Empty;
                     return;
+                }
 
                 result = new ExpressionEvaluationResult()
                 {
@@ -1148,6 +1153,8 @@ namespace Veldevik.Scripter.Integration.MitaVo
             }
             catch(Exception)
             {
+                if (quickInfoExpression == text)
+                    quickInfoExpression = string.Empty;
                 return;
             }
 

@@ -1,7 +1,10 @@
 using System.Drawing;
 using MitaVo;
+using Veldevik.Editor.MitaVo;
 using Veldevik.Scripter.Debugger.UI.MitaVo;
 using Veldevik.Scripter.Integration.MitaVo;
+using Veldevik.Syntax;
+using Veldevik.Syntax.CodeCompletion;
 using static DebuggerUIControllerTests;
 
 /// <summary>012's editors: DebugCodeEdit, the tabbed DebugCodeEditContainer and OutputSyntaxEdit.</summary>
@@ -25,12 +28,36 @@ public class DebugEditorsTests
     }
 
     [Fact]
+    public void AQuickInfoInBreakModeShowsADataTipUnlessDataTipsAreOff()
+    {
+        var (d, container, _, _) = Host("x = 1", "y = x + 1", "print y");
+        var edit = container.TryActivateEditor(d.File)!;
+        var box = (AuiCodeCompletionBox)edit.CodeCompletionBox;
+        string? Tip(string symbol)
+        {
+            box.Close(false);
+            edit.ExecuteCodeCompletion(new() { CompletionType = CodeCompletionType.QuickInfo, Provider = new QuickInfo(symbol), Notify = true });
+            return box.Visible ? box.Provider!.Single().Name : null;
+        }
+
+        d.Breakpoints.AddBreakpoint(d.File, 2);
+        d.StartDebugging();
+        Assert.Null(Tip("y"));
+        d.StepOver();
+        Assert.Equal("y = 2", Tip("y"));
+        edit.DataTipsEnabled = false;
+        Assert.Null(Tip("x"));
+    }
+
+    [Fact]
     public void ContainerOpensShowsNavigatesToAndClosesFiles()
     {
         var (d, container, controller, _) = Host("x = 1", "print x");
         controller.NavigateToFile(d.File, 2, 3);
         var edit = container.ActiveEditor!;
         Assert.Equal((d.File, "x = 1\nprint x", new Point(2, 1)), (edit.FileName, edit.Text, edit.Position));
+        edit.JumpToDeclaration();
+        Assert.Equal(new Point(0, 1), edit.Position);
         Assert.Same(edit, container.TryGetEditorByFileName(d.File.ToUpperInvariant()));
         edit.PressChar('a');
         Assert.Equal(Path.GetFileName(d.File) + "*", edit.Parent!.Text);
@@ -62,10 +89,11 @@ public class DebugEditorsTests
         var edit = container.TryActivateEditor(d.File)!;
         edit.Position = new(0, 1);
         edit.PerformKeyDown(Keys.F9);
+        d.Breakpoints.Breakpoints.Single().Enabled = false;
         edit.Position = new(0, 0);
         edit.PressChar('\n');
-        Assert.Equal(3, d.Breakpoints.Breakpoints.Single().LineNumber);
-        Assert.NotNull(edit.Source!.LineStyles.GetLineStyle(2, DebugCodeEdit.BreakpointStyleIndex));
+        Assert.Equal((3, false), (d.Breakpoints.Breakpoints.Single().LineNumber, d.Breakpoints.Breakpoints.Single().Enabled));
+        Assert.NotNull(edit.Source!.LineStyles.GetLineStyle(2, DebugCodeEdit.BreakpointDisabledStyleIndex));
 
         edit.Selection.SetSelection(new(0, 1), new(0, 3));
         edit.PressChar('\b');
