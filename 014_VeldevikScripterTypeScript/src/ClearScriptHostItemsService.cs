@@ -2,6 +2,7 @@ using Veldevik.Common.TypeScript.HostObjects;
 using Microsoft.ClearScript;
 using Microsoft.ClearScript.V8;
 using System;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 namespace Veldevik.Scripter.TypeScript
@@ -121,6 +122,9 @@ namespace Veldevik.Scripter.TypeScript
         /// </summary>
         private void AddAssemblyItems(HostTypeCollection collection, HostItemFlags flags, AssemblyCollectionHostItem assemblyCollectionItem)
         {
+            // Names the assembly being added found free; ClearScript runs the filter while it adds,
+            // so these are let in again for the assembly's other types of that name.
+            var freeNames = new HashSet<string>();
             // Type deduplication filter (for deduplicating between all host items)
             Predicate<Type> deduplicationFilter = type =>
             {
@@ -141,13 +145,15 @@ namespace Veldevik.Scripter.TypeScript
                 // A type with no namespace is looked up at the collection root; a missing
                 // namespace node means no clash.
                 var namespaceNode = string.IsNullOrWhiteSpace(typeNamespaceName) ? collection : collection.GetNamespaceNode(typeNamespaceName);
-                // A type is added only when its name is not already present, so the first assembly
-                // to supply a name wins.
-                return !(namespaceNode?.ContainsKey(typeName) ?? false);
+                // A type is added only when its name was not present before its assembly, so the
+                // first assembly to supply a name wins.
+                string fullName = typeNamespaceName + "." + typeName;
+                return freeNames.Contains(fullName) || (!(namespaceNode?.ContainsKey(typeName) ?? false) && freeNames.Add(fullName));
             };
 
             foreach (var assemblyItem in assemblyCollectionItem.Assemblies)
             {
+                freeNames.Clear();
                 var assembly = assemblyItem as AssemblyCollectionHostItem.AssemblyInfo;
                 if (assembly != null)
                 {

@@ -51,9 +51,9 @@ public class ScriptRunTests
     [V8Fact]
     public void ScriptSeesTypesOfSystemAssembliesAndOfEveryAssemblyItem()
     {
-        static object Types(Action<HostItemsConfiguration> add)
+        static object Types(Action<HostItemsConfiguration> add, string values = "System.Math, System.Uri, System.Console")
         {
-            using var run = new ScriptRun { ScriptText = "declare var System: any;\nfunction types() { return [System.Math, System.Uri, System.Console].map(x => typeof x).join(); }" };
+            using var run = new ScriptRun { ScriptText = $"declare var System: any;\nfunction types() {{ return [{values}].map(x => typeof x).join(); }}" };
             add(run.HostItemsConfiguration);
             return run.CallFunction("types");
         }
@@ -61,6 +61,11 @@ public class ScriptRunTests
         Assert.True(new HostItemsConfiguration().AddSystemAssemblies().AssemblyWasAdded("core", typeof(object).Assembly));
         Assert.Equal("function,function,function", Types(x => x.AddSystemAssemblies()));
         Assert.Equal("undefined,function,function", Types(x => x.AddAssembly("a1", typeof(Uri).Assembly).AddAssembly("a2", typeof(Console).Assembly)));
+
+        // Types of one assembly whose names differ only in generic arity all get in.
+        const string generics = "System.Threading.Tasks.Task.CompletedTask, System.Func(System.Int32, System.Int32), System.Action(System.Int32)";
+        Assert.Equal("object,function,function", Types(x => x.AddSystemAssemblies(), generics));
+        Assert.Equal("object,function,function", Types(x => x.AddAssembly("corelib", typeof(object).Assembly), generics));
     }
 
     public class Greeter
