@@ -17,19 +17,21 @@ static class OrderSchema
           <xs:element name="order">
             <xs:complexType>
               <xs:sequence>
-                <xs:element name="item" maxOccurs="unbounded">
-                  <xs:complexType>
-                    <xs:attribute name="kind">
-                      <xs:simpleType>
-                        <xs:restriction base="xs:string">
-                          <xs:enumeration value="small"/>
-                          <xs:enumeration value="large"/>
-                        </xs:restriction>
-                      </xs:simpleType>
-                    </xs:attribute>
-                    <xs:attribute name="count" type="xs:int"/>
-                  </xs:complexType>
-                </xs:element>
+                <xs:choice>
+                  <xs:element name="item" maxOccurs="unbounded">
+                    <xs:complexType>
+                      <xs:attribute name="kind">
+                        <xs:simpleType>
+                          <xs:restriction base="xs:string">
+                            <xs:enumeration value="small"/>
+                            <xs:enumeration value="large"/>
+                          </xs:restriction>
+                        </xs:simpleType>
+                      </xs:attribute>
+                      <xs:attribute name="count" type="xs:int"/>
+                    </xs:complexType>
+                  </xs:element>
+                </xs:choice>
                 <xs:element name="note" minOccurs="0">
                   <xs:simpleType>
                     <xs:restriction base="xs:string">

@@ -665,6 +665,10 @@ namespace Veldevik.Syntax.CodeCompletion
         {
             foreach (XmlSchemaObject schemaObject in schemaObjects)
             {
+                // A nested compositor or group reference adds no step; its elements sit under path.
+                var nestedGroup = schemaObject as XmlSchemaGroupBase ?? (schemaObject as XmlSchemaGroupRef)?.Particle;
+                if (nestedGroup != null)
+                    LoadSchemaTypes(path, schema, nestedGroup.Items, list, level);
                 var itemResult = GetSchemaType(schema, schemaObject, out var name, out var nspace);
                 var final = GetQualfiedName(name, nspace);
                 var res = !string.IsNullOrEmpty(path) ? path + "\\" + final : final;
