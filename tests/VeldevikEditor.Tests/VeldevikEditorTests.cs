@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Reflection;
 using MitaVo;
 using Veldevik.Editor.Common.MitaVo;
 using Veldevik.Editor.MitaVo;
@@ -169,6 +170,14 @@ public class VeldevikEditorTests
         edit.Selection.SelectAll();
         Assert.False(button["Cut"].Enabled || button["Paste"].Enabled || button["Delete"].Enabled);
         Assert.True(button["Copy"].Enabled);
+
+        // An entry a host sets before anything has read the table outlasts the built-in one.
+        var undo = EditorCommands.GetInfoFunc(EditorCommands.KnownCommand.Undo);
+        typeof(EditorCommands).GetField("loaded", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, false);
+        EditorCommands.SetInfo(EditorCommands.KnownCommand.Undo, () => new EditorCommands.Info("My Undo"));
+        Assert.Equal("My Undo", EditorCommands.GetText(EditorCommands.KnownCommand.Undo));
+        Assert.Equal("My Undo", Edit("text").DefaultMenu.Items[0].Text);
+        EditorCommands.SetInfo(EditorCommands.KnownCommand.Undo, undo);
     }
 
     [Fact]

@@ -317,8 +317,7 @@ public static class EditorCommands
     /// </summary>
     public static void SetInfo(KnownCommand index, Func<Info?>? func)
     {
-        // Does not call Initialize, so a built-in entry set before the first Get call is
-        // overwritten when Initialize runs. Call Initialize first.
+        Initialize();
         data[index] = func;
     }
 
