@@ -116,6 +116,14 @@ namespace Veldevik.Common.MitaVo
             set => textColor = value;
         }
 
+        // The colour IPainter sets for text is the TextColor that text is drawn with; the
+        // painter's own ForeColor stays the colour of lines and outlines.
+        Color IPainter.ForeColor
+        {
+            get => textColor;
+            set => textColor = value;
+        }
+
         public bool Opaque { get; set; }
 
         public bool IsMonoSpaced

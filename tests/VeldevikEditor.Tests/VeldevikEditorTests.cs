@@ -1,10 +1,13 @@
 using System.Drawing;
 using System.Reflection;
 using MitaVo;
+using Veldevik.Common.MitaVo;
 using Veldevik.Editor.Common.MitaVo;
 using Veldevik.Editor.MitaVo;
 using Veldevik.Editor.TextSource.MitaVo;
+using Veldevik.Syntax;
 using Xunit;
+using VD = Veldevik.Drawing;
 
 namespace VeldevikEditor.Tests;
 
@@ -178,6 +181,24 @@ public class VeldevikEditorTests
         Assert.Equal("My Undo", EditorCommands.GetText(EditorCommands.KnownCommand.Undo));
         Assert.Equal("My Undo", Edit("text").DefaultMenu.Items[0].Text);
         EditorCommands.SetInfo(EditorCommands.KnownCommand.Undo, undo);
+    }
+
+    [Fact]
+    public void PaintingAnXmlEditorDrawsTheTextInTheColoursOfItsStyles()
+    {
+        // The painter is left with the colour of the last run of text it drew.
+        static VD.Color LastRunColour(string text)
+        {
+            var edit = Edit(text);
+            edit.Lexer = new XmlParser();
+            var painter = (MitaVoPainter)edit.Painter;
+            painter.BeginPaint(edit.CreateGraphics());
+            edit.SyntaxPaint.PaintWindow(0, edit.ClientArea, edit.ClientArea, VD.PointD.Empty, 1, 1, false, false);
+            painter.EndPaint();
+            return painter.TextColor;
+        }
+
+        Assert.Equal<VD.Color>([Color.Maroon], new[] { "<a" }.Select(LastRunColour));
     }
 
     [Fact]
