@@ -282,9 +282,9 @@ namespace Veldevik.Syntax
         protected override void InitLexer()
         {
             base.InitLexer();
-            Color[] colors = { Color.Blue, Color.Maroon, Color.Maroon, Color.Red, Color.Blue, Color.Green, Color.Gray, Color.Blue };
+            Color[] colors = { Color.Empty, Color.Blue, Color.Maroon, Color.Maroon, Color.Red, Color.Blue, Color.Green, Color.Gray, Color.Blue };
             for (int i = 0; i < colors.Length; i++)
-                AddStyle(((XmlLexerToken)(i + 1)).ToString(), colors[i]);
+                AddStyle(((XmlLexerToken)i).ToString(), colors[i]);
         }
 
         private static bool IsNameChar(char c)

@@ -198,7 +198,8 @@ public class VeldevikEditorTests
             return painter.TextColor;
         }
 
-        Assert.Equal<VD.Color>([Color.Maroon], new[] { "<a" }.Select(LastRunColour));
+        // Element text has no colour of its own and is drawn in the editor's.
+        Assert.Equal<VD.Color>([Color.Maroon, Color.Blue, Color.Green, Edit("").ForeColor], new[] { "<a", "<a>", "<!--c-->", "<a>t" }.Select(LastRunColour));
     }
 
     [Fact]

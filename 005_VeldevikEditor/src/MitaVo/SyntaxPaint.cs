@@ -84,6 +84,7 @@ public class SyntaxPaint
     private Color StyleColor(byte style)
     {
         var styles = owner.Lexer?.Scheme.Styles;
-        return styles is not null && style < styles.Count ? styles[style].ForeColor : owner.ForeColor;
+        // A style with no colour of its own, such as XML's element text, is drawn in the editor's.
+        return styles is not null && style < styles.Count && !styles[style].ForeColor.IsEmpty ? styles[style].ForeColor : owner.ForeColor;
     }
 }
