@@ -1,9 +1,13 @@
 using System.Drawing;
+using System.Reflection;
 using MitaVo;
+using Veldevik.Common.MitaVo;
 using Veldevik.Editor.Common.MitaVo;
 using Veldevik.Editor.MitaVo;
 using Veldevik.Editor.TextSource.MitaVo;
+using Veldevik.Syntax;
 using Xunit;
+using VD = Veldevik.Drawing;
 
 namespace VeldevikEditor.Tests;
 
@@ -169,6 +173,33 @@ public class VeldevikEditorTests
         edit.Selection.SelectAll();
         Assert.False(button["Cut"].Enabled || button["Paste"].Enabled || button["Delete"].Enabled);
         Assert.True(button["Copy"].Enabled);
+
+        // An entry a host sets before anything has read the table outlasts the built-in one.
+        var undo = EditorCommands.GetInfoFunc(EditorCommands.KnownCommand.Undo);
+        typeof(EditorCommands).GetField("loaded", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, false);
+        EditorCommands.SetInfo(EditorCommands.KnownCommand.Undo, () => new EditorCommands.Info("My Undo"));
+        Assert.Equal("My Undo", EditorCommands.GetText(EditorCommands.KnownCommand.Undo));
+        Assert.Equal("My Undo", Edit("text").DefaultMenu.Items[0].Text);
+        EditorCommands.SetInfo(EditorCommands.KnownCommand.Undo, undo);
+    }
+
+    [Fact]
+    public void PaintingAnXmlEditorDrawsTheTextInTheColoursOfItsStyles()
+    {
+        // The painter is left with the colour of the last run of text it drew.
+        static VD.Color LastRunColour(string text)
+        {
+            var edit = Edit(text);
+            edit.Lexer = new XmlParser();
+            var painter = (MitaVoPainter)edit.Painter;
+            painter.BeginPaint(edit.CreateGraphics());
+            edit.SyntaxPaint.PaintWindow(0, edit.ClientArea, edit.ClientArea, VD.PointD.Empty, 1, 1, false, false);
+            painter.EndPaint();
+            return painter.TextColor;
+        }
+
+        // Element text has no colour of its own and is drawn in the editor's.
+        Assert.Equal<VD.Color>([Color.Maroon, Color.Blue, Color.Green, Edit("").ForeColor], new[] { "<a", "<a>", "<!--c-->", "<a>t" }.Select(LastRunColour));
     }
 
     [Fact]
