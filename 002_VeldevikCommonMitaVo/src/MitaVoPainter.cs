@@ -618,7 +618,7 @@ namespace Veldevik.Common.MitaVo
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
         public void TextOut(ReadOnlySpan<char> text, int len, float x, float y, bool opaque)
         {
-            InternalTextOut(text, len, (x, y), RectD.Empty, false, true, 0);
+            InternalTextOut(text, len, (x, y), RectD.Empty, false, opaque, 0);
         }
 
         [MethodImpl(MethodImplOptions.AggressiveInlining)]
