@@ -137,16 +137,16 @@ internal unsafe class StackWalkFrameMarshaller : System.Runtime.InteropServices.
 		{
 			if (_vtable == null)
 			{
-				var ptr = FrameVtableProvider.CreateManagedVirtualFunctionTable();
+				var ptr = IStackWalkFrameCastable.CreateManagedVirtualFunctionTable();
 				return _vtable = ptr;
 			}
 			return _vtable;
 		}
 	}
 	/// <summary>
-	/// {CB787B2F-BD6C-4635-BA52-933126BD2DCD}
+	/// {07C590C1-438D-4F47-BDCD-4397BC81AD75}
 	/// </summary>
-	public static System.Guid Iid { get; } = new System.Guid(0xCB787B2F, 0xBD6C, 0x4635, 0xBA, 0x52, 0x93, 0x31, 0x26, 0xBD, 0x2D, 0xCD);
+	public static System.Guid Iid { get; } = new System.Guid(0x07C590C1, 0x438D, 0x4F47, 0xBD, 0xCD, 0x43, 0x97, 0xBC, 0x81, 0xAD, 0x75);
 }
 internal unsafe class StackWalkSymbolMarshaller : System.Runtime.InteropServices.Marshalling.IIUnknownInterfaceType
 {
