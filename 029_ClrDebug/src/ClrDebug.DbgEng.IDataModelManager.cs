@@ -43,7 +43,7 @@ interface IDataModelManagerExports : IDataModelManager
         }
         catch (Exception __exception_native)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
         }
     
         return __retVal;
@@ -76,7 +76,7 @@ interface IDataModelManagerExports : IDataModelManager
         }
         catch (Exception __exception_native)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
         }
     
         return __retVal;
@@ -106,7 +106,7 @@ interface IDataModelManagerExports : IDataModelManager
         }
         catch (Exception __exception_native)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
         }
     
         return __retVal;
@@ -136,7 +136,7 @@ interface IDataModelManagerExports : IDataModelManager
         }
         catch (Exception __exception_native)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
         }
     
         return __retVal;
@@ -166,7 +166,7 @@ interface IDataModelManagerExports : IDataModelManager
         }
         catch (Exception __exception_native)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
         }
     
         return __retVal;
@@ -197,7 +197,7 @@ interface IDataModelManagerExports : IDataModelManager
         }
         catch (Exception __exception_native)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
         }
         return __retVal;
     }
@@ -223,7 +223,7 @@ interface IDataModelManagerExports : IDataModelManager
         }
         catch (Exception __exception_native)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
         }
 
         return __retVal;

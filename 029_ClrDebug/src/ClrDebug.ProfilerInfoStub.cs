@@ -198,7 +198,7 @@ internal interface IProfilerInfoStub :
             // An exception must not leave an UnmanagedCallersOnly method, because the native
             // caller has no way to receive it. Anything thrown by the instance lookup or by
             // InitializeCurrentThread is turned into an HRESULT return value here instead.
-            __exception_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_managed);
+            __exception_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_managed);
         }
         {
             // This is reached only after the catch has run, because the success path has already
@@ -253,7 +253,7 @@ internal interface IProfilerInfoStub :
             // This catch covers failures while building the arrays as well as exceptions thrown by
             // RequestReJIT itself. Every failure reaches the native caller as a returned HRESULT,
             // never as an exception.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_marshalling);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_marshalling);
         }
         // This is the single exit for both paths. It returns the result of RequestReJIT on success
         // and the converted exception otherwise.

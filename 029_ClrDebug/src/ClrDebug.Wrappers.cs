@@ -51,7 +51,7 @@ partial interface IFunctionControlAdapter : ICorProfilerFunctionControl
         }
         catch (Exception e)
         {
-            hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            hr = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
         }
         return hr;
     }
@@ -71,7 +71,7 @@ partial interface IFunctionControlAdapter : ICorProfilerFunctionControl
         }
         catch (Exception e)
         {
-            hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            hr = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
         }
         return hr;
     }
@@ -104,7 +104,7 @@ partial interface IFunctionControlAdapter : ICorProfilerFunctionControl
         }
         catch (Exception e)
         {
-            hr = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            hr = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
         }
         return hr;
     }

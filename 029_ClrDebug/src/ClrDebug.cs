@@ -43,8 +43,8 @@ internal unsafe interface IServiceManager3Native: IDebugServiceManager3, IDebugS
 		catch (System.Exception e)
 		{
 			// No exception may unwind into the native caller. Any failure in the managed
-			// implementation is replaced by the default HRESULT value this marshaller produces.
-			ret = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+			// implementation is replaced by the exception's HRESULT.
+			ret = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
 		}
 		return ret;
 	}
@@ -141,7 +141,7 @@ internal unsafe interface IServiceManager5Native: IDebugServiceManager5, IDebugS
 		}
 		catch (System.Exception e)
 		{
-			ret = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+			ret = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
 		}
 		return ret;
 	}
@@ -183,7 +183,7 @@ internal unsafe interface ITargetCompositionNative: IDebugTargetComposition
 		}
 		catch (System.Exception e)
 		{
-			ret = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+			ret = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
 		}
 		return ret;
 	}
@@ -207,7 +207,7 @@ internal unsafe interface ITargetCompositionNative: IDebugTargetComposition
 		}
 		catch (System.Exception e)
 		{
-			ret = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+			ret = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
 		}
 		return ret;
 	}
@@ -347,8 +347,7 @@ internal class SvcAddressRangeEnumeratorMarshaller : Marshalling.IIUnknownInterf
 internal unsafe interface ISvcAddressRangeEnumeratorNative: ISvcAddressRangeEnumerator
 {
 	/// <summary>
-	/// Reset's result is passed through as is, and a thrown exception becomes the marshaller's
-	/// default HRESULT.
+	/// Reset's result is passed through as is, and a thrown exception becomes its HRESULT.
 	/// </summary>
 	[UnmanagedCallersOnly(CallConvs = new[] { typeof(CallConvMemberFunction) })]
 	internal static unsafe HRESULT ABI_Reset(ComWrappers.ComInterfaceDispatch* __this_native)
@@ -360,7 +359,7 @@ internal unsafe interface ISvcAddressRangeEnumeratorNative: ISvcAddressRangeEnum
 		}
 		catch (System.Exception e)
 		{
-			ret = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+			ret = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
 		}
 		return ret;
 	}

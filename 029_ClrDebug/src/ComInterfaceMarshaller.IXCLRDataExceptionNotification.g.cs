@@ -33,7 +33,7 @@ internal unsafe partial interface IExceptionNotificationCallbacks : IXCLRDataExc
             __method = ComInterfaceMarshaller<IXCLRDataMethodInstance>.ConvertToManaged(__method_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification>(__this_native).OnCodeGenerated(__method);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -45,7 +45,7 @@ internal unsafe partial interface IExceptionNotificationCallbacks : IXCLRDataExc
             __method = ComInterfaceMarshaller<IXCLRDataMethodInstance>.ConvertToManaged(__method_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification>(__this_native).OnCodeDiscarded(__method);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -55,7 +55,7 @@ internal unsafe partial interface IExceptionNotificationCallbacks : IXCLRDataExc
         try {
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification>(__this_native).OnProcessExecution(state);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -67,7 +67,7 @@ internal unsafe partial interface IExceptionNotificationCallbacks : IXCLRDataExc
             __task = ComInterfaceMarshaller<IXCLRDataTask>.ConvertToManaged(__task_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification>(__this_native).OnTaskExecution(__task, state);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -79,7 +79,7 @@ internal unsafe partial interface IExceptionNotificationCallbacks : IXCLRDataExc
             __mod = ComInterfaceMarshaller<IXCLRDataModule>.ConvertToManaged(__mod_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification>(__this_native).OnModuleLoaded(__mod);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -91,7 +91,7 @@ internal unsafe partial interface IExceptionNotificationCallbacks : IXCLRDataExc
             __mod = ComInterfaceMarshaller<IXCLRDataModule>.ConvertToManaged(__mod_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification>(__this_native).OnModuleUnloaded(__mod);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -103,7 +103,7 @@ internal unsafe partial interface IExceptionNotificationCallbacks : IXCLRDataExc
             __typeInst = ComInterfaceMarshaller<IXCLRDataTypeInstance>.ConvertToManaged(__typeInst_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification>(__this_native).OnTypeLoaded(__typeInst);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -115,7 +115,7 @@ internal unsafe partial interface IExceptionNotificationCallbacks : IXCLRDataExc
             __typeInst = ComInterfaceMarshaller<IXCLRDataTypeInstance>.ConvertToManaged(__typeInst_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification>(__this_native).OnTypeUnloaded(__typeInst);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }

@@ -33,7 +33,7 @@ internal unsafe partial interface IExceptionNotification2Callbacks : IXCLRDataEx
             __domain = ComInterfaceMarshaller<IXCLRDataAppDomain>.ConvertToManaged(__domain_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification2>(__this_native).OnAppDomainLoaded(__domain);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -45,7 +45,7 @@ internal unsafe partial interface IExceptionNotification2Callbacks : IXCLRDataEx
             __domain = ComInterfaceMarshaller<IXCLRDataAppDomain>.ConvertToManaged(__domain_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification2>(__this_native).OnAppDomainUnloaded(__domain);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -57,7 +57,7 @@ internal unsafe partial interface IExceptionNotification2Callbacks : IXCLRDataEx
             __exception = ComInterfaceMarshaller<IXCLRDataExceptionState>.ConvertToManaged(__exception_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification2>(__this_native).OnException(__exception);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }

@@ -31,7 +31,7 @@ internal unsafe partial interface IExceptionNotification3Callbacks : IXCLRDataEx
         try {
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification3>(__this_native).OnGcEvent(gcEvtArgs);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }

@@ -33,7 +33,7 @@ internal unsafe partial interface IExceptionNotification4Callbacks : IXCLRDataEx
             __catchingMethod = ComInterfaceMarshaller<IXCLRDataMethodInstance>.ConvertToManaged(__catchingMethod_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification4>(__this_native).ExceptionCatcherEnter(__catchingMethod, catcherNativeOffset);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }

@@ -33,7 +33,7 @@ internal unsafe partial interface IExceptionNotification5Callbacks : IXCLRDataEx
             __method = ComInterfaceMarshaller<IXCLRDataMethodInstance>.ConvertToManaged(__method_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataExceptionNotification5>(__this_native).OnCodeGenerated2(__method, nativeCodeLocation);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }

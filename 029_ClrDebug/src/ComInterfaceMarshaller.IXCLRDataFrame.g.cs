@@ -31,7 +31,7 @@ internal unsafe partial interface IFrameCallbacks : IXCLRDataFrame
         try {
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataFrame>(__this_native).Request(reqCode, inBufferSize, inBuffer, outBufferSize, outBuffer);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }

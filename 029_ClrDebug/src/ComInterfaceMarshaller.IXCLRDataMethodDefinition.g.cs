@@ -31,7 +31,7 @@ internal unsafe partial interface IMethodDefinitionCallbacks : IXCLRDataMethodDe
         try {
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataMethodDefinition>(__this_native).EndEnumInstances(handle);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -43,7 +43,7 @@ internal unsafe partial interface IMethodDefinitionCallbacks : IXCLRDataMethodDe
             __method = ComInterfaceMarshaller<IXCLRDataMethodDefinition>.ConvertToManaged(__method_native);
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataMethodDefinition>(__this_native).IsSameObject(__method);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -53,7 +53,7 @@ internal unsafe partial interface IMethodDefinitionCallbacks : IXCLRDataMethodDe
         try {
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataMethodDefinition>(__this_native).EndEnumExtents(handle);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -63,7 +63,7 @@ internal unsafe partial interface IMethodDefinitionCallbacks : IXCLRDataMethodDe
         try {
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataMethodDefinition>(__this_native).SetCodeNotification(flags);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }
@@ -73,7 +73,7 @@ internal unsafe partial interface IMethodDefinitionCallbacks : IXCLRDataMethodDe
         try {
             __retVal = ComInterfaceDispatch.GetInstance<IXCLRDataMethodDefinition>(__this_native).Request(reqCode, inBufferSize, inBuffer, outBufferSize, outBuffer);
         } catch (global::System.Exception __exception_local) {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_local);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_local);
         }
         return __retVal;
     }

@@ -32,9 +32,9 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			// The exception becomes the default value of the return type, so nothing managed
-			// unwinds into the native frame.
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			// The exception becomes its HRESULT, so nothing managed unwinds into the native frame
+			// and the caller sees the failure.
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -49,7 +49,7 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -64,7 +64,7 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -79,7 +79,7 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -94,7 +94,7 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -109,7 +109,7 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -124,7 +124,7 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -139,7 +139,7 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -154,7 +154,7 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -169,7 +169,7 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -184,7 +184,7 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -199,7 +199,7 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -214,7 +214,7 @@ interface IHostTaskManagerNative : IHostTaskManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -262,7 +262,7 @@ interface IHostThreadPoolManagerNative : IHostThreadPoolManager
 		{
 			// Any failure from wrapping the pointer or from the managed call ends up here as the
 			// return value.
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -277,7 +277,7 @@ interface IHostThreadPoolManagerNative : IHostThreadPoolManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -292,7 +292,7 @@ interface IHostThreadPoolManagerNative : IHostThreadPoolManager
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -352,7 +352,7 @@ interface IClassFactoryNative : IClassFactory
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -386,7 +386,7 @@ interface IEnumStatStgNative : IEnumSTATSTG
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -401,7 +401,7 @@ interface IEnumStatStgNative : IEnumSTATSTG
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -442,7 +442,7 @@ interface IRecordInfoNative : IRecordInfo
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -457,7 +457,7 @@ interface IRecordInfoNative : IRecordInfo
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -472,7 +472,7 @@ interface IRecordInfoNative : IRecordInfo
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -491,7 +491,7 @@ interface IRecordInfoNative : IRecordInfo
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}
@@ -525,7 +525,7 @@ interface IRecordInfoNative : IRecordInfo
 		}
 		catch (Exception __exception_native)
 		{
-			HResult = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception_native);
+			HResult = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
 		}
 		return HResult;
 	}

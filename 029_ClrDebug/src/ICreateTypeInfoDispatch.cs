@@ -36,7 +36,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         {
             // Any exception from conversion or from the managed method ends up here and goes back
             // as its HRESULT, never as a throw.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         // Returns the managed method's own HRESULT on success, which may itself be a failure code.
         return __retVal;
@@ -57,7 +57,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         catch (global::System.Exception __exception)
         {
             // Same exception-to-HRESULT rule as the other entries.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -80,7 +80,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -99,7 +99,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -118,7 +118,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -138,7 +138,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -157,7 +157,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -176,7 +176,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -195,7 +195,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -216,7 +216,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -235,7 +235,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -274,7 +274,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -295,7 +295,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -314,7 +314,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -340,7 +340,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -361,7 +361,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -382,7 +382,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -401,7 +401,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -420,7 +420,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -443,7 +443,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -462,7 +462,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -481,7 +481,7 @@ internal interface ICreateTypeInfoDispatch : ICreateTypeInfo
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }

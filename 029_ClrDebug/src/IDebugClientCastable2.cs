@@ -333,7 +333,7 @@ internal interface IDebugClientCastable2 : IDebugClient5
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;
@@ -351,7 +351,7 @@ internal interface IDebugClientCastable2 : IDebugClient5
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;
@@ -369,7 +369,7 @@ internal interface IDebugClientCastable2 : IDebugClient5
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;
@@ -387,7 +387,7 @@ internal interface IDebugClientCastable2 : IDebugClient5
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;
@@ -405,7 +405,7 @@ internal interface IDebugClientCastable2 : IDebugClient5
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;
@@ -423,7 +423,7 @@ internal interface IDebugClientCastable2 : IDebugClient5
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;
@@ -441,7 +441,7 @@ internal interface IDebugClientCastable2 : IDebugClient5
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;
@@ -459,7 +459,7 @@ internal interface IDebugClientCastable2 : IDebugClient5
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;
@@ -477,7 +477,7 @@ internal interface IDebugClientCastable2 : IDebugClient5
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;
@@ -493,7 +493,7 @@ internal interface IDebugClientCastable2 : IDebugClient5
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;
@@ -511,7 +511,7 @@ internal interface IDebugClientCastable2 : IDebugClient5
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;
@@ -529,7 +529,7 @@ internal interface IDebugClientCastable2 : IDebugClient5
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;

@@ -60,7 +60,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -77,7 +77,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -94,7 +94,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -143,7 +143,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		catch (Exception __exception)
 		{
 			// An exception thrown before the copy-back leaves the native Params buffer as it was.
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -164,7 +164,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -181,7 +181,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -198,7 +198,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -218,7 +218,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -243,7 +243,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -265,7 +265,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -284,7 +284,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -303,7 +303,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -322,7 +322,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -341,7 +341,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -360,7 +360,7 @@ internal interface ISymbolsNative : IDebugSymbols
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;

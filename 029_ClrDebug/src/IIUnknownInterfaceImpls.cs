@@ -441,9 +441,9 @@ unsafe partial interface IMemoryRegionEnumerator : global::ClrDebug.DbgEng.ISvcM
         }
         catch (Exception e)
         {
-            // An exception maps to the default HRESULT, which is zero, and zero is S_OK. A
-            // throwing Reset therefore reports success to the native caller.
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(e);
+            // An exception maps to its own HRESULT, so a throwing Reset reports a failure to the
+            // native caller.
+            __retVal = (global::ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
         }
         return __retVal;
     }
@@ -552,8 +552,8 @@ unsafe partial interface IModuleEnumerator : global::ClrDebug.DbgEng.ISvcModuleE
         }
         catch (Exception e)
         {
-            // As above, an exception maps to zero, and the native caller sees S_OK.
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(e);
+            // As above, an exception maps to its HRESULT, and the native caller sees a failure.
+            __retVal = (global::ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
         }
         return __retVal;
     }
@@ -877,9 +877,9 @@ unsafe partial interface IPageFileReader : global::ClrDebug.DbgEng.ISvcPageFileR
         }
         catch (Exception e)
         {
-            // A failed read maps to the default HRESULT, which is S_OK, so the caller may go on to
-            // use a buffer that was never filled.
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(e);
+            // A failed read maps to the exception's HRESULT, so the caller does not go on to use a
+            // buffer that was never filled.
+            __retVal = (global::ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
         }
         return __retVal;
     }
@@ -957,8 +957,8 @@ unsafe partial interface IPrivateProperties : global::ClrDebug.DbgEng.ISvcPrivat
         }
         catch (Exception e)
         {
-            // An exception maps to the default HRESULT, so a failed get reports success.
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(e);
+            // An exception maps to its HRESULT, so a failed get reports a failure.
+            __retVal = (global::ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
         }
         return __retVal;
     }
@@ -980,8 +980,8 @@ unsafe partial interface IPrivateProperties : global::ClrDebug.DbgEng.ISvcPrivat
         }
         catch (Exception e)
         {
-            // An exception maps to the default HRESULT, so a failed set reports success.
-            __retVal = ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(e);
+            // An exception maps to its HRESULT, so a failed set reports a failure.
+            __retVal = (global::ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
         }
         return __retVal;
     }

@@ -34,7 +34,7 @@ interface IMetaDataValidateFallback : IMetaDataValidate
         {
             // Exceptions must not cross the native boundary, so each one becomes an HRESULT
             // returned to the caller.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;
@@ -51,7 +51,7 @@ interface IMetaDataValidateFallback : IMetaDataValidate
         }
         catch (System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
 
         return __retVal;

@@ -58,7 +58,7 @@ internal interface ISymbolGroupNative : IDebugSymbolGroup2
 		{
 			// No exception may cross back into native code, so any failure, conversion included,
 			// becomes an HRESULT.
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -80,7 +80,7 @@ internal interface ISymbolGroupNative : IDebugSymbolGroup2
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;
@@ -102,7 +102,7 @@ internal interface ISymbolGroupNative : IDebugSymbolGroup2
 		}
 		catch (Exception __exception)
 		{
-			__GeneratedStatement_0 = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+			__GeneratedStatement_0 = (HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return __GeneratedStatement_0;

@@ -190,9 +190,9 @@ internal unsafe partial interface IObjectValueCastable : ClrDebug.ICorDebugObjec
 		}
 		catch (global::System.Exception __exception)
 		{
-			// The exception is replaced with the default HRESULT value, and that value is what the
-			// native caller receives.
-			@__retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception);
+			// The exception is replaced with its HRESULT, and that value is what the native caller
+			// receives.
+			@__retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		// This is the only exit path. It returns either the managed method's HRESULT or the
@@ -288,7 +288,7 @@ internal unsafe partial interface IReferenceValueCastable : ClrDebug.ICorDebugRe
 		}
 		catch (global::System.Exception __exception)
 		{
-			@__retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception);
+			@__retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return @__retVal;
@@ -475,7 +475,7 @@ internal unsafe partial interface ITargetCompositionBridgeCastable : ClrDebug.Db
 		}
 		catch (global::System.Exception __exception)
 		{
-			@__retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception);
+			@__retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return @__retVal;
@@ -497,7 +497,7 @@ internal unsafe partial interface ITargetCompositionBridgeCastable : ClrDebug.Db
 		}
 		catch (global::System.Exception __exception)
 		{
-			@__retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception);
+			@__retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return @__retVal;
@@ -631,7 +631,7 @@ internal unsafe partial interface ITargetCompositionBridge3Castable : ClrDebug.D
 		}
 		catch (global::System.Exception __exception)
 		{
-			@__retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception);
+			@__retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return @__retVal;
@@ -755,9 +755,9 @@ internal unsafe partial interface ITargetCompositionBridge4Castable : ClrDebug.D
 		}
 		catch (global::System.Exception __exception)
 		{
-			// As in the other entry points, the exception becomes the default HRESULT value
-			// instead of crossing into native code.
-			@__retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception);
+			// As in the other entry points, the exception becomes its HRESULT instead of crossing
+			// into native code.
+			@__retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 
 		return @__retVal;

@@ -195,9 +195,9 @@ partial interface IStepControllerProxy : ISvcStepController
         }
         catch (Exception e)
         {
-            // Any exception from conversion or from the controller becomes the default unmanaged
-            // HRESULT for that exception, so native callers only ever see an error code.
-            __retVal_managed = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            // Any exception from conversion or from the controller becomes that exception's
+            // HRESULT, so native callers only ever see an error code.
+            __retVal_managed = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
         }
 
         return __retVal_managed;
@@ -220,7 +220,7 @@ partial interface IStepControllerProxy : ISvcStepController
         }
         catch (Exception e)
         {
-            __retVal_managed = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            __retVal_managed = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
         }
 
         return __retVal_managed;
@@ -493,7 +493,7 @@ partial interface ISymbolDiscriminatorValuesEnumeratorProxy : ISvcSymbolDiscrimi
         {
             // Exceptions from Reset become an HRESULT here, since none may escape into the native
             // caller.
-            __retVal_managed = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(e);
+            __retVal_managed = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(e);
         }
 
         return __retVal_managed;

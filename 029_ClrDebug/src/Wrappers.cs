@@ -37,7 +37,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 			// No exception may leave an UnmanagedCallersOnly method, because an escaping exception
 			// would end the process. Every failure, including a failed argument conversion, is
 			// therefore turned into an HRESULT here.
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -51,7 +51,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -65,7 +65,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -79,7 +79,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -93,7 +93,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -113,7 +113,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -129,7 +129,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -145,7 +145,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -161,7 +161,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -175,7 +175,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -191,7 +191,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -207,7 +207,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -221,7 +221,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -237,7 +237,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -257,7 +257,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -285,7 +285,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -335,7 +335,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -349,7 +349,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -375,7 +375,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -395,7 +395,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}
@@ -409,7 +409,7 @@ internal unsafe interface SymUnmanagedWriterAbi : ISymUnmanagedWriter
 		}
 		catch (Exception ex)
 		{
-			res = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(ex);
+			res = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(ex);
 		}
 		return res;
 	}

@@ -33,9 +33,9 @@ internal interface ContainerManagerDispatch : IDebugContainerManager
 		}
 		catch (global::System.Exception exceptionAsNative)
 		{
-			// The exception is turned into its default HRESULT, so the native caller gets a
+			// The exception is turned into its HRESULT, so the native caller gets a
 			// failure code instead of an unwind.
-			__retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exceptionAsNative);
+			__retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exceptionAsNative);
 		}
 		return __retVal;
 	}
@@ -60,7 +60,7 @@ internal interface ContainerManagerDispatch : IDebugContainerManager
 		}
 		catch (global::System.Exception exceptionAsNative)
 		{
-			__retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exceptionAsNative);
+			__retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exceptionAsNative);
 		}
 		return __retVal;
 	}
@@ -82,7 +82,7 @@ internal interface ContainerManagerDispatch : IDebugContainerManager
 		}
 		catch (global::System.Exception exceptionAsNative)
 		{
-			__retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exceptionAsNative);
+			__retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exceptionAsNative);
 		}
 		return __retVal;
 	}
@@ -101,7 +101,7 @@ internal interface ContainerManagerDispatch : IDebugContainerManager
 		}
 		catch (global::System.Exception exceptionAsNative)
 		{
-			__retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exceptionAsNative);
+			__retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exceptionAsNative);
 		}
 		return __retVal;
 	}
@@ -117,7 +117,7 @@ internal interface ContainerManagerDispatch : IDebugContainerManager
 		}
 		catch (global::System.Exception exceptionAsNative)
 		{
-			__retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exceptionAsNative);
+			__retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exceptionAsNative);
 		}
 		return __retVal;
 	}

@@ -25,7 +25,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -42,7 +42,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -59,7 +59,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -76,7 +76,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -93,7 +93,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -110,7 +110,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -127,7 +127,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -144,7 +144,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -161,7 +161,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -178,7 +178,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -195,7 +195,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -212,7 +212,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -229,7 +229,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -246,7 +246,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -263,7 +263,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -280,7 +280,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -297,7 +297,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -314,7 +314,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -331,7 +331,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -348,7 +348,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -367,7 +367,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -386,7 +386,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -403,7 +403,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -420,7 +420,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -437,7 +437,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -454,7 +454,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -471,7 +471,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -488,7 +488,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -509,7 +509,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -530,7 +530,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -547,7 +547,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -568,7 +568,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -585,7 +585,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -602,7 +602,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -623,7 +623,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -640,7 +640,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -657,7 +657,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -674,7 +674,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -691,7 +691,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -708,7 +708,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -725,7 +725,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -742,7 +742,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -759,7 +759,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -776,7 +776,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -811,7 +811,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -828,7 +828,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -857,7 +857,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -880,7 +880,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -903,7 +903,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -920,7 +920,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -937,7 +937,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -954,7 +954,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -971,7 +971,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -988,7 +988,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1005,7 +1005,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1022,7 +1022,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1039,7 +1039,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1056,7 +1056,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1073,7 +1073,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1090,7 +1090,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1107,7 +1107,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1124,7 +1124,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1141,7 +1141,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1160,7 +1160,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1179,7 +1179,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1196,7 +1196,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -1213,7 +1213,7 @@ namespace ClrDebug
 
             catch (Exception __exception)
             {
-                __retVal = Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;

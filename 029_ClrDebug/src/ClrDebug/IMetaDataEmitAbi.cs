@@ -39,7 +39,7 @@ namespace ClrDebug
             {
                 // Any managed exception, including one thrown while converting arguments, is
                 // turned into an HRESULT here instead of unwinding into native frames.
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -59,7 +59,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -81,7 +81,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -101,7 +101,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -119,7 +119,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -150,7 +150,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -166,7 +166,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -185,7 +185,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -201,7 +201,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -217,7 +217,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -233,7 +233,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -251,7 +251,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -267,7 +267,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -286,7 +286,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -312,7 +312,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -338,7 +338,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -358,7 +358,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -376,7 +376,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -392,7 +392,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -420,7 +420,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -438,7 +438,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -464,7 +464,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -484,7 +484,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -504,7 +504,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -520,7 +520,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -536,7 +536,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -561,7 +561,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;
@@ -579,7 +579,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception_native)
             {
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<global::ClrDebug.HRESULT>.ConvertToUnmanaged(__exception_native);
+                __retVal = (global::ClrDebug.HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception_native);
             }
 
             return __retVal;

@@ -125,7 +125,7 @@ namespace ClrDebug
             {
                 // Any managed exception becomes the HRESULT the runtime receives, so a failing
                 // callback reports a status code instead of unwinding into native frames.
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -177,7 +177,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -226,7 +226,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -245,7 +245,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -269,7 +269,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -335,7 +335,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -360,7 +360,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;
@@ -382,7 +382,7 @@ namespace ClrDebug
             }
             catch (global::System.Exception __exception)
             {
-                __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+                __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
             }
 
             return __retVal;

@@ -757,10 +757,9 @@ namespace ClrDebug
             }
             catch (Exception __exception__)
             {
-                // Any managed exception is mapped to an HRESULT with the default exception
-                // marshalling, because letting it unwind into native runtime code is not allowed
-                // from an UnmanagedCallersOnly method.
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception__);
+                // Any managed exception is mapped to its HRESULT, because letting it unwind into
+                // native runtime code is not allowed from an UnmanagedCallersOnly method.
+                __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -786,7 +785,7 @@ namespace ClrDebug
             {
                 // The exception is converted rather than rethrown, so native callers only ever see
                 // an HRESULT.
-                __retVal = global::System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (HRESULT)global::System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }

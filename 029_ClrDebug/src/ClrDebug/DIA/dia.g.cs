@@ -13,7 +13,7 @@ internal unsafe interface IStackWalkFrameCastable : IDiaStackWalkFrame
 		}
 		catch (System.Exception __exception)
 		{
-			retVal = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception);
+			retVal = (ClrDebug.HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 		return retVal;
 	}
@@ -51,7 +51,7 @@ internal unsafe partial interface IStackWalkHelperCastable : IDiaStackWalkHelper
 		}
 		catch (System.Exception __exception)
 		{
-			retVal = System.Runtime.InteropServices.Marshalling.ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception);
+			retVal = (ClrDebug.HRESULT)System.Runtime.InteropServices.Marshalling.ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
 		}
 		return retVal;
 	}

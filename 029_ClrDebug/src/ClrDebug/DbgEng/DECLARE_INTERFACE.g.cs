@@ -152,7 +152,7 @@ internal interface IDebugEventCallbacksWideAbi : IDebugEventCallbacksWide
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -167,7 +167,7 @@ internal interface IDebugEventCallbacksWideAbi : IDebugEventCallbacksWide
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -182,7 +182,7 @@ internal interface IDebugEventCallbacksWideAbi : IDebugEventCallbacksWide
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -197,7 +197,7 @@ internal interface IDebugEventCallbacksWideAbi : IDebugEventCallbacksWide
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -235,7 +235,7 @@ internal interface IDebugEventContextCallbacksAbi : IDebugEventContextCallbacks
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -250,7 +250,7 @@ internal interface IDebugEventContextCallbacksAbi : IDebugEventContextCallbacks
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -288,7 +288,7 @@ internal interface IDebugInputCallbacksAbi : IDebugInputCallbacks
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -303,7 +303,7 @@ internal interface IDebugInputCallbacksAbi : IDebugInputCallbacks
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -363,7 +363,7 @@ internal interface IDebugModelQueryAbi : IDebugModelQuery
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -382,7 +382,7 @@ internal interface IDebugModelQueryAbi : IDebugModelQuery
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -403,7 +403,7 @@ internal interface IDebugModelQueryAbi : IDebugModelQuery
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -443,7 +443,7 @@ internal interface IDebugOutputCallbacksAbi : IDebugOutputCallbacks
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -485,7 +485,7 @@ internal interface IDebugOutputCallbacks2Abi : IDebugOutputCallbacks2, IDebugOut
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }
@@ -525,7 +525,7 @@ internal interface IDebugOutputCallbacksWideAbi : IDebugOutputCallbacksWide
         }
         catch (Exception exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(exception);
         }
         return __retVal;
     }

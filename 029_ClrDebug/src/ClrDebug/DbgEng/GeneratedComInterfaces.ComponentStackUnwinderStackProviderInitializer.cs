@@ -30,8 +30,8 @@ internal unsafe partial interface IStackUnwinderInitializerExports
         }
         catch (global::System.Exception __exception)
         {
-            // Every exception is turned into default(HRESULT), not the exception's own HResult.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            // Every exception is turned into the exception's own HResult.
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }

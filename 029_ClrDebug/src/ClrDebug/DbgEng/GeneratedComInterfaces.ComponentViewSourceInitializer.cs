@@ -32,7 +32,7 @@ internal unsafe partial interface IComponentViewSourceInitializerExports
         catch (global::System.Exception __exception)
         {
             // Conversion failures land here too, and then Initialize is never called.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }

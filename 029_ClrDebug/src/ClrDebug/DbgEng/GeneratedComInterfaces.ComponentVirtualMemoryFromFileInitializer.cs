@@ -26,8 +26,8 @@ internal unsafe partial interface IVirtualMemoryFromFileInitializerExports
         }
         catch (global::System.Exception __exception)
         {
-            // The exception must not cross into native code; it becomes default(HRESULT).
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            // The exception must not cross into native code; it becomes its HRESULT.
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }

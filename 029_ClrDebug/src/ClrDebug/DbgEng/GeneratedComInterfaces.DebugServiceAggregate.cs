@@ -35,7 +35,7 @@ internal unsafe partial interface IDebugServiceAggregateExports
         {
             // Covers both conversion and the managed call, so no exception reaches the native
             // caller.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -59,7 +59,7 @@ internal unsafe partial interface IDebugServiceAggregateExports
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }

@@ -35,7 +35,7 @@ internal unsafe partial interface IDebugServiceCapabilitiesExports
         {
             // Once an exception is caught, the buffer contents are whatever the managed code wrote
             // before it threw.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }

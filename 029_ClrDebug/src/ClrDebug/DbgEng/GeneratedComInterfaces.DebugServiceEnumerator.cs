@@ -27,7 +27,7 @@ internal unsafe partial interface IDebugServiceEnumeratorExports
         catch (global::System.Exception __exception)
         {
             // Keeps exceptions from unwinding into the native enumerator caller.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }

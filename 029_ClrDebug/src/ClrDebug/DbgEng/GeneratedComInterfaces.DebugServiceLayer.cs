@@ -30,7 +30,7 @@ internal unsafe partial interface IDebugServiceLayerExports
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -54,7 +54,7 @@ internal unsafe partial interface IDebugServiceLayerExports
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -84,7 +84,7 @@ internal unsafe partial interface IDebugServiceLayerExports
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -111,8 +111,8 @@ internal unsafe partial interface IDebugServiceLayerExports
         }
         catch (global::System.Exception __exception)
         {
-            // Exceptions from any conversion or from NotifyEvent become default(HRESULT) here.
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            // Exceptions from any conversion or from NotifyEvent become their HRESULT here.
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }

@@ -50,7 +50,7 @@ internal unsafe partial interface IDebugServiceManagerExports
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -75,7 +75,7 @@ internal unsafe partial interface IDebugServiceManagerExports
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -98,7 +98,7 @@ internal unsafe partial interface IDebugServiceManagerExports
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }
@@ -121,7 +121,7 @@ internal unsafe partial interface IDebugServiceManagerExports
         }
         catch (global::System.Exception __exception)
         {
-            __retVal = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__exception);
+            __retVal = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception);
         }
         return __retVal;
     }

@@ -39,10 +39,8 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                // Every exception, whatever its type, collapses to the default value of HRESULT.
-                // Callers therefore cannot tell one failure from another, and the exception object
-                // itself is dropped.
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                // Every exception becomes its own HResult; the exception object itself is dropped.
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -58,7 +56,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -74,7 +72,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -99,7 +97,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -115,7 +113,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -131,7 +129,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -151,7 +149,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -171,7 +169,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -192,7 +190,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -212,7 +210,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -232,7 +230,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -252,7 +250,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -272,7 +270,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -288,7 +286,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -304,7 +302,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -322,7 +320,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -363,7 +361,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -401,7 +399,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -417,7 +415,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -451,7 +449,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -467,7 +465,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -483,7 +481,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -499,7 +497,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -515,7 +513,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -531,7 +529,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -547,7 +545,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -563,7 +561,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -581,7 +579,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -597,7 +595,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -652,7 +650,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -672,7 +670,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -692,7 +690,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -732,7 +730,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -754,7 +752,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -772,7 +770,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -795,7 +793,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -815,7 +813,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -847,7 +845,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -874,7 +872,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -893,7 +891,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -931,7 +929,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -959,7 +957,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -979,7 +977,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }
@@ -997,7 +995,7 @@ namespace ClrDebug.DbgEng
             }
             catch (System.Exception __exception__)
             {
-                __retVal = ExceptionAsDefaultMarshaller<ClrDebug.HRESULT>.ConvertToUnmanaged(__exception__);
+                __retVal = (ClrDebug.HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__exception__);
             }
             return __retVal;
         }

@@ -82,7 +82,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -100,7 +100,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -118,7 +118,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -136,7 +136,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -154,7 +154,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -172,7 +172,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -190,7 +190,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -207,7 +207,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -231,7 +231,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -255,7 +255,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -271,7 +271,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -287,7 +287,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -304,7 +304,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -319,7 +319,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
@@ -337,7 +337,7 @@ internal interface IDebugSymbolsDispatch : IDebugSymbols3
         }
         catch (Exception __ex)
         {
-            __retVal_native = ExceptionAsDefaultMarshaller<HRESULT>.ConvertToUnmanaged(__ex);
+            __retVal_native = (HRESULT)ExceptionAsHResultMarshaller<int>.ConvertToUnmanaged(__ex);
         }
         return __retVal_native;
     }
