@@ -8,7 +8,7 @@ using static ClrDebug.Extensions;
 
 namespace ClrDebug.DbgEng
 {
-	[Guid("BE0A0FB1-C9FA-4A16-A243-BB158BBE88DB")]
+	[Guid("C9BA3E18-D070-4378-BBD0-34613B346E1E")]
 	[GeneratedComInterface(StringMarshalling = StringMarshalling.Utf16)]
 	public partial interface IDebugHostModule : IDebugHostSymbol
 	{

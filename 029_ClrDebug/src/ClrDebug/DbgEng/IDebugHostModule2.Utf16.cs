@@ -8,7 +8,7 @@ using static ClrDebug.Extensions;
 
 namespace ClrDebug.DbgEng
 {
-	[Guid("1F91180F-DE87-4E96-8277-E05CD441FB22")]
+	[Guid("B51887E8-BCD0-4E8F-A8C7-434398B78C37")]
 	[GeneratedComInterface(StringMarshalling = StringMarshalling.Utf16)]
 	public partial interface IDebugHostModule2 : IDebugHostModule
 	{
